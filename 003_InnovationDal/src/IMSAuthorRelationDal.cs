@@ -1,0 +1,253 @@
+namespace Innovation.Dal
+{
+using System;
+
+using System.Data;
+using System.Data.SqlClient;
+using System.Collections;
+using System.Collections.Generic;
+
+using Innovation.Model;
+using Innovation.IDal;
+using Innovation.Dal;
+public class IMSAuthorRelationDal:IIMSAuthorRelationDal
+{
+#region Constructors
+
+	public IMSAuthorRelationDal()
+	{
+	}
+	#endregion
+
+#region Methods
+	public  int Create_IMSAuthorRelationInsert(Innovation.Model.IMSAuthorRelation _IMSAuthorRelation)
+	{
+	    string sp = "CreateUpdateDelete_IMS_AuthorRelation";
+	    int result;
+	    SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction",SqlDbType.Int),
+            new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int),
+new SqlParameter("@IMS_AuthorRelationName", SqlDbType.VarChar) };
+spParms[0].Value = 0;
+spParms[1].Value = _IMSAuthorRelation.IMSAuthorRelationID;
+spParms[2].Value = _IMSAuthorRelation.IMSAuthorRelationName;
+
+        result = (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, sp, spParms);
+		return result;
+
+	}
+	/// <summary>
+	/// Same insert as the overload above, but run on the caller's transaction, so the caller owns
+	/// commit, rollback and the connection.
+	/// </summary>
+	public  int Create_IMSAuthorRelationInsert(SqlTransaction sp,Innovation.Model.IMSAuthorRelation _IMSAuthorRelation)
+	{
+	    string sp0 = "CreateUpdateDelete_IMS_AuthorRelation";
+	    int result;
+	    SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction",SqlDbType.Int),
+            new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int),
+new SqlParameter("@IMS_AuthorRelationName", SqlDbType.VarChar) };
+spParms[0].Value = 0;
+spParms[1].Value = _IMSAuthorRelation.IMSAuthorRelationID;
+spParms[2].Value = _IMSAuthorRelation.IMSAuthorRelationName;
+
+        result = (int)SqlHelper.ExecuteScalar(sp, CommandType.StoredProcedure, sp0, spParms);
+		return result;
+	}
+    public int Create_IMSAuthorRelationUpdate(Innovation.Model.IMSAuthorRelation _IMSAuthorRelation)
+    {
+        string sp = "CreateUpdateDelete_IMS_AuthorRelation";                                               
+ 
+        SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction",SqlDbType.Int),
+new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int),
+new SqlParameter("@IMS_AuthorRelationName", SqlDbType.VarChar) };
+spParms[0].Value = 1;
+spParms[1].Value = _IMSAuthorRelation.IMSAuthorRelationID;
+spParms[2].Value = _IMSAuthorRelation.IMSAuthorRelationName;
+
+        return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, sp, spParms);
+    }
+    /// <summary>
+    /// Transactional form of the update; same parameters and return as the overload above.
+    /// </summary>
+    public int Create_IMSAuthorRelationUpdate(SqlTransaction sp, Innovation.Model.IMSAuthorRelation _IMSAuthorRelation)
+    {
+        string sp0 = "CreateUpdateDelete_IMS_AuthorRelation";                                               
+ 
+        SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction", SqlDbType.Int),
+new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int),
+new SqlParameter("@IMS_AuthorRelationName", SqlDbType.VarChar) };
+spParms[0].Value = 1;
+spParms[1].Value = _IMSAuthorRelation.IMSAuthorRelationID;
+spParms[2].Value = _IMSAuthorRelation.IMSAuthorRelationName;
+
+        return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, sp0, spParms);
+    }
+
+    public  int Create_IMSAuthorRelationDelete(int IMS_AuthorRelationID)
+    {
+        string sp = "CreateUpdateDelete_IMS_AuthorRelation";
+        
+               
+ 
+        // @DataAction is typed VarChar here while every other call types it Int, so the value 2
+        // reaches the procedure as text.
+        SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction",SqlDbType.VarChar),
+            new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int) };
+spParms[0].Value = 2;
+spParms[1].Value = IMS_AuthorRelationID;
+
+        return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, sp, spParms);
+    }
+    public  int Create_IMSAuthorRelationDelete(SqlTransaction sp, int IMS_AuthorRelationID)
+    {
+        string sp0 = "CreateUpdateDelete_IMS_AuthorRelation";                                                                              
+ 
+        SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction", SqlDbType.Int),
+            new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int) };
+spParms[0].Value = 2;
+spParms[1].Value = IMS_AuthorRelationID;
+
+        return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, sp0, spParms);
+    }
+
+	
+	
+	
+#endregion
+
+#region Entity Methods
+    /// <summary>
+    /// Maps one row to the model and returns null for a null row; a DBNull ID makes Convert.ToInt32
+    /// throw.
+    /// </summary>
+    public Innovation.Model.IMSAuthorRelation Populate_IMSAuthorRelation_FromDr(DataRow row)
+	{
+        Innovation.Model.IMSAuthorRelation y2 = new Innovation.Model.IMSAuthorRelation();
+	    if (row != null)
+	    {
+	        y2.IMSAuthorRelationID = Convert.ToInt32(row["IMS_AuthorRelationID"]);
+	        y2.IMSAuthorRelationName = row["IMS_AuthorRelationName"].ToString();
+	    }
+	    else
+	    {
+	        return null;
+	    }
+	    return y2;
+	}
+
+    /// <summary>
+    /// Returns the first matching row, or null when the query yields no table or no rows.
+    /// </summary>
+    public Innovation.Model.IMSAuthorRelation Get_IMSAuthorRelation(int iMS_AuthorRelationID)
+	{
+	    SqlParameter[] ysa;
+        ysa = new SqlParameter[]{new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int)};
+        ysa[0].Value = iMS_AuthorRelationID;
+        // The parameter is declared as @IMS_AuthorRelationID; the different case in the query text
+        // still binds only when the database collation treats variable names case-insensitively.
+        string sql = "select * from IMS_AuthorRelation where IMS_AuthorRelationID=@IMS_AuthorRelationid";
+        DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql, ysa);
+	    if (ds.Tables.Count >= 1)
+	    {
+	        if (ds.Tables[0].Rows.Count < 1)
+	        {
+	            return null;
+	        }
+	        else
+	        {
+                return Populate_IMSAuthorRelation_FromDr(ds.Tables[0].Rows[0]);
+	        }
+	    }
+	    else
+	    {
+	        ds.Dispose();
+	        return null;
+	    }
+	}
+
+    public DataSet Get_IMSAuthorRelationAll()
+	{
+        string sql = "select * from IMS_AuthorRelation";
+	    return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql);
+	}
+
+    /// <summary>
+    /// Skips the first nStart IDs and returns all remaining rows. The order is not fixed because
+    /// neither TOP has an ORDER BY. For example, nStart 20 drops whichever 20 IDs the subquery
+    /// returns.
+    /// </summary>
+    public DataSet Get_IMSAuthorRelationsByStart(int nStart)
+	{
+        // nStart is concatenated into the SQL. A negative value makes TOP fail at the server, and
+        // 0 returns every row.
+        string sql = "Select *  from IMS_AuthorRelation as temp where temp.IMS_AuthorRelationID not in (select top " + nStart + " IMS_AuthorRelationID from IMS_AuthorRelation)";
+        return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql);
+	}
+    /// <summary>
+    /// Page of up to nCount rows after skipping nStart IDs. For example, nStart 20 and nCount 10
+    /// gives the third page of 10, in no fixed order.
+    /// </summary>
+    public DataSet Get_IMSAuthorRelationsByStart(int nStart, int nCount)
+	{
+        string sql = "Select top " + nCount + " *  from IMS_AuthorRelation as temp where temp.IMS_AuthorRelationID not in (select top " + nStart + " IMS_AuthorRelationID from IMS_AuthorRelation)";
+        return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql);
+	}
+	
+	#endregion
+
+#region Foreign Methods
+	
+	
+    /// <summary>
+    /// Lists the author pairs linked to one relation type. It returns null instead of an empty list
+    /// when nothing matches, so callers must check for null.
+    /// </summary>
+    public IList<IMSAuthorsLinked> SelectFKByFK_IMS_AuthorsLinked_IMS_AuthorRelationFROMIMS_AuthorsLinked(int iMSAuthorRelationID)
+	{
+		string sp = "SelectPKByFK_IMS_AuthorsLinked_IMS_AuthorRelation"; 
+		              
+		SqlParameter[] spParms = new SqlParameter[]{new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int)};
+  		spParms[0].Value = iMSAuthorRelationID;
+		DataSet dr = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.StoredProcedure, sp, spParms);
+		
+        if (dr.Tables.Count >= 1)
+        {
+            if (dr.Tables[0].Rows.Count < 1)
+            {
+                return null;
+            }
+            else
+            {
+                IList<IMSAuthorsLinked> Iy = new List<IMSAuthorsLinked>();
+                foreach (DataRow row in dr.Tables[0].Rows)
+                {
+                    IMSAuthorsLinked Model = new IMSAuthorsLinked();                                                  
+                    // A DBNull in any numeric column throws during the conversion and aborts the
+                    // whole list.
+                    Model.IMSAuthorsLinkedID = Convert.ToInt32(row["IMS_AuthorsLinkedID"]);  
+                    Model.IMSAuthorOneId = Convert.ToInt32(row["IMS_AuthorOneId"]);  
+                    Model.IMSAuthorTwoId = Convert.ToInt32(row["IMS_AuthorTwoId"]);  
+                    Model.IMSAuthorRelationID = Convert.ToInt32(row["IMS_AuthorRelationID"]);  
+                    Model.IMSAuthorsLinkedWeight = Convert.ToDouble(row["IMS_AuthorsLinkedWeight"]);  
+                    Model.IMSAuthorsDomain = row["IMS_AuthorsDomain"].ToString();      
+                                                                                                                                                
+                    Iy.Add(Model);
+                }
+                return Iy;
+            }
+        }
+        else
+        {
+            dr.Dispose();
+			return null;
+        }
+	}
+	
+	
+	
+	
+#endregion
+
+	
+}
+}

@@ -1,0 +1,428 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using Innovation.IDal;
+using Innovation.Model;
+namespace Innovation.Dal
+{
+    /// <summary>
+    /// 数据访问类:IMS_AuthorsLinkedDal
+    /// </summary>
+    public class IMSAuthorsLinkedDal : IIMSAuthorsLinkedDal, IIMSAuthorsLinkedDalBase
+    {
+        public IMSAuthorsLinkedDal()
+        { }
+        #region  BasicMethod
+
+        #region  Insert
+
+        /// <summary>
+        /// 数据访问方法:Insert
+        /// </summary>
+        public int Create_IMSAuthorsLinkedInsert(Innovation.Model.IMSAuthorsLinked _IMSAuthorsLinked)
+        {
+            string cmdText = "CreateUpdateDelete_IMS_AuthorsLinked";
+            int result;
+            SqlParameter[] cmdParms =
+					{
+						new SqlParameter("@DataAction", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorsLinkedID", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorOneId", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorTwoId", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorsLinkedWeight", SqlDbType.Float),
+						new SqlParameter("@IMS_AuthorsDomain", SqlDbType.VarChar)
+					};
+            // DataAction 0 tells the shared procedure to insert. 1 is update and 2 is delete. The
+            // values must match the procedure's branches.
+            cmdParms[0].Value = 0;
+            // IMSAuthorsLinkedID is sent on insert too, because the procedure takes one parameter
+            // list for all three actions.
+            cmdParms[1].Value = _IMSAuthorsLinked.IMSAuthorsLinkedID;
+            cmdParms[2].Value = _IMSAuthorsLinked.IMSAuthorOneId;
+            cmdParms[3].Value = _IMSAuthorsLinked.IMSAuthorTwoId;
+            cmdParms[4].Value = _IMSAuthorsLinked.IMSAuthorRelationID;
+            cmdParms[5].Value = _IMSAuthorsLinked.IMSAuthorsLinkedWeight;
+            cmdParms[6].Value = _IMSAuthorsLinked.IMSAuthorsDomain;
+            // The procedure must SELECT an int as its first column, taken here as the result. A
+            // NULL or non-int scalar makes this cast throw.
+            result = (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, cmdText, cmdParms);
+            return result;
+        }
+
+
+        /// <summary>
+        /// 数据访问方法:Insert
+        /// </summary>
+        public int Create_IMSAuthorsLinkedInsert(SqlTransaction sp, Innovation.Model.IMSAuthorsLinked _IMSAuthorsLinked)
+        {
+            string cmdText = "CreateUpdateDelete_IMS_AuthorsLinked";
+            int result;
+            SqlParameter[] cmdParms =
+					{
+						new SqlParameter("@DataAction", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorsLinkedID", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorOneId", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorTwoId", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorsLinkedWeight", SqlDbType.Float),
+						new SqlParameter("@IMS_AuthorsDomain", SqlDbType.VarChar)
+					};
+            // Same as the insert without a transaction: action 0, and all seven parameters in the
+            // procedure's order.
+            cmdParms[0].Value = 0;
+            cmdParms[1].Value = _IMSAuthorsLinked.IMSAuthorsLinkedID;
+            cmdParms[2].Value = _IMSAuthorsLinked.IMSAuthorOneId;
+            cmdParms[3].Value = _IMSAuthorsLinked.IMSAuthorTwoId;
+            cmdParms[4].Value = _IMSAuthorsLinked.IMSAuthorRelationID;
+            cmdParms[5].Value = _IMSAuthorsLinked.IMSAuthorsLinkedWeight;
+            cmdParms[6].Value = _IMSAuthorsLinked.IMSAuthorsDomain;
+
+            // Runs on the caller's transaction. The caller owns commit, rollback and the
+            // connection.
+            result = (int)SqlHelper.ExecuteScalar(sp, CommandType.StoredProcedure, cmdText, cmdParms);
+            return result;
+        }
+        #endregion
+
+        #region  Update
+
+        /// <summary>
+        ///  数据访问方法：Update
+        /// </summary>
+        public int Create_IMSAuthorsLinkedUpdate(Innovation.Model.IMSAuthorsLinked _IMSAuthorsLinked)
+        {
+            string cmdText = "CreateUpdateDelete_IMS_AuthorsLinked";
+            SqlParameter[] cmdParms =
+					{
+						new SqlParameter("@DataAction", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorsLinkedID", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorOneId", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorTwoId", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorsLinkedWeight", SqlDbType.Float),
+						new SqlParameter("@IMS_AuthorsDomain", SqlDbType.VarChar)
+					};
+            // Update is action 1. It returns the affected-row count from ExecuteNonQuery, not a
+            // scalar. That count can be -1 if the procedure sets NOCOUNT ON.
+            cmdParms[0].Value = 1;
+            cmdParms[1].Value = _IMSAuthorsLinked.IMSAuthorsLinkedID;
+            cmdParms[2].Value = _IMSAuthorsLinked.IMSAuthorOneId;
+            cmdParms[3].Value = _IMSAuthorsLinked.IMSAuthorTwoId;
+            cmdParms[4].Value = _IMSAuthorsLinked.IMSAuthorRelationID;
+            cmdParms[5].Value = _IMSAuthorsLinked.IMSAuthorsLinkedWeight;
+            cmdParms[6].Value = _IMSAuthorsLinked.IMSAuthorsDomain;
+            return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, cmdText, cmdParms);
+        }
+
+        /// <summary>
+        ///  数据访问方法：Update
+        /// </summary>
+        public int Create_IMSAuthorsLinkedUpdate(SqlTransaction sp, Innovation.Model.IMSAuthorsLinked _IMSAuthorsLinked)
+        {
+            string cmdText = "CreateUpdateDelete_IMS_AuthorsLinked";
+            SqlParameter[] cmdParms =
+					{
+						new SqlParameter("@DataAction", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorsLinkedID", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorOneId", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorTwoId", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorsLinkedWeight", SqlDbType.Float),
+						new SqlParameter("@IMS_AuthorsDomain", SqlDbType.VarChar)
+					};
+            // Same as the update without a transaction, but run inside the caller's transaction.
+            cmdParms[0].Value = 1;
+            cmdParms[1].Value = _IMSAuthorsLinked.IMSAuthorsLinkedID;
+            cmdParms[2].Value = _IMSAuthorsLinked.IMSAuthorOneId;
+            cmdParms[3].Value = _IMSAuthorsLinked.IMSAuthorTwoId;
+            cmdParms[4].Value = _IMSAuthorsLinked.IMSAuthorRelationID;
+            cmdParms[5].Value = _IMSAuthorsLinked.IMSAuthorsLinkedWeight;
+            cmdParms[6].Value = _IMSAuthorsLinked.IMSAuthorsDomain;
+            return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, cmdText, cmdParms);
+        }
+        #endregion
+
+        #region  Delete
+
+        /// <summary>
+        ///  数据访问方法：Delete
+        /// </summary>
+        public int Create_IMSAuthorsLinkedDelete(int IMS_AuthorsLinkedID)
+        {
+            string cmdText = "CreateUpdateDelete_IMS_AuthorsLinked";
+            SqlParameter[] cmdParms =
+					{
+						new SqlParameter("@DataAction", SqlDbType.VarChar),
+						new SqlParameter("@IMS_AuthorsLinkedID", SqlDbType.Int)
+					};
+            // Delete is action 2. Only the key is sent, so the procedure's other parameters must
+            // have defaults for this call to succeed.
+            cmdParms[0].Value = 2;
+            cmdParms[1].Value = IMS_AuthorsLinkedID;
+            return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, cmdText, cmdParms);
+        }
+
+        /// <summary>
+        ///  数据访问方法：Delete
+        /// </summary>
+        public int Create_IMSAuthorsLinkedDelete(SqlTransaction sp, int IMS_AuthorsLinkedID)
+        {
+            string cmdText = "CreateUpdateDelete_IMS_AuthorsLinked";
+            SqlParameter[] cmdParms =
+					{
+						new SqlParameter("@DataAction", SqlDbType.Int),
+						new SqlParameter("@IMS_AuthorsLinkedID", SqlDbType.Int)
+					};
+            // Transactional delete: action 2 plus the key, on the caller's transaction.
+            cmdParms[0].Value = 2;
+            cmdParms[1].Value = IMS_AuthorsLinkedID;
+            return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, cmdText, cmdParms);
+        }
+        #endregion
+
+        #region  DataFillMethod
+
+        /// <summary>
+        ///  数据填充方法：Row
+        /// </summary>
+        public Innovation.Model.IMSAuthorsLinked Populate_IMSAuthorsLinked_FromDr(DataRow row)
+        {
+            Innovation.Model.IMSAuthorsLinked _IMSAuthorsLinked = new Innovation.Model.IMSAuthorsLinked();
+            // A null row yields null instead of an empty model, so callers can tell that nothing
+            // was found.
+            if (row != null)
+            {
+                _IMSAuthorsLinked.IMSAuthorsLinkedID = Convert.ToInt32(row["IMS_AuthorsLinkedID"]);
+                _IMSAuthorsLinked.IMSAuthorOneId = Convert.ToInt32(row["IMS_AuthorOneId"]);
+                _IMSAuthorsLinked.IMSAuthorTwoId = Convert.ToInt32(row["IMS_AuthorTwoId"]);
+                _IMSAuthorsLinked.IMSAuthorRelationID = Convert.ToInt32(row["IMS_AuthorRelationID"]);
+                _IMSAuthorsLinked.IMSAuthorsLinkedWeight = Convert.ToDouble(row["IMS_AuthorsLinkedWeight"]);
+                _IMSAuthorsLinked.IMSAuthorsDomain = row["IMS_AuthorsDomain"].ToString();
+            }
+            else
+            {
+                return null;
+            }
+            return _IMSAuthorsLinked;
+        }
+        #endregion
+
+        #region  Search
+
+        /// <summary>
+        ///  数据访问：Single
+        /// </summary>
+        public Innovation.Model.IMSAuthorsLinked Get_IMSAuthorsLinked(int iMS_AuthorsLinkedID)
+        {
+            SqlParameter[] cmdParms =
+					{
+						new SqlParameter("@IMS_AuthorsLinkedID", SqlDbType.Int)
+					};
+            cmdParms[0].Value = iMS_AuthorsLinkedID;
+            // The parameter name differs in case from the declared one (…id vs …ID). This works
+            // only because SQL Server matches parameter names case-insensitively under the usual
+            // collations.
+            string strSql = "select * from IMS_AuthorsLinked where IMS_AuthorsLinkedID=@IMS_AuthorsLinkedid";
+            DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql, cmdParms);
+            // A DataSet with no tables means the query returned no result set. It is disposed and
+            // null is returned.
+            if (ds.Tables.Count < 1)
+            {
+                ds.Dispose();
+                return null;
+            }
+            // If more than one row matches, only the first is mapped. No row gives null.
+            if (ds.Tables[0].Rows.Count >= 1)
+            {
+                return Populate_IMSAuthorsLinked_FromDr(ds.Tables[0].Rows[0]);
+            }
+            else
+            {
+                return null;
+            }
+        }
+        /// <summary>
+        ///  数据访问：All
+        /// </summary>
+        public DataSet Get_IMSAuthorsLinkedAll()
+        {
+            // Returns the whole table, unpaged and in no set order.
+            string strSql = "select * from IMS_AuthorsLinked";
+            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql);
+        }
+
+        /// <summary>
+        ///  数据访问：range by count
+        /// </summary>
+        public DataSet Get_IMSAuthorsLinkedsByStart(int nStart)
+        {
+            // Page start: skips the first nStart rows by IMS_AuthorsLinkedID and returns
+            // everything after. With no ORDER BY, which rows the inner TOP picks is up to SQL
+            // Server. Repeated calls may skip different rows. nStart is an int, so concatenating
+            // it cannot inject text. A negative value makes TOP fail at run time.
+            string strSql = "Select *  from IMS_AuthorsLinked as temp where temp.IMS_AuthorsLinkedID not in (select top " + nStart + " IMS_AuthorsLinkedID from IMS_AuthorsLinked)";
+            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql);
+        }
+
+        /// <summary>
+        ///  数据访问：range by count
+        /// </summary>
+        public DataSet Get_IMSAuthorsLinkedsByStart(int nStart, int nCount)
+        {
+            // Page of nCount rows after the first nStart. For example, nStart=20 and nCount=10
+            // asks for the third page of ten. Neither TOP has an ORDER BY, so page contents are
+            // not fixed between calls. nCount=0 returns an empty table.
+            string strSql = "Select top " + nCount + " *  from IMS_AuthorsLinked as temp where temp.IMS_AuthorsLinkedID not in (select top " + nStart + " IMS_AuthorsLinkedID from IMS_AuthorsLinked)";
+            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql);
+        }
+        #endregion
+        #endregion  BasicMethod
+
+        #region  ExtensionMethod
+        /// <summary>
+        ///  数据访问：FK
+        /// </summary>
+        public Innovation.Model.Author SelectFKByFK_IMS_AuthorsLinked_AuthorOneFROMAuthor(int iMSAuthorOneId)
+        {
+            string cmdText = "SelectFKByFK_IMS_AuthorsLinked_AuthorOne";
+            SqlParameter[] cmdParms =
+					{
+						new SqlParameter("@IMS_AuthorOneId", SqlDbType.Int)
+					};
+            cmdParms[0].Value = iMSAuthorOneId;
+            // The procedure is expected to return the author row linked as AuthorOne.
+            DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.StoredProcedure, cmdText, cmdParms);
+            if (ds.Tables.Count < 1)
+            {
+                ds.Dispose();
+                return null;
+            }
+            // Exactly one row is required. Zero or several matches both give null rather than an
+            // arbitrary author.
+            if (ds.Tables[0].Rows.Count == 1)
+            {
+                Innovation.Model.Author _FK = new Innovation.Model.Author();
+                // Rows[0] is never null once Count is 1, so this else branch does not run.
+                if (ds.Tables[0].Rows[0] != null)
+                {
+                    // Only AuthorId must be non-null. Every other column maps DBNull to an empty
+                    // string.
+                    _FK.AuthorId = Convert.ToInt32(ds.Tables[0].Rows[0]["AuthorId"]);
+                    _FK.AuthorName = ds.Tables[0].Rows[0]["AuthorName"].ToString();
+                    _FK.Alias = ds.Tables[0].Rows[0]["Alias"].ToString();
+                    _FK.AuthorWorkPlace = ds.Tables[0].Rows[0]["AuthorWorkPlace"].ToString();
+                    _FK.IMSAuthorPost = ds.Tables[0].Rows[0]["IMS_AuthorPost"].ToString();
+                    _FK.IMSAuthorPosition = ds.Tables[0].Rows[0]["IMS_AuthorPosition"].ToString();
+                    _FK.IMSAuthorAdress = ds.Tables[0].Rows[0]["IMS_AuthorAdress"].ToString();
+                    _FK.IMSAuthorTel = ds.Tables[0].Rows[0]["IMS_AuthorTel"].ToString();
+                    _FK.IMSAuthorFac = ds.Tables[0].Rows[0]["IMS_AuthorFac"].ToString();
+                    _FK.IMSAuthorEmail = ds.Tables[0].Rows[0]["IMS_AuthorEmail"].ToString();
+                    _FK.IMSAuthorPhoto = ds.Tables[0].Rows[0]["IMS_AuthorPhoto"].ToString();
+                    _FK.IMSAuthorBlog = ds.Tables[0].Rows[0]["IMS_AuthorBlog"].ToString();
+                    _FK.IMSAuthorResearchField = ds.Tables[0].Rows[0]["IMS_AuthorResearchField"].ToString();
+                    _FK.IMSAuthorResume = ds.Tables[0].Rows[0]["IMS_AuthorResume"].ToString();
+                }
+                else
+                {
+                    return null;
+                }
+                return _FK;
+            }
+            else
+            {
+                return null;
+            }
+        }
+        /// <summary>
+        /// 数据访问方法:SelectFK
+        /// </summary>
+        public Innovation.Model.Author SelectFKByFK_IMS_AuthorsLinked_AuthorTwoFROMAuthor(int iMSAuthorTwoId)
+        {
+            string cmdText = "SelectFKByFK_IMS_AuthorsLinked_AuthorTwo";
+            SqlParameter[] cmdParms =
+					{
+						new SqlParameter("@IMS_AuthorTwoId", SqlDbType.Int)
+					};
+            cmdParms[0].Value = iMSAuthorTwoId;
+            // Same mapping as the AuthorOne lookup, but through the AuthorTwo procedure.
+            DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.StoredProcedure, cmdText, cmdParms);
+            if (ds.Tables.Count < 1)
+            {
+                ds.Dispose();
+                return null;
+            }
+            // Exactly one row is required. Duplicates or no match give null.
+            if (ds.Tables[0].Rows.Count == 1)
+            {
+                Innovation.Model.Author _FK = new Innovation.Model.Author();
+                if (ds.Tables[0].Rows[0] != null)
+                {
+                    _FK.AuthorId = Convert.ToInt32(ds.Tables[0].Rows[0]["AuthorId"]);
+                    _FK.AuthorName = ds.Tables[0].Rows[0]["AuthorName"].ToString();
+                    _FK.Alias = ds.Tables[0].Rows[0]["Alias"].ToString();
+                    _FK.AuthorWorkPlace = ds.Tables[0].Rows[0]["AuthorWorkPlace"].ToString();
+                    _FK.IMSAuthorPost = ds.Tables[0].Rows[0]["IMS_AuthorPost"].ToString();
+                    _FK.IMSAuthorPosition = ds.Tables[0].Rows[0]["IMS_AuthorPosition"].ToString();
+                    _FK.IMSAuthorAdress = ds.Tables[0].Rows[0]["IMS_AuthorAdress"].ToString();
+                    _FK.IMSAuthorTel = ds.Tables[0].Rows[0]["IMS_AuthorTel"].ToString();
+                    _FK.IMSAuthorFac = ds.Tables[0].Rows[0]["IMS_AuthorFac"].ToString();
+                    _FK.IMSAuthorEmail = ds.Tables[0].Rows[0]["IMS_AuthorEmail"].ToString();
+                    _FK.IMSAuthorPhoto = ds.Tables[0].Rows[0]["IMS_AuthorPhoto"].ToString();
+                    _FK.IMSAuthorBlog = ds.Tables[0].Rows[0]["IMS_AuthorBlog"].ToString();
+                    _FK.IMSAuthorResearchField = ds.Tables[0].Rows[0]["IMS_AuthorResearchField"].ToString();
+                    _FK.IMSAuthorResume = ds.Tables[0].Rows[0]["IMS_AuthorResume"].ToString();
+                }
+                else
+                {
+                    return null;
+                }
+                return _FK;
+            }
+            else
+            {
+                return null;
+            }
+        }
+        /// <summary>
+        /// 数据访问方法:SelectFK
+        /// </summary>
+        public Innovation.Model.IMSAuthorRelation SelectFKByFK_IMS_AuthorsLinked_IMS_AuthorRelationFROMIMS_AuthorRelation(int iMSAuthorRelationID)
+        {
+            string cmdText = "SelectFKByFK_IMS_AuthorsLinked_IMS_AuthorRelation";
+            SqlParameter[] cmdParms =
+					{
+						new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int)
+					};
+            cmdParms[0].Value = iMSAuthorRelationID;
+            // Looks up the relation kind of the link by its ID.
+            DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.StoredProcedure, cmdText, cmdParms);
+            if (ds.Tables.Count < 1)
+            {
+                ds.Dispose();
+                return null;
+            }
+            // Exactly one relation row is required, otherwise null. A DBNull name maps to an empty
+            // string.
+            if (ds.Tables[0].Rows.Count == 1)
+            {
+                Innovation.Model.IMSAuthorRelation _FK = new Innovation.Model.IMSAuthorRelation();
+                if (ds.Tables[0].Rows[0] != null)
+                {
+                    _FK.IMSAuthorRelationID = Convert.ToInt32(ds.Tables[0].Rows[0]["IMS_AuthorRelationID"]);
+                    _FK.IMSAuthorRelationName = ds.Tables[0].Rows[0]["IMS_AuthorRelationName"].ToString();
+                }
+                else
+                {
+                    return null;
+                }
+                return _FK;
+            }
+            else
+            {
+                return null;
+            }
+        }
+        #endregion  ExtensionMethod
+    }
+}
