@@ -42,7 +42,7 @@ namespace Innovation.Utility
 			{
 				string filePath = file.FullName;
 				string strDir = file.DirectoryName;
-				string fileDir = strDir.Substring(strDir.LastIndexOf('\\'));
+				string fileDir = strDir.Substring(strDir.LastIndexOf(Path.DirectorySeparatorChar));
 				string fileUrl = fileDir + "\\" + file.Name;
 				try
 				{

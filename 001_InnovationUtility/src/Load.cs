@@ -53,7 +53,7 @@ namespace Innovation.Utility
 				indexDir = "c:\\index";
 				if(!Directory.Exists(indexDir))
 					Directory.CreateDirectory(indexDir);
-				if(File.Exists(indexDir + "\\segments"))
+				if(File.Exists(indexDir + Path.DirectorySeparatorChar + "segments"))
 					reader = IndexReader.Open(indexDir);
 			}
 			catch(Exception)
@@ -86,7 +86,7 @@ namespace Innovation.Utility
 				indexDir = strIndexDir;
 				if(!Directory.Exists(indexDir))
 					Directory.CreateDirectory(indexDir);
-				if(File.Exists(indexDir + "\\segments"))
+				if(File.Exists(indexDir + Path.DirectorySeparatorChar + "segments"))
 					reader = IndexReader.Open(indexDir);
 			}
 			catch(Exception)
@@ -205,7 +205,7 @@ namespace Innovation.Utility
 			indexDir = "c:\\Index";
 			if(!Directory.Exists(indexDir))
 				Directory.CreateDirectory(indexDir);
-			if(File.Exists(indexDir + "\\segments"))
+			if(File.Exists(indexDir + Path.DirectorySeparatorChar + "segments"))
 				reader = IndexReader.Open(indexDir);
 		}	
 	

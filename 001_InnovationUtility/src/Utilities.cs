@@ -119,8 +119,8 @@ namespace Innovation.Utility
                 "六", "七", "八", "九", "十"};
             for (int i = 0; i < tmpChineseNum.Length; i++)
             {
-                // The value is the array index, so "一" maps to 0 and "十" maps to 9.
-                chineseNumHashTab.Add(tmpChineseNum[i], i);
+                // The value is the numeral's number, so "一" maps to 1 and "十" maps to 10.
+                chineseNumHashTab.Add(tmpChineseNum[i], i + 1);
             }
             return chineseNumHashTab;
         }

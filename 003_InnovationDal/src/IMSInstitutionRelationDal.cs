@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using Innovation.Model;
-using Innovation.SQLServerDAL;
 using Innovation.IDal;
 
 namespace Innovation.Dal

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using Innovation.Model;
-using Innovation.SQLServerDAL;
 using Innovation.IDal;
 
 namespace Innovation.Dal

@@ -1,0 +1,475 @@
+// Stands in for SQL Server for the project's tests and example: one client connection speaking
+// the part of the TDS 7.4 protocol that the client library uses (pre-login without encryption,
+// login, SQL batches, RPC calls, transaction requests, attention), answered from SQLite.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Text;
+
+sealed class TdsSession : ISink
+{
+    // Chinese_PRC_CI_AS: LCID 0x0804 (code page 936), ignore case, kana and width.
+    static readonly byte[] Collation = { 0x04, 0x08, 0xD0, 0x00, 0x00 };
+    static readonly DateTime Epoch = new DateTime(1900, 1, 1);
+
+    readonly TcpClient tcp; readonly NetworkStream net; readonly string dbPath;
+    Executor ex; int packetSize = 4096; byte packetId; long tranId, lastTranId; bool inProc;
+    readonly MemoryStream buf = new MemoryStream(); readonly BinaryWriter w;
+
+    public TdsSession(TcpClient tcp, string dbPath)
+    {
+        this.tcp = tcp; this.dbPath = dbPath; net = tcp.GetStream();
+        w = new BinaryWriter(buf, Encoding.Unicode);
+    }
+
+    public void Run()
+    {
+        try
+        {
+            while (true)
+            {
+                var msg = ReadMessage(out byte type, out byte status);
+                if (msg == null) return;
+                buf.SetLength(0);
+                if ((status & 0x18) != 0 && ex != null) Reset((status & 0x08) != 0);
+                switch (type)
+                {
+                    case 0x12: PreLogin(); break;
+                    case 0x10: Login(msg); break;
+                    case 0x01: Batch(msg); break;
+                    case 0x03: Rpc(msg); break;
+                    case 0x0E: TransactionRequest(msg); break;
+                    case 0x06: DoneToken(0xFD, 0x20, 0, 0); break;
+                    default: return;
+                }
+                Send();
+            }
+        }
+        catch (IOException) { }
+        catch (SocketException) { }
+        catch (ObjectDisposedException) { }
+        catch (Exception e) { Console.Error.WriteLine("session ended: " + e); }
+        finally { ex?.Dispose(); tcp.Close(); }
+    }
+
+    // ---- packets ----
+
+    byte[] ReadMessage(out byte type, out byte status)
+    {
+        type = status = 0; var hdr = new byte[8]; var body = new MemoryStream(); bool first = true;
+        while (true)
+        {
+            if (!ReadExactly(hdr)) return null;
+            if (first) { type = hdr[0]; status = hdr[1]; first = false; }
+            int len = (hdr[2] << 8) | hdr[3];
+            var data = new byte[len - 8];
+            if (!ReadExactly(data)) return null;
+            body.Write(data, 0, data.Length);
+            if ((hdr[1] & 0x01) != 0) return body.ToArray();
+        }
+    }
+
+    bool ReadExactly(byte[] b)
+    {
+        for (int n = 0; n < b.Length;)
+        {
+            int r = net.Read(b, n, b.Length - n);
+            if (r <= 0) return false;
+            n += r;
+        }
+        return true;
+    }
+
+    void Send()
+    {
+        w.Flush(); var data = buf.ToArray(); int max = packetSize - 8, pos = 0;
+        do
+        {
+            int n = Math.Min(max, data.Length - pos); bool last = pos + n >= data.Length;
+            var pkt = new byte[n + 8];
+            pkt[0] = 0x04; pkt[1] = (byte)(last ? 1 : 0); pkt[2] = (byte)((n + 8) >> 8); pkt[3] = (byte)(n + 8);
+            pkt[4] = 0; pkt[5] = 51; pkt[6] = ++packetId; pkt[7] = 0;
+            Array.Copy(data, pos, pkt, 8, n);
+            net.Write(pkt, 0, pkt.Length);
+            pos += n;
+        } while (pos < data.Length);
+        net.Flush();
+    }
+
+    static int SkipAllHeaders(byte[] m) => m.Length >= 4 ? BitConverter.ToInt32(m, 0) : 0;
+
+    // ---- login ----
+
+    void PreLogin()
+    {
+        // options: VERSION(6), ENCRYPTION(1) = not supported, INSTOPT(1), THREADID(4), MARS(1)
+        var opts = new (byte id, byte[] data)[] {
+            (0, new byte[] { 15, 0, 0x07, 0xD0, 0, 0 }), (1, new byte[] { 2 }), (2, new byte[] { 0 }),
+            (3, new byte[4]), (4, new byte[] { 0 }) };
+        int off = opts.Length * 5 + 1;
+        foreach (var (id, data) in opts)
+        {
+            w.Write(id); w.Write((byte)(off >> 8)); w.Write((byte)off); w.Write((byte)0); w.Write((byte)data.Length);
+            off += data.Length;
+        }
+        w.Write((byte)0xFF);
+        foreach (var (_, data) in opts) w.Write(data);
+    }
+
+    void Login(byte[] m)
+    {
+        int requested = BitConverter.ToInt32(m, 8);
+        string db = Encoding.Unicode.GetString(m, BitConverter.ToUInt16(m, 68), BitConverter.ToUInt16(m, 70) * 2);
+        if (db.Length == 0) db = "master";
+        try { ex = new Executor(dbPath); }
+        catch (Exception e) { ErrorToken(new SqlError(4060, "Cannot open database: " + e.Message)); DoneToken(0xFD, 0x02, 0, 0); return; }
+        EnvChange(1, db, "master");
+        EnvChange(7, Collation, new byte[0]);
+        const string prog = "SQL Server";
+        w.Write((byte)0xAD); w.Write((ushort)(1 + 4 + 1 + prog.Length * 2 + 4));
+        w.Write((byte)1); w.Write(new byte[] { 0x74, 0x00, 0x00, 0x04 });
+        w.Write((byte)prog.Length); w.Write(Encoding.Unicode.GetBytes(prog));
+        w.Write(new byte[] { 15, 0, 0x07, 0xD0 });
+        int size = requested >= 512 && requested <= 32767 ? requested : 4096;
+        EnvChange(4, size.ToString(CultureInfo.InvariantCulture), "4096");
+        DoneToken(0xFD, 0, 0, 0);
+        Send(); buf.SetLength(0);
+        packetSize = size;
+    }
+
+    void Reset(bool rollback)
+    {
+        if (rollback && ex.InTran) { try { ex.Rollback(); } catch { } tranId = 0; }
+        ex.NoCount = false;
+        EnvChange(18, new byte[0], new byte[0]);
+    }
+
+    // ---- requests ----
+
+    void Batch(byte[] m)
+    {
+        int pos = SkipAllHeaders(m);
+        var text = Encoding.Unicode.GetString(m, pos, m.Length - pos);
+        inProc = false;
+        try { ex.ExecBatch(text, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase), this); DoneToken(0xFD, 0, 0, 0); }
+        catch (SqlError e) { Log(e, text); ErrorToken(e); DoneToken(0xFD, 0x02, 0, 0); }
+    }
+
+    void Rpc(byte[] m)
+    {
+        int pos = SkipAllHeaders(m);
+        while (pos < m.Length)
+        {
+            string proc; int nl = BitConverter.ToUInt16(m, pos); pos += 2;
+            if (nl == 0xFFFF) { int id = BitConverter.ToUInt16(m, pos); pos += 2; proc = id == 10 ? "sp_executesql" : "#" + id; }
+            else { proc = Encoding.Unicode.GetString(m, pos, nl * 2); pos += nl * 2; }
+            pos += 2; // option flags
+            var args = new List<(string name, object value, bool isDefault)>();
+            while (pos < m.Length && m[pos] != 0xFF && m[pos] != 0xFE) args.Add(ReadParam(m, ref pos));
+            bool more = pos < m.Length; if (more) pos++;
+            inProc = true;
+            try
+            {
+                int status;
+                var bare = proc.Split('.').Last().Trim('[', ']');
+                if (bare.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
+                {
+                    if (args.Count == 0 || !(args[0].value is string stmt)) throw new SqlError(214, "Procedure expects parameter '@statement' of type 'ntext/nchar/nvarchar'.");
+                    var vals = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+                    foreach (var a in args.Skip(2)) vals[a.name.TrimStart('@')] = a.value;
+                    status = ex.ExecBatch(stmt, vals, this);
+                }
+                else status = ex.ExecProc(proc, args, this);
+                w.Write((byte)0x79); w.Write(status);
+                DoneToken(0xFE, (ushort)(more ? 1 : 0), 0xE0, 0);
+            }
+            catch (SqlError e) { Log(e, proc); ErrorToken(e); DoneToken(0xFE, (ushort)(more ? 3 : 2), 0xE0, 0); }
+        }
+    }
+
+    void TransactionRequest(byte[] m)
+    {
+        int pos = SkipAllHeaders(m); int kind = BitConverter.ToUInt16(m, pos); pos += 2;
+        try
+        {
+            switch (kind)
+            {
+                case 5: BeginTran(); break;                        // TM_BEGIN_XACT
+                case 7: case 8:                                    // TM_COMMIT_XACT, TM_ROLLBACK_XACT
+                    {
+                        pos += 1 + m[pos] * 2; bool again = pos < m.Length && (m[pos] & 1) != 0;
+                        var old = BitConverter.GetBytes(tranId == 0 ? lastTranId : tranId);
+                        if (kind == 7) ex.Commit(); else ex.Rollback();
+                        tranId = 0;
+                        EnvChange((byte)(kind == 7 ? 9 : 10), new byte[0], old);
+                        if (again) BeginTran();
+                        break;
+                    }
+                default: throw new SqlError(50000, $"Transaction manager request {kind} is not supported.");
+            }
+            DoneToken(0xFD, 0, 0, 0);
+        }
+        catch (SqlError e) { Log(e, "transaction request"); ErrorToken(e); DoneToken(0xFD, 0x02, 0, 0); }
+    }
+
+    void BeginTran()
+    {
+        ex.Begin();
+        tranId = lastTranId = lastTranId + 1;
+        EnvChange(8, BitConverter.GetBytes(tranId), new byte[0]);
+    }
+
+    static void Log(SqlError e, string what) =>
+        Console.Error.WriteLine($"error {e.Number}: {e.Message} [{(what.Length > 200 ? what.Substring(0, 200) + "..." : what).Replace('\n', ' ')}]");
+
+    (string, object, bool) ReadParam(byte[] b, ref int p)
+    {
+        int nl = b[p++]; var name = Encoding.Unicode.GetString(b, p, nl * 2); p += nl * 2;
+        bool isDefault = (b[p++] & 0x02) != 0; byte type = b[p++]; object v = null; int len;
+        switch (type)
+        {
+            case 0x30: v = (long)b[p]; p += 1; break;                                   // tinyint
+            case 0x34: v = (long)BitConverter.ToInt16(b, p); p += 2; break;            // smallint
+            case 0x38: v = (long)BitConverter.ToInt32(b, p); p += 4; break;            // int
+            case 0x7F: v = BitConverter.ToInt64(b, p); p += 8; break;                  // bigint
+            case 0x32: v = b[p] != 0; p += 1; break;                                    // bit
+            case 0x3E: v = BitConverter.ToDouble(b, p); p += 8; break;                 // float
+            case 0x3B: v = (double)BitConverter.ToSingle(b, p); p += 4; break;         // real
+            case 0x3D: v = ReadDateTime(b, p, 8); p += 8; break;                       // datetime
+            case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x6E: case 0x24:         // INTN BITN FLTN DATETIMN MONEYN GUID
+                p++; len = b[p++];
+                if (len > 0)
+                    v = type switch
+                    {
+                        0x26 => len == 1 ? b[p] : len == 2 ? BitConverter.ToInt16(b, p) : len == 4 ? BitConverter.ToInt32(b, p) : (object)BitConverter.ToInt64(b, p),
+                        0x68 => b[p] != 0,
+                        0x6D => len == 4 ? BitConverter.ToSingle(b, p) : (object)BitConverter.ToDouble(b, p),
+                        0x6F => ReadDateTime(b, p, len),
+                        0x6E => (len == 4 ? BitConverter.ToInt32(b, p) : ((long)BitConverter.ToInt32(b, p) << 32) | BitConverter.ToUInt32(b, p + 4)) / 10000m,
+                        _ => new Guid(b.AsSpan(p, 16)).ToString(),
+                    };
+                if (v is byte || v is short || v is int) v = System.Convert.ToInt64(v);
+                if (v is float f) v = (double)f;
+                p += len; break;
+            case 0x6A: case 0x6C:                                                       // DECIMALN NUMERICN
+                {
+                    p += 2; int scale = b[p++]; len = b[p++];
+                    if (len > 0)
+                    {
+                        var mag = new byte[16]; Array.Copy(b, p + 1, mag, 0, Math.Min(16, len - 1));
+                        v = new decimal(BitConverter.ToInt32(mag, 0), BitConverter.ToInt32(mag, 4), BitConverter.ToInt32(mag, 8), b[p] == 0, (byte)scale);
+                    }
+                    p += len; break;
+                }
+            case 0xA7: case 0xAF: case 0xE7: case 0xEF: case 0xA5: case 0xAD:          // (n)(var)char, (var)binary
+                {
+                    int max = BitConverter.ToUInt16(b, p); p += 2;
+                    bool text = type != 0xA5 && type != 0xAD; if (text) p += 5;
+                    byte[] data;
+                    if (max == 0xFFFF) data = ReadPlp(b, ref p);
+                    else
+                    {
+                        len = BitConverter.ToUInt16(b, p); p += 2;
+                        data = len == 0xFFFF ? null : b.AsSpan(p, len).ToArray(); if (data != null) p += len;
+                    }
+                    v = data == null ? null : !text ? data : type == 0xE7 || type == 0xEF ? Encoding.Unicode.GetString(data) : (object)Executor.Gbk.GetString(data);
+                    break;
+                }
+            case 0x23: case 0x63: case 0x22:                                            // text, ntext, image
+                {
+                    p += 4; if (type != 0x22) p += 5;
+                    len = BitConverter.ToInt32(b, p); p += 4;
+                    if (len >= 0)
+                    {
+                        v = type == 0x63 ? Encoding.Unicode.GetString(b, p, len) : type == 0x23 ? Executor.Gbk.GetString(b, p, len) : (object)b.AsSpan(p, len).ToArray();
+                        p += len;
+                    }
+                    break;
+                }
+            default: throw new SqlError(50000, $"Parameter {name} has a type (0x{type:X2}) that is not supported.");
+        }
+        return (name, v, isDefault);
+    }
+
+    static byte[] ReadPlp(byte[] b, ref int p)
+    {
+        ulong total = BitConverter.ToUInt64(b, p); p += 8;
+        if (total == ulong.MaxValue) return null;
+        var ms = new MemoryStream();
+        while (true)
+        {
+            int n = BitConverter.ToInt32(b, p); p += 4;
+            if (n == 0) return ms.ToArray();
+            ms.Write(b, p, n); p += n;
+        }
+    }
+
+    static DateTime ReadDateTime(byte[] b, int p, int len) =>
+        len == 4 ? Epoch.AddDays(BitConverter.ToUInt16(b, p)).AddMinutes(BitConverter.ToUInt16(b, p + 2))
+                 : Epoch.AddDays(BitConverter.ToInt32(b, p)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(b, p + 4) * 10 / 3.0));
+
+    // ---- tokens ----
+
+    void EnvChange(byte type, string nv, string ov)
+    {
+        w.Write((byte)0xE3); w.Write((ushort)(3 + 2 * (nv.Length + ov.Length))); w.Write(type);
+        w.Write((byte)nv.Length); w.Write(Encoding.Unicode.GetBytes(nv));
+        w.Write((byte)ov.Length); w.Write(Encoding.Unicode.GetBytes(ov));
+    }
+
+    void EnvChange(byte type, byte[] nv, byte[] ov)
+    {
+        w.Write((byte)0xE3); w.Write((ushort)(3 + nv.Length + ov.Length)); w.Write(type);
+        w.Write((byte)nv.Length); w.Write(nv); w.Write((byte)ov.Length); w.Write(ov);
+    }
+
+    void DoneToken(byte token, ushort status, ushort cmd, long count)
+    {
+        if (ex != null && ex.InTran) status |= 0x04;
+        w.Write(token); w.Write(status); w.Write(cmd); w.Write(count);
+    }
+
+    void ErrorToken(SqlError e)
+    {
+        const string server = "127.0.0.1";
+        var msg = e.Message.Length > 2000 ? e.Message.Substring(0, 2000) : e.Message;
+        var proc = e.Proc.Length > 128 ? e.Proc.Substring(0, 128) : e.Proc;
+        w.Write((byte)0xAA); w.Write((ushort)(4 + 1 + 1 + 2 + msg.Length * 2 + 1 + server.Length * 2 + 1 + proc.Length * 2 + 4));
+        w.Write(e.Number); w.Write((byte)1); w.Write((byte)16);
+        w.Write((ushort)msg.Length); w.Write(Encoding.Unicode.GetBytes(msg));
+        w.Write((byte)server.Length); w.Write(Encoding.Unicode.GetBytes(server));
+        w.Write((byte)proc.Length); w.Write(Encoding.Unicode.GetBytes(proc));
+        w.Write(1);
+    }
+
+    public void Done(byte curCmd, long count) =>
+        DoneToken(inProc ? (byte)0xFF : (byte)0xFD, (ushort)(count >= 0 ? 0x11 : 0x01), curCmd, Math.Max(count, 0));
+
+    enum CT { I1, I2, I4, I8, Bit, F4, F8, DT, Str, Bin }
+
+    /// <summary>The wire type of a result column: from the declared type of a table column, else
+    /// from the values (integers that fit become int).</summary>
+    static CT ColumnType(string decl, List<object[]> rows, int i)
+    {
+        var d = (decl ?? "").ToLowerInvariant(); int k = d.IndexOf('('); if (k >= 0) d = d.Substring(0, k);
+        switch (d.Trim())
+        {
+            case "int": return CT.I4;
+            case "smallint": return CT.I2;
+            case "tinyint": return CT.I1;
+            case "bigint": return CT.I8;
+            case "bit": return CT.Bit;
+            case "float": case "real": case "double": case "decimal": case "numeric": case "money": case "smallmoney": return CT.F8;
+            case "datetime": case "smalldatetime": case "date": case "datetime2": return CT.DT;
+            case "char": case "varchar": case "nchar": case "nvarchar": case "text": case "ntext": case "uniqueidentifier": return CT.Str;
+            case "binary": case "varbinary": case "image": return CT.Bin;
+        }
+        bool str = false, bin = false, dbl = false, big = false;
+        foreach (var r in rows)
+            switch (r[i])
+            {
+                case string _: str = true; break;
+                case byte[] _: bin = true; break;
+                case double _: dbl = true; break;
+                case long l when l < int.MinValue || l > int.MaxValue: big = true; break;
+            }
+        return str ? CT.Str : bin ? CT.Bin : dbl ? CT.F8 : big ? CT.I8 : CT.I4;
+    }
+
+    static object ToWire(object v, CT t)
+    {
+        if (v == null) return null;
+        var inv = CultureInfo.InvariantCulture;
+        try
+        {
+            switch (t)
+            {
+                case CT.I1: case CT.I2: case CT.I4: case CT.I8:
+                    {
+                        long l = v is double d ? (long)d : v is string s ? long.Parse(s.Trim(), inv) : System.Convert.ToInt64(v);
+                        return t == CT.I1 ? checked((byte)l) : t == CT.I2 ? checked((short)l) : t == CT.I4 ? checked((int)l) : (object)l;
+                    }
+                case CT.Bit: return System.Convert.ToInt64(v, inv) != 0;
+                case CT.F4: case CT.F8: return System.Convert.ToDouble(v, inv);
+                case CT.DT: return v is string ds ? DateTime.Parse(ds, inv) : System.Convert.ToDateTime(v, inv);
+                case CT.Str: return v is byte[] bs ? Encoding.UTF8.GetString(bs) : v is double dd ? dd.ToString("R", inv) : System.Convert.ToString(v, inv);
+                default: return v is byte[] ? v : Encoding.UTF8.GetBytes(System.Convert.ToString(v, inv));
+            }
+        }
+        catch (Exception e) when (e is FormatException || e is OverflowException || e is InvalidCastException)
+        {
+            throw new SqlError(245, $"Conversion failed when converting the value '{v}' to data type {t}.");
+        }
+    }
+
+    public void Result(string[] names, string[] declTypes, List<object[]> rows)
+    {
+        int n = names.Length; var types = new CT[n];
+        for (int i = 0; i < n; i++) types[i] = ColumnType(declTypes[i], rows, i);
+        var data = rows.Select(r => r.Select((v, i) => ToWire(v, types[i])).ToArray()).ToList();
+        var longest = new int[n];
+        foreach (var r in data)
+            for (int i = 0; i < n; i++)
+                longest[i] = Math.Max(longest[i], r[i] is string s ? s.Length * 2 : r[i] is byte[] b ? b.Length : 0);
+        var plp = longest.Select(l => l > 8000).ToArray();
+
+        w.Write((byte)0x81); w.Write((ushort)n);
+        for (int i = 0; i < n; i++)
+        {
+            w.Write(0u); w.Write((ushort)0x0009); // nullable, updatable
+            switch (types[i])
+            {
+                case CT.I1: w.Write((byte)0x26); w.Write((byte)1); break;
+                case CT.I2: w.Write((byte)0x26); w.Write((byte)2); break;
+                case CT.I4: w.Write((byte)0x26); w.Write((byte)4); break;
+                case CT.I8: w.Write((byte)0x26); w.Write((byte)8); break;
+                case CT.Bit: w.Write((byte)0x68); w.Write((byte)1); break;
+                case CT.F4: case CT.F8: w.Write((byte)0x6D); w.Write((byte)8); break;
+                case CT.DT: w.Write((byte)0x6F); w.Write((byte)8); break;
+                case CT.Str: w.Write((byte)0xE7); w.Write((ushort)(plp[i] ? 0xFFFF : 8000)); w.Write(Collation); break;
+                case CT.Bin: w.Write((byte)0xA5); w.Write((ushort)(plp[i] ? 0xFFFF : 8000)); break;
+            }
+            var name = names[i].Length > 128 ? names[i].Substring(0, 128) : names[i];
+            w.Write((byte)name.Length); w.Write(Encoding.Unicode.GetBytes(name));
+        }
+        foreach (var r in data)
+        {
+            w.Write((byte)0xD1);
+            for (int i = 0; i < n; i++) WriteValue(r[i], types[i], plp[i]);
+        }
+    }
+
+    void WriteValue(object v, CT t, bool plp)
+    {
+        if (t == CT.Str || t == CT.Bin)
+        {
+            var bytes = v == null ? null : v is string s ? Encoding.Unicode.GetBytes(s) : (byte[])v;
+            if (!plp) { if (bytes == null) w.Write((ushort)0xFFFF); else { w.Write((ushort)bytes.Length); w.Write(bytes); } return; }
+            if (bytes == null) { w.Write(ulong.MaxValue); return; }
+            w.Write((ulong)bytes.Length);
+            if (bytes.Length > 0) { w.Write(bytes.Length); w.Write(bytes); }
+            w.Write(0);
+            return;
+        }
+        if (v == null) { w.Write((byte)0); return; }
+        switch (v)
+        {
+            case byte b: w.Write((byte)1); w.Write(b); break;
+            case short s: w.Write((byte)2); w.Write(s); break;
+            case int i: w.Write((byte)4); w.Write(i); break;
+            case long l: w.Write((byte)8); w.Write(l); break;
+            case bool b: w.Write((byte)1); w.Write((byte)(b ? 1 : 0)); break;
+            case double d: w.Write((byte)8); w.Write(d); break;
+            case DateTime dt:
+                {
+                    int days = (int)(dt.Date - Epoch).TotalDays;
+                    long ticks = (long)Math.Round(dt.TimeOfDay.TotalMilliseconds * 0.3);
+                    if (ticks >= 25920000) { days++; ticks = 0; }
+                    w.Write((byte)8); w.Write(days); w.Write((uint)ticks); break;
+                }
+        }
+    }
+}
