@@ -356,6 +356,7 @@ sealed class Executor : IDisposable
 {
     static readonly ConcurrentDictionary<string, Procedure> Procs = new ConcurrentDictionary<string, Procedure>(StringComparer.OrdinalIgnoreCase);
     public static Encoding Gbk;
+    static readonly System.Text.RegularExpressions.Regex Identifier = new System.Text.RegularExpressions.Regex(@"^[\p{L}_#][\p{L}\p{Nd}_#$@ ]*$");
     public readonly SqliteConnection Db;
     public bool InTran, NoCount;
 
@@ -443,14 +444,12 @@ sealed class Executor : IDisposable
         catch (SqlError e) { if (e.Proc == "") e.Proc = p.Name; throw; }
     }
 
-    static string TypeBase(string type) => type.ToLowerInvariant();
-
     /// <summary>Converts an argument to a procedure parameter's declared type the way the server does.</summary>
     static object Convert(object v, ProcParam p)
     {
         if (v == null) return null;
         var inv = CultureInfo.InvariantCulture;
-        switch (TypeBase(p.Type))
+        switch (p.Type)
         {
             case "int": case "smallint": case "tinyint": case "bigint":
                 switch (v)
@@ -610,7 +609,7 @@ sealed class Executor : IDisposable
             for (int i = 0; i < n; i++)
             {
                 names[i] = r.GetName(i);
-                if (names[i].Contains('(')) names[i] = ""; // an expression without alias has no name
+                if (!Identifier.IsMatch(names[i])) names[i] = ""; // an expression without alias has no name
                 try { types[i] = r.GetDataTypeName(i); } catch { types[i] = ""; }
             }
             while (r.Read())
@@ -623,6 +622,9 @@ sealed class Executor : IDisposable
         }
         catch (SqliteException e) { throw Map(e); }
     }
+
+    public static SqlError ToSqlError(Exception e) =>
+        e as SqlError ?? (e is SqliteException se ? Map(se) : new SqlError(50000, e.GetType().Name + ": " + e.Message));
 
     static SqlError Map(SqliteException e)
     {
@@ -639,6 +641,7 @@ sealed class Executor : IDisposable
         }
         if (m.Contains("UNIQUE constraint failed:")) return new SqlError(2627, $"Violation of UNIQUE KEY constraint. Cannot insert duplicate key ({After("UNIQUE constraint failed:")}).");
         if (m.Contains("FOREIGN KEY constraint failed")) return new SqlError(547, "The statement conflicted with a FOREIGN KEY constraint.");
+        if (m.Contains("database is locked")) return new SqlError(1222, "Lock request time out period exceeded (another connection holds an open write transaction).");
         if (m.Contains("already exists")) return new SqlError(2714, $"There is already an object named {m.Replace(" already exists", "").Replace("table ", "")} in the database.");
         return new SqlError(50000, m);
     }

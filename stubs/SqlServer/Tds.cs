@@ -86,6 +86,7 @@ sealed class TdsSession : ISink
     void Send()
     {
         w.Flush(); var data = buf.ToArray(); int max = packetSize - 8, pos = 0;
+        if (data.Length == 0) return;
         do
         {
             int n = Math.Min(max, data.Length - pos); bool last = pos + n >= data.Length;
@@ -155,27 +156,26 @@ sealed class TdsSession : ISink
         var text = Encoding.Unicode.GetString(m, pos, m.Length - pos);
         inProc = false;
         try { ex.ExecBatch(text, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase), this); DoneToken(0xFD, 0, 0, 0); }
-        catch (SqlError e) { Log(e, text); ErrorToken(e); DoneToken(0xFD, 0x02, 0, 0); }
+        catch (Exception e) { Fail(e, text, 0xFD, 0x02); }
     }
 
     void Rpc(byte[] m)
     {
-        int pos = SkipAllHeaders(m);
+        int pos = SkipAllHeaders(m); inProc = true;
         while (pos < m.Length)
         {
-            string proc; int nl = BitConverter.ToUInt16(m, pos); pos += 2;
-            if (nl == 0xFFFF) { int id = BitConverter.ToUInt16(m, pos); pos += 2; proc = id == 10 ? "sp_executesql" : "#" + id; }
-            else { proc = Encoding.Unicode.GetString(m, pos, nl * 2); pos += nl * 2; }
-            pos += 2; // option flags
-            var args = new List<(string name, object value, bool isDefault)>();
-            while (pos < m.Length && m[pos] != 0xFF && m[pos] != 0xFE) args.Add(ReadParam(m, ref pos));
-            bool more = pos < m.Length; if (more) pos++;
-            inProc = true;
+            string proc = "RPC"; bool more = false;
             try
             {
+                int nl = BitConverter.ToUInt16(m, pos); pos += 2;
+                if (nl == 0xFFFF) { int id = BitConverter.ToUInt16(m, pos); pos += 2; proc = id == 10 ? "sp_executesql" : "#" + id; }
+                else { proc = Encoding.Unicode.GetString(m, pos, nl * 2); pos += nl * 2; }
+                pos += 2; // option flags
+                var args = new List<(string name, object value, bool isDefault)>();
+                while (pos < m.Length && m[pos] != 0xFF && m[pos] != 0xFE) args.Add(ReadParam(m, ref pos));
+                more = pos < m.Length; if (more) pos++;
                 int status;
-                var bare = proc.Split('.').Last().Trim('[', ']');
-                if (bare.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
+                if (proc.Split('.').Last().Trim('[', ']').Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
                 {
                     if (args.Count == 0 || !(args[0].value is string stmt)) throw new SqlError(214, "Procedure expects parameter '@statement' of type 'ntext/nchar/nvarchar'.");
                     var vals = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
@@ -186,9 +186,12 @@ sealed class TdsSession : ISink
                 w.Write((byte)0x79); w.Write(status);
                 DoneToken(0xFE, (ushort)(more ? 1 : 0), 0xE0, 0);
             }
-            catch (SqlError e) { Log(e, proc); ErrorToken(e); DoneToken(0xFE, (ushort)(more ? 3 : 2), 0xE0, 0); }
+            catch (ParamError e) { Fail(e.InnerException, proc, 0xFE, 2); return; } // the rest of the request cannot be read
+            catch (Exception e) { Fail(e, proc, 0xFE, (ushort)(more ? 3 : 2)); }
         }
     }
+
+    sealed class ParamError : Exception { public ParamError(Exception inner) : base(inner.Message, inner) { } }
 
     void TransactionRequest(byte[] m)
     {
@@ -212,7 +215,7 @@ sealed class TdsSession : ISink
             }
             DoneToken(0xFD, 0, 0, 0);
         }
-        catch (SqlError e) { Log(e, "transaction request"); ErrorToken(e); DoneToken(0xFD, 0x02, 0, 0); }
+        catch (Exception e) { Fail(e, "transaction request", 0xFD, 0x02); }
     }
 
     void BeginTran()
@@ -222,10 +225,21 @@ sealed class TdsSession : ISink
         EnvChange(8, BitConverter.GetBytes(tranId), new byte[0]);
     }
 
-    static void Log(SqlError e, string what) =>
+    /// <summary>Reports a failed request as SQL Server does: an ERROR token, then DONE with the error bit.</summary>
+    void Fail(Exception x, string what, byte token, ushort status)
+    {
+        var e = Executor.ToSqlError(x);
         Console.Error.WriteLine($"error {e.Number}: {e.Message} [{(what.Length > 200 ? what.Substring(0, 200) + "..." : what).Replace('\n', ' ')}]");
+        ErrorToken(e); DoneToken(token, status, token == 0xFE ? (ushort)0xE0 : (ushort)0, 0);
+    }
 
     (string, object, bool) ReadParam(byte[] b, ref int p)
+    {
+        try { return ReadParamValue(b, ref p); }
+        catch (Exception e) { throw new ParamError(e); }
+    }
+
+    (string, object, bool) ReadParamValue(byte[] b, ref int p)
     {
         int nl = b[p++]; var name = Encoding.Unicode.GetString(b, p, nl * 2); p += nl * 2;
         bool isDefault = (b[p++] & 0x02) != 0; byte type = b[p++]; object v = null; int len;

@@ -20,6 +20,9 @@ namespace Innovation.Tests
 
 		public SqlServerFixture()
 		{
+			// In the test run's own application domain, Mono's System.Web (which DataCache starts) leaves
+			// configuration read after it empty, so Conn reads its setting first, as a program's start does.
+			Assert.Equal(ConnectionString, Innovation.Dal.Conn.SqlConn);
 			string config = typeof(SqlServerFixture).Assembly.Location.Contains("/Release/") ? "Release" : "Debug";
 			string port = ConnectionString.Split(',', ';')[1];
 			var info = new ProcessStartInfo("dotnet",
