@@ -29,11 +29,8 @@ namespace Connet
 
 		public Phrase(Domain domain, string text)
 		{
-			Domain = domain;
 			this.text = text;
 		}
-
-		public Domain Domain { get; }
 
 		/// <summary>该词的概念（Concept）</summary>
 		public ArrayList Meaning { get; } = new ArrayList();

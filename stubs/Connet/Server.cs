@@ -13,7 +13,6 @@ namespace Connet
 
 		public Server(string dbName, string connectionString)
 		{
-			DBName = dbName;
 			this.connectionString = connectionString;
 		}
 
@@ -22,8 +21,6 @@ namespace Connet
 
 		/// <summary>当前领域</summary>
 		public Domain CurDomain { get; set; }
-
-		public string DBName { get; }
 
 		/// <summary>知识库数据库连接</summary>
 		public SqlConnection Database { get; private set; }

@@ -14,9 +14,6 @@ namespace Lucene.Net.Index
 			this.path = path;
 		}
 
-		/// <summary>索引目录</summary>
-		public string IndexPath { get { return path; } }
-
 		/// <summary>打开指定目录下的索引</summary>
 		public static IndexReader Open(string path)
 		{

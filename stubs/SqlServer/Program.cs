@@ -31,11 +31,7 @@ static class Program
             try { Create(db, scripts); }
             catch (Exception e) { Console.Error.WriteLine(e is SqlError ? e.Message : e.ToString()); return 1; }
         }
-        using (var ex = new Executor(db))
-        {
-            ex.Exec("PRAGMA journal_mode=WAL");
-            ex.Exec("CREATE TABLE IF NOT EXISTS __procedures (name TEXT PRIMARY KEY COLLATE NOCASE, definition TEXT NOT NULL)");
-        }
+        using (var ex = new Executor(db)) ex.Exec("PRAGMA journal_mode=WAL");
 
         var listener = new TcpListener(IPAddress.Loopback, port);
         try { listener.Start(); }
@@ -71,7 +67,7 @@ static class Program
                     {
                         n++;
                         try { ex.ExecBatch(batch, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase), sink); }
-                        catch (SqlError e) { throw new SqlError(e.Number, $"{file}, batch {n}: {e.Message}"); }
+                        catch (Exception e) { throw new SqlError(0, $"{file}, batch {n}: {Executor.ToSqlError(e).Message}"); }
                     }
                 }
                 ex.Commit();

@@ -13,7 +13,6 @@ sealed class TdsSession : ISink
 {
     // Chinese_PRC_CI_AS: LCID 0x0804 (code page 936), ignore case, kana and width.
     static readonly byte[] Collation = { 0x04, 0x08, 0xD0, 0x00, 0x00 };
-    static readonly DateTime Epoch = new DateTime(1900, 1, 1);
 
     readonly TcpClient tcp; readonly NetworkStream net; readonly string dbPath;
     Executor ex; int packetSize = 4096; byte packetId; long tranId, lastTranId; bool inProc;
@@ -34,7 +33,7 @@ sealed class TdsSession : ISink
                 var msg = ReadMessage(out byte type, out byte status);
                 if (msg == null) return;
                 buf.SetLength(0);
-                if ((status & 0x18) != 0 && ex != null) Reset((status & 0x08) != 0);
+                if ((status & 0x08) != 0 && ex != null) Reset();
                 switch (type)
                 {
                     case 0x12: PreLogin(); break;
@@ -141,10 +140,10 @@ sealed class TdsSession : ISink
         packetSize = size;
     }
 
-    void Reset(bool rollback)
+    /// <summary>A pooled connection reused: roll back what its last user left open.</summary>
+    void Reset()
     {
-        if (rollback && ex.InTran) { try { ex.Rollback(); } catch { } tranId = 0; }
-        ex.NoCount = false;
+        if (ex.InTran) { try { ex.Rollback(); } catch { } tranId = 0; }
         EnvChange(18, new byte[0], new byte[0]);
     }
 
@@ -174,16 +173,15 @@ sealed class TdsSession : ISink
                 var args = new List<(string name, object value, bool isDefault)>();
                 while (pos < m.Length && m[pos] != 0xFF && m[pos] != 0xFE) args.Add(ReadParam(m, ref pos));
                 more = pos < m.Length; if (more) pos++;
-                int status;
-                if (proc.Split('.').Last().Trim('[', ']').Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
+                if (proc == "sp_executesql")
                 {
                     if (args.Count == 0 || !(args[0].value is string stmt)) throw new SqlError(214, "Procedure expects parameter '@statement' of type 'ntext/nchar/nvarchar'.");
                     var vals = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
                     foreach (var a in args.Skip(2)) vals[a.name.TrimStart('@')] = a.value;
-                    status = ex.ExecBatch(stmt, vals, this);
+                    ex.ExecBatch(stmt, vals, this);
                 }
-                else status = ex.ExecProc(proc, args, this);
-                w.Write((byte)0x79); w.Write(status);
+                else ex.ExecProc(proc, args, this);
+                w.Write((byte)0x79); w.Write(0); // RETURNSTATUS 0
                 DoneToken(0xFE, (ushort)(more ? 1 : 0), 0xE0, 0);
             }
             catch (ParamError e) { Fail(e.InnerException, proc, 0xFE, 2); return; } // the rest of the request cannot be read
@@ -195,7 +193,7 @@ sealed class TdsSession : ISink
 
     void TransactionRequest(byte[] m)
     {
-        int pos = SkipAllHeaders(m); int kind = BitConverter.ToUInt16(m, pos); pos += 2;
+        int kind = BitConverter.ToUInt16(m, SkipAllHeaders(m));
         try
         {
             switch (kind)
@@ -203,12 +201,10 @@ sealed class TdsSession : ISink
                 case 5: BeginTran(); break;                        // TM_BEGIN_XACT
                 case 7: case 8:                                    // TM_COMMIT_XACT, TM_ROLLBACK_XACT
                     {
-                        pos += 1 + m[pos] * 2; bool again = pos < m.Length && (m[pos] & 1) != 0;
-                        var old = BitConverter.GetBytes(tranId == 0 ? lastTranId : tranId);
+                        var old = BitConverter.GetBytes(tranId);
                         if (kind == 7) ex.Commit(); else ex.Rollback();
                         tranId = 0;
                         EnvChange((byte)(kind == 7 ? 9 : 10), new byte[0], old);
-                        if (again) BeginTran();
                         break;
                     }
                 default: throw new SqlError(50000, $"Transaction manager request {kind} is not supported.");
@@ -245,43 +241,15 @@ sealed class TdsSession : ISink
         bool isDefault = (b[p++] & 0x02) != 0; byte type = b[p++]; object v = null; int len;
         switch (type)
         {
-            case 0x30: v = (long)b[p]; p += 1; break;                                   // tinyint
-            case 0x34: v = (long)BitConverter.ToInt16(b, p); p += 2; break;            // smallint
-            case 0x38: v = (long)BitConverter.ToInt32(b, p); p += 4; break;            // int
-            case 0x7F: v = BitConverter.ToInt64(b, p); p += 8; break;                  // bigint
-            case 0x32: v = b[p] != 0; p += 1; break;                                    // bit
-            case 0x3E: v = BitConverter.ToDouble(b, p); p += 8; break;                 // float
-            case 0x3B: v = (double)BitConverter.ToSingle(b, p); p += 4; break;         // real
-            case 0x3D: v = ReadDateTime(b, p, 8); p += 8; break;                       // datetime
-            case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x6E: case 0x24:         // INTN BITN FLTN DATETIMN MONEYN GUID
+            case 0x26: case 0x6D:                                                       // INTN FLTN
                 p++; len = b[p++];
                 if (len > 0)
-                    v = type switch
-                    {
-                        0x26 => len == 1 ? b[p] : len == 2 ? BitConverter.ToInt16(b, p) : len == 4 ? BitConverter.ToInt32(b, p) : (object)BitConverter.ToInt64(b, p),
-                        0x68 => b[p] != 0,
-                        0x6D => len == 4 ? BitConverter.ToSingle(b, p) : (object)BitConverter.ToDouble(b, p),
-                        0x6F => ReadDateTime(b, p, len),
-                        0x6E => (len == 4 ? BitConverter.ToInt32(b, p) : ((long)BitConverter.ToInt32(b, p) << 32) | BitConverter.ToUInt32(b, p + 4)) / 10000m,
-                        _ => new Guid(b.AsSpan(p, 16)).ToString(),
-                    };
-                if (v is byte || v is short || v is int) v = System.Convert.ToInt64(v);
-                if (v is float f) v = (double)f;
+                    v = type == 0x6D ? BitConverter.ToDouble(b, p) : len == 2 ? BitConverter.ToInt16(b, p) : len == 4 ? BitConverter.ToInt32(b, p) : (object)BitConverter.ToInt64(b, p);
+                if (v is short || v is int) v = System.Convert.ToInt64(v);
                 p += len; break;
-            case 0x6A: case 0x6C:                                                       // DECIMALN NUMERICN
+            case 0xA7: case 0xE7:                                                       // varchar, nvarchar
                 {
-                    p += 2; int scale = b[p++]; len = b[p++];
-                    if (len > 0)
-                    {
-                        var mag = new byte[16]; Array.Copy(b, p + 1, mag, 0, Math.Min(16, len - 1));
-                        v = new decimal(BitConverter.ToInt32(mag, 0), BitConverter.ToInt32(mag, 4), BitConverter.ToInt32(mag, 8), b[p] == 0, (byte)scale);
-                    }
-                    p += len; break;
-                }
-            case 0xA7: case 0xAF: case 0xE7: case 0xEF: case 0xA5: case 0xAD:          // (n)(var)char, (var)binary
-                {
-                    int max = BitConverter.ToUInt16(b, p); p += 2;
-                    bool text = type != 0xA5 && type != 0xAD; if (text) p += 5;
+                    int max = BitConverter.ToUInt16(b, p); p += 2 + 5;
                     byte[] data;
                     if (max == 0xFFFF) data = ReadPlp(b, ref p);
                     else
@@ -289,18 +257,7 @@ sealed class TdsSession : ISink
                         len = BitConverter.ToUInt16(b, p); p += 2;
                         data = len == 0xFFFF ? null : b.AsSpan(p, len).ToArray(); if (data != null) p += len;
                     }
-                    v = data == null ? null : !text ? data : type == 0xE7 || type == 0xEF ? Encoding.Unicode.GetString(data) : (object)Executor.Gbk.GetString(data);
-                    break;
-                }
-            case 0x23: case 0x63: case 0x22:                                            // text, ntext, image
-                {
-                    p += 4; if (type != 0x22) p += 5;
-                    len = BitConverter.ToInt32(b, p); p += 4;
-                    if (len >= 0)
-                    {
-                        v = type == 0x63 ? Encoding.Unicode.GetString(b, p, len) : type == 0x23 ? Executor.Gbk.GetString(b, p, len) : (object)b.AsSpan(p, len).ToArray();
-                        p += len;
-                    }
+                    v = data == null ? null : type == 0xE7 ? Encoding.Unicode.GetString(data) : (object)Executor.Gbk.GetString(data);
                     break;
                 }
             default: throw new SqlError(50000, $"Parameter {name} has a type (0x{type:X2}) that is not supported.");
@@ -320,10 +277,6 @@ sealed class TdsSession : ISink
             ms.Write(b, p, n); p += n;
         }
     }
-
-    static DateTime ReadDateTime(byte[] b, int p, int len) =>
-        len == 4 ? Epoch.AddDays(BitConverter.ToUInt16(b, p)).AddMinutes(BitConverter.ToUInt16(b, p + 2))
-                 : Epoch.AddDays(BitConverter.ToInt32(b, p)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(b, p + 4) * 10 / 3.0));
 
     // ---- tokens ----
 
@@ -362,35 +315,20 @@ sealed class TdsSession : ISink
     public void Done(byte curCmd, long count) =>
         DoneToken(inProc ? (byte)0xFF : (byte)0xFD, (ushort)(count >= 0 ? 0x11 : 0x01), curCmd, Math.Max(count, 0));
 
-    enum CT { I1, I2, I4, I8, Bit, F4, F8, DT, Str, Bin }
+    enum CT { I2, I4, F8, Str }
 
     /// <summary>The wire type of a result column: from the declared type of a table column, else
-    /// from the values (integers that fit become int).</summary>
+    /// from the values.</summary>
     static CT ColumnType(string decl, List<object[]> rows, int i)
     {
-        var d = (decl ?? "").ToLowerInvariant(); int k = d.IndexOf('('); if (k >= 0) d = d.Substring(0, k);
-        switch (d.Trim())
+        switch ((decl ?? "").ToLowerInvariant())
         {
             case "int": return CT.I4;
             case "smallint": return CT.I2;
-            case "tinyint": return CT.I1;
-            case "bigint": return CT.I8;
-            case "bit": return CT.Bit;
-            case "float": case "real": case "double": case "decimal": case "numeric": case "money": case "smallmoney": return CT.F8;
-            case "datetime": case "smalldatetime": case "date": case "datetime2": return CT.DT;
-            case "char": case "varchar": case "nchar": case "nvarchar": case "text": case "ntext": case "uniqueidentifier": return CT.Str;
-            case "binary": case "varbinary": case "image": return CT.Bin;
+            case "float": return CT.F8;
+            case "nvarchar": return CT.Str;
         }
-        bool str = false, bin = false, dbl = false, big = false;
-        foreach (var r in rows)
-            switch (r[i])
-            {
-                case string _: str = true; break;
-                case byte[] _: bin = true; break;
-                case double _: dbl = true; break;
-                case long l when l < int.MinValue || l > int.MaxValue: big = true; break;
-            }
-        return str ? CT.Str : bin ? CT.Bin : dbl ? CT.F8 : big ? CT.I8 : CT.I4;
+        return rows.Any(r => r[i] is string) ? CT.Str : rows.Any(r => r[i] is double) ? CT.F8 : CT.I4;
     }
 
     static object ToWire(object v, CT t)
@@ -401,16 +339,13 @@ sealed class TdsSession : ISink
         {
             switch (t)
             {
-                case CT.I1: case CT.I2: case CT.I4: case CT.I8:
-                    {
-                        long l = v is double d ? (long)d : v is string s ? long.Parse(s.Trim(), inv) : System.Convert.ToInt64(v);
-                        return t == CT.I1 ? checked((byte)l) : t == CT.I2 ? checked((short)l) : t == CT.I4 ? checked((int)l) : (object)l;
-                    }
-                case CT.Bit: return System.Convert.ToInt64(v, inv) != 0;
-                case CT.F4: case CT.F8: return System.Convert.ToDouble(v, inv);
-                case CT.DT: return v is string ds ? DateTime.Parse(ds, inv) : System.Convert.ToDateTime(v, inv);
-                case CT.Str: return v is byte[] bs ? Encoding.UTF8.GetString(bs) : v is double dd ? dd.ToString("R", inv) : System.Convert.ToString(v, inv);
-                default: return v is byte[] ? v : Encoding.UTF8.GetBytes(System.Convert.ToString(v, inv));
+                case CT.I2: return checked((short)System.Convert.ToInt64(v, inv));
+                case CT.I4: return checked((int)System.Convert.ToInt64(v, inv));
+                case CT.F8: return System.Convert.ToDouble(v, inv);
+                default:
+                    var s = System.Convert.ToString(v, inv);
+                    if (s.Length > 4000) throw new SqlError(50000, $"A value of {s.Length} characters is longer than this stand-in sends (4000).");
+                    return s;
             }
         }
         catch (Exception e) when (e is FormatException || e is OverflowException || e is InvalidCastException)
@@ -424,11 +359,6 @@ sealed class TdsSession : ISink
         int n = names.Length; var types = new CT[n];
         for (int i = 0; i < n; i++) types[i] = ColumnType(declTypes[i], rows, i);
         var data = rows.Select(r => r.Select((v, i) => ToWire(v, types[i])).ToArray()).ToList();
-        var longest = new int[n];
-        foreach (var r in data)
-            for (int i = 0; i < n; i++)
-                longest[i] = Math.Max(longest[i], r[i] is string s ? s.Length * 2 : r[i] is byte[] b ? b.Length : 0);
-        var plp = longest.Select(l => l > 8000).ToArray();
 
         w.Write((byte)0x81); w.Write((ushort)n);
         for (int i = 0; i < n; i++)
@@ -436,15 +366,10 @@ sealed class TdsSession : ISink
             w.Write(0u); w.Write((ushort)0x0009); // nullable, updatable
             switch (types[i])
             {
-                case CT.I1: w.Write((byte)0x26); w.Write((byte)1); break;
                 case CT.I2: w.Write((byte)0x26); w.Write((byte)2); break;
                 case CT.I4: w.Write((byte)0x26); w.Write((byte)4); break;
-                case CT.I8: w.Write((byte)0x26); w.Write((byte)8); break;
-                case CT.Bit: w.Write((byte)0x68); w.Write((byte)1); break;
-                case CT.F4: case CT.F8: w.Write((byte)0x6D); w.Write((byte)8); break;
-                case CT.DT: w.Write((byte)0x6F); w.Write((byte)8); break;
-                case CT.Str: w.Write((byte)0xE7); w.Write((ushort)(plp[i] ? 0xFFFF : 8000)); w.Write(Collation); break;
-                case CT.Bin: w.Write((byte)0xA5); w.Write((ushort)(plp[i] ? 0xFFFF : 8000)); break;
+                case CT.F8: w.Write((byte)0x6D); w.Write((byte)8); break;
+                case CT.Str: w.Write((byte)0xE7); w.Write((ushort)8000); w.Write(Collation); break;
             }
             var name = names[i].Length > 128 ? names[i].Substring(0, 128) : names[i];
             w.Write((byte)name.Length); w.Write(Encoding.Unicode.GetBytes(name));
@@ -452,38 +377,24 @@ sealed class TdsSession : ISink
         foreach (var r in data)
         {
             w.Write((byte)0xD1);
-            for (int i = 0; i < n; i++) WriteValue(r[i], types[i], plp[i]);
+            for (int i = 0; i < n; i++) WriteValue(r[i], types[i]);
         }
     }
 
-    void WriteValue(object v, CT t, bool plp)
+    void WriteValue(object v, CT t)
     {
-        if (t == CT.Str || t == CT.Bin)
+        if (t == CT.Str)
         {
-            var bytes = v == null ? null : v is string s ? Encoding.Unicode.GetBytes(s) : (byte[])v;
-            if (!plp) { if (bytes == null) w.Write((ushort)0xFFFF); else { w.Write((ushort)bytes.Length); w.Write(bytes); } return; }
-            if (bytes == null) { w.Write(ulong.MaxValue); return; }
-            w.Write((ulong)bytes.Length);
-            if (bytes.Length > 0) { w.Write(bytes.Length); w.Write(bytes); }
-            w.Write(0);
+            if (v == null) w.Write((ushort)0xFFFF);
+            else { var bytes = Encoding.Unicode.GetBytes((string)v); w.Write((ushort)bytes.Length); w.Write(bytes); }
             return;
         }
         if (v == null) { w.Write((byte)0); return; }
         switch (v)
         {
-            case byte b: w.Write((byte)1); w.Write(b); break;
             case short s: w.Write((byte)2); w.Write(s); break;
             case int i: w.Write((byte)4); w.Write(i); break;
-            case long l: w.Write((byte)8); w.Write(l); break;
-            case bool b: w.Write((byte)1); w.Write((byte)(b ? 1 : 0)); break;
             case double d: w.Write((byte)8); w.Write(d); break;
-            case DateTime dt:
-                {
-                    int days = (int)(dt.Date - Epoch).TotalDays;
-                    long ticks = (long)Math.Round(dt.TimeOfDay.TotalMilliseconds * 0.3);
-                    if (ticks >= 25920000) { days++; ticks = 0; }
-                    w.Write((byte)8); w.Write(days); w.Write((uint)ticks); break;
-                }
         }
     }
 }
