@@ -118,6 +118,7 @@ namespace Innovation.Utility
 				{
 					start ++;
 					offset = start;
+					wordIndex = start;
 				}
 			}
 			return token;
