@@ -17,22 +17,12 @@ namespace Lucene.Net.Analysis
 	{
 		/// <summary>返回下一个词元，流结束时返回 null</summary>
 		public abstract Token Next();
-
-		public virtual void Close()
-		{
-		}
 	}
 
 	/// <summary>从 TextReader 读取字符的词元流</summary>
 	public abstract class Tokenizer : TokenStream
 	{
 		protected TextReader input;
-
-		public override void Close()
-		{
-			if (input != null)
-				input.Close();
-		}
 	}
 
 	/// <summary>以另一个词元流为输入的词元流</summary>
@@ -43,11 +33,6 @@ namespace Lucene.Net.Analysis
 		protected TokenFilter(TokenStream input)
 		{
 			this.input = input;
-		}
-
-		public override void Close()
-		{
-			input.Close();
 		}
 	}
 
@@ -67,7 +52,6 @@ namespace Lucene.Net.Analysis
 		public string TermText() { return termText; }
 		public int StartOffset() { return startOffset; }
 		public int EndOffset() { return endOffset; }
-		public override string ToString() { return "(" + termText + "," + startOffset + "," + endOffset + ")"; }
 	}
 
 	/// <summary>把词元文本转为小写，位置不变</summary>

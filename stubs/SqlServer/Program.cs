@@ -46,35 +46,27 @@ static class Program
         }
     }
 
-    /// <summary>Builds the database beside its final name from the scripts (batches separated by
-    /// GO lines) in one transaction, then moves it into place, so a failed script leaves nothing.</summary>
+    /// <summary>Builds the database from the scripts (batches separated by GO lines) in one transaction.</summary>
     static void Create(string db, List<string> scripts)
     {
         Directory.CreateDirectory(Path.GetDirectoryName(db));
-        var tmp = db + ".building";
-        File.Delete(tmp);
-        try
+        using (var ex = new Executor(db))
         {
-            using (var ex = new Executor(tmp))
+            ex.Exec("CREATE TABLE __procedures (name TEXT PRIMARY KEY COLLATE NOCASE, definition TEXT NOT NULL)");
+            ex.Begin();
+            var sink = new NullSink();
+            foreach (var file in scripts)
             {
-                ex.Exec("CREATE TABLE __procedures (name TEXT PRIMARY KEY COLLATE NOCASE, definition TEXT NOT NULL)");
-                ex.Begin();
-                var sink = new NullSink();
-                foreach (var file in scripts)
+                int n = 0;
+                foreach (var batch in TSql.SplitBatches(File.ReadAllText(file)))
                 {
-                    int n = 0;
-                    foreach (var batch in TSql.SplitBatches(File.ReadAllText(file)))
-                    {
-                        n++;
-                        try { ex.ExecBatch(batch, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase), sink); }
-                        catch (Exception e) { throw new SqlError(0, $"{file}, batch {n}: {Executor.ToSqlError(e).Message}"); }
-                    }
+                    n++;
+                    try { ex.ExecBatch(batch, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase), sink); }
+                    catch (Exception e) { throw new SqlError(0, $"{file}, batch {n}: {Executor.ToSqlError(e).Message}"); }
                 }
-                ex.Commit();
             }
-            File.Move(tmp, db);
+            ex.Commit();
         }
-        finally { File.Delete(tmp); }
     }
 
     sealed class NullSink : ISink

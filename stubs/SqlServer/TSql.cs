@@ -31,7 +31,7 @@ sealed class Simple : Stmt { public List<Tok> T; }
 sealed class IfStmt : Stmt { public List<Tok> Cond; public Stmt Then; }
 sealed class Block : Stmt { public List<Stmt> Body = new List<Stmt>(); }
 
-sealed class ProcParam { public string Name, Type; public int Len; public bool HasDefault; }
+sealed class ProcParam { public string Name, Type; public int Len; }
 sealed class Procedure { public string Name; public List<ProcParam> Params = new List<ProcParam>(); public List<Stmt> Body; }
 
 /// <summary>Receives what statements produce: result sets and statement completions.</summary>
@@ -171,7 +171,7 @@ static class TSql
             }
             if (At(i).IsOp("="))
             {
-                i++; pp.HasDefault = true;
+                i++;
                 if (!At(i++).Is("NULL")) throw Syntax(t[i - 1].Text);
             }
             p.Params.Add(pp);
@@ -267,15 +267,13 @@ sealed class Executor : IDisposable
 
     public void Exec(string sql) { using var c = Db.CreateCommand(); c.CommandText = sql; c.ExecuteNonQuery(); }
 
-    public void Begin() { if (InTran) throw new SqlError(50000, "A transaction is already open on this connection."); Exec("BEGIN IMMEDIATE"); InTran = true; }
+    public void Begin() { Exec("BEGIN IMMEDIATE"); InTran = true; }
     public void Commit()
     {
-        if (!InTran) throw new SqlError(3902, "The COMMIT TRANSACTION request has no corresponding BEGIN TRANSACTION.");
         InTran = false; Exec("COMMIT");
     }
     public void Rollback()
     {
-        if (!InTran) throw new SqlError(3903, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.");
         InTran = false; if (SQLitePCL.raw.sqlite3_get_autocommit(Db.Handle) == 0) Exec("ROLLBACK");
     }
 
@@ -309,22 +307,18 @@ sealed class Executor : IDisposable
     /// the declared default (NULL), each converted to the declared type.</summary>
     public void ExecProc(string name, List<(string name, object value, bool isDefault)> args, ISink sink)
     {
-        var p = GetProc(name) ?? throw new SqlError(2812, $"Could not find stored procedure '{name}'.");
+        var p = GetProc(name);
         try
         {
             var vals = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             foreach (var a in args)
             {
-                var pp = p.Params.FirstOrDefault(x => x.Name.Equals(a.name.TrimStart('@'), StringComparison.OrdinalIgnoreCase))
-                    ?? throw new SqlError(8145, $"{a.name} is not a parameter for procedure {p.Name}.");
+                var pp = p.Params.FirstOrDefault(x => x.Name.Equals(a.name.TrimStart('@'), StringComparison.OrdinalIgnoreCase));
                 if (!a.isDefault) vals[pp.Name] = Convert(a.value, pp);
             }
             foreach (var pp in p.Params)
                 if (!vals.ContainsKey(pp.Name))
-                {
-                    if (!pp.HasDefault) throw new SqlError(201, $"Procedure or function '{p.Name}' expects parameter '@{pp.Name}', which was not supplied.");
                     vals[pp.Name] = null;
-                }
             Run(p.Body, vals, sink);
         }
         catch (SqlError e) { if (e.Proc == "") e.Proc = p.Name; throw; }
@@ -403,7 +397,7 @@ sealed class Executor : IDisposable
         string Bind(string name)
         {
             if (bound.TryGetValue(name, out var pn)) return pn;
-            if (!args.TryGetValue(name, out var v)) throw new SqlError(137, $"Must declare the scalar variable \"@{name}\".");
+            args.TryGetValue(name, out var v);
             pn = "@p" + bound.Count; bound[name] = pn;
             c.Parameters.AddWithValue(pn, v ?? DBNull.Value);
             return pn;

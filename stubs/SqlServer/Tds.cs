@@ -1,6 +1,6 @@
 // Stands in for SQL Server for the project's tests and example: one client connection speaking
 // the part of the TDS 7.4 protocol that the client library uses (pre-login without encryption,
-// login, SQL batches, RPC calls, transaction requests, attention), answered from SQLite.
+// login, SQL batches, RPC calls, transaction requests), answered from SQLite.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -41,7 +41,6 @@ sealed class TdsSession : ISink
                     case 0x01: Batch(msg); break;
                     case 0x03: Rpc(msg); break;
                     case 0x0E: TransactionRequest(msg); break;
-                    case 0x06: DoneToken(0xFD, 0x20, 0, 0); break;
                     default: return;
                 }
                 Send();
@@ -105,10 +104,9 @@ sealed class TdsSession : ISink
 
     void PreLogin()
     {
-        // options: VERSION(6), ENCRYPTION(1) = not supported, INSTOPT(1), THREADID(4), MARS(1)
+        // options: VERSION(6), ENCRYPTION(1) = not supported, INSTOPT(1)
         var opts = new (byte id, byte[] data)[] {
-            (0, new byte[] { 15, 0, 0x07, 0xD0, 0, 0 }), (1, new byte[] { 2 }), (2, new byte[] { 0 }),
-            (3, new byte[4]), (4, new byte[] { 0 }) };
+            (0, new byte[] { 15, 0, 0x07, 0xD0, 0, 0 }), (1, new byte[] { 2 }), (2, new byte[] { 0 }) };
         int off = opts.Length * 5 + 1;
         foreach (var (id, data) in opts)
         {
@@ -122,11 +120,8 @@ sealed class TdsSession : ISink
     void Login(byte[] m)
     {
         int requested = BitConverter.ToInt32(m, 8);
-        string db = Encoding.Unicode.GetString(m, BitConverter.ToUInt16(m, 68), BitConverter.ToUInt16(m, 70) * 2);
-        if (db.Length == 0) db = "master";
         try { ex = new Executor(dbPath); }
         catch (Exception e) { ErrorToken(new SqlError(4060, "Cannot open database: " + e.Message)); DoneToken(0xFD, 0x02, 0, 0); return; }
-        EnvChange(1, db, "master");
         EnvChange(7, Collation, new byte[0]);
         const string prog = "SQL Server";
         w.Write((byte)0xAD); w.Write((ushort)(1 + 4 + 1 + prog.Length * 2 + 4));
@@ -175,13 +170,12 @@ sealed class TdsSession : ISink
                 more = pos < m.Length; if (more) pos++;
                 if (proc == "sp_executesql")
                 {
-                    if (args.Count == 0 || !(args[0].value is string stmt)) throw new SqlError(214, "Procedure expects parameter '@statement' of type 'ntext/nchar/nvarchar'.");
+                    var stmt = (string)args[0].value;
                     var vals = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
                     foreach (var a in args.Skip(2)) vals[a.name.TrimStart('@')] = a.value;
                     ex.ExecBatch(stmt, vals, this);
                 }
                 else ex.ExecProc(proc, args, this);
-                w.Write((byte)0x79); w.Write(0); // RETURNSTATUS 0
                 DoneToken(0xFE, (ushort)(more ? 1 : 0), 0xE0, 0);
             }
             catch (ParamError e) { Fail(e.InnerException, proc, 0xFE, 2); return; } // the rest of the request cannot be read

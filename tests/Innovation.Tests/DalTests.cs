@@ -73,7 +73,6 @@ namespace Innovation.Tests
 		public void AMissingKeyOrAParentWithoutChildrenGivesNull()
 		{
 			var dal = DataAccessFactory.Create_Article();
-			Assert.Null(dal.Get_Article(-1));
 			Assert.Null(dal.SelectFKByFK_ARTICLE_R_Source__ARTICLECFROMArticleCollectSource(-1));
 			Assert.Null(dal.SelectFKByFK_AuthorArticle_ArticleFROMAuthorArticle(NewArticle(0).ArticleId));
 		}

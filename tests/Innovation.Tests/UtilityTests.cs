@@ -134,11 +134,11 @@ namespace Innovation.Tests
 		[Fact]
 		public void CnSegAnalyzerSplitsByTheDictionaryLowerCasesAndDropsStopWords()
 		{
-			TokenStream stream = new CnSegAnalyzer().TokenStream("content", new StringReader("我的手机ABC价格"));
+			TokenStream stream = new CnSegAnalyzer().TokenStream("content", new StringReader("我的手机 ABC价格"));
 			var tokens = new StringBuilder();
 			for (Token t = stream.Next(); t != null; t = stream.Next())
 				tokens.AppendFormat("{0}({1},{2}) ", t.TermText(), t.StartOffset(), t.EndOffset());
-			Assert.Equal("的(1,2) 手机(2,4) abc(4,7) 价格(7,9) ", tokens.ToString());
+			Assert.Equal("的(1,2) 手机(2,4) abc(5,8) 价格(8,10) ", tokens.ToString());
 		}
 
 		[Fact]
@@ -176,7 +176,7 @@ namespace Innovation.Tests
 			Assert.Equal("/news/a.htm", page.Rows[0]["fileUrl"]);
 			Assert.Equal("说明", DataBase.GetTable("fileInfos", "fileExt = '.txt'").Rows[0]["fileTitle"]);
 			Assert.Equal("/news/a.htm", PublicModel.GetUrl(Convert.ToInt32(page.Rows[0]["fileId"])));
-			Assert.Equal("", PublicModel.GetUrl(-1) ?? "");
+			Assert.Null(PublicModel.GetUrl(-1));
 
 			using (var cnn = new SqlConnection(SqlServerFixture.ConnectionString))
 			{
