@@ -96,7 +96,7 @@ namespace Innovation.Dal {
 		{
 				string sp="CreateUpdateDelete_ArticleCollectSource";
 				SqlParameter[] pms=new SqlParameter[] {
-					new SqlParameter("@DataAction",SqlDbType.VarChar),
+					new SqlParameter("@DataAction",SqlDbType.Int),
 					new SqlParameter("@ACSId",SqlDbType.Int)			};
 			pms[0].Value=2;
 			pms[1].Value =ACSId;
@@ -179,12 +179,12 @@ namespace Innovation.Dal {
 		}
 
 		/// <summary>
-		/// Skips the first nStart ACSId values the subquery yields and returns every row after
-		/// them. Without an ORDER BY, that order is SQL Server's choice.
+		/// Skips the first nStart ACSId values the subquery yields, in ACSId order, and returns
+		/// every row after them.
 		/// </summary>
 		public  DataSet Get_ArticleCollectSourcesByStart(int nStart)
 		{
-			string ssql="Select *  from ArticleCollectSource as temp where temp.ACSId not in (select top "+nStart+" ACSId from ArticleCollectSource)";
+			string ssql="Select *  from ArticleCollectSource as temp where temp.ACSId not in (select top "+nStart+" ACSId from ArticleCollectSource order by ACSId)";
 			return SqlHelper.ExecuteDataset(Conn.SqlConn,CommandType.Text,ssql);
 		}
 
@@ -194,7 +194,7 @@ namespace Innovation.Dal {
 		/// </summary>
 		public  DataSet Get_ArticleCollectSourcesByStart(int nStart, int nCount)
 		{
-			string ssql="Select top "+nCount+" *  from ArticleCollectSource as temp where temp.ACSId not in (select top "+nStart+" ACSId from ArticleCollectSource)";
+			string ssql="Select top "+nCount+" *  from ArticleCollectSource as temp where temp.ACSId not in (select top "+nStart+" ACSId from ArticleCollectSource order by ACSId) order by ACSId";
 			return SqlHelper.ExecuteDataset(Conn.SqlConn,CommandType.Text,ssql);
 		}
 

@@ -338,7 +338,7 @@ namespace Innovation.Dal
             // parameters must therefore have defaults on the SQL side, or the call fails.
             SqlParameter[] prams = 
 			{
-				new SqlParameter("@DataAction", SqlDbType.VarChar),
+				new SqlParameter("@DataAction", SqlDbType.Int),
 				new SqlParameter("@ArticleId", SqlDbType.Int)
 			};
 
@@ -449,7 +449,7 @@ namespace Innovation.Dal
             string strQuery = string.Empty;
             // Query text is fixed and the id travels as a parameter. "select *" means the row must
             // carry every column that Populate_Article_FromDr reads.
-            strQuery = @"select * from Article where ArticleId=@Articleid";
+            strQuery = @"select * from Article where ArticleId=@ArticleId";
             DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strQuery, prams);
             // No result table at all is treated like "not found": the DataSet is released and null
             // returned.
@@ -497,7 +497,7 @@ namespace Innovation.Dal
             // Returns every article whose ArticleId is not among the ids picked by "top nStart",
             // so the first nStart ids are skipped. With nStart = 0, "top 0" picks nothing, nothing
             // is excluded and the whole table comes back.
-            string strQuery = "Select *  from Article as temp where temp.ArticleId not in (select top " + nStart + " ArticleId from Article)";
+            string strQuery = "Select *  from Article as temp where temp.ArticleId not in (select top " + nStart + " ArticleId from Article order by ArticleId)";
             DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strQuery);
             return ds;
         }
@@ -516,7 +516,7 @@ namespace Innovation.Dal
             // nStart". With nStart = 20 and nCount = 10 you get at most 10 rows, and none of them
             // has one of the 20 skipped ids. If fewer than nStart + nCount rows exist, fewer than
             // nCount come back.
-            string strQuery = "Select top " + nCount + " *  from Article as temp where temp.ArticleId not in (select top " + nStart + " ArticleId from Article)";
+            string strQuery = "Select top " + nCount + " *  from Article as temp where temp.ArticleId not in (select top " + nStart + " ArticleId from Article order by ArticleId) order by ArticleId";
             DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strQuery);
             return ds;
         }

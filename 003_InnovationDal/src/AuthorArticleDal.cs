@@ -121,10 +121,8 @@ namespace Innovation.Dal
         public int Create_AuthorArticleDelete(int AuthorArticleID)
         {
             string sp_name = "CreateUpdateDelete_AuthorArticle";
-            // Here @DataAction is declared VarChar, but in every other method it is Int. The value
-            // 2 is then sent as text, and the procedure converts it.
             SqlParameter[] parm ={
-				new SqlParameter("@DataAction",SqlDbType.VarChar),
+				new SqlParameter("@DataAction",SqlDbType.Int),
 				new SqlParameter("@AuthorArticleID",SqlDbType.Int)};
 
 			// Action 2 deletes. Only the action and the id are sent, so the procedure has to give
@@ -193,10 +191,7 @@ namespace Innovation.Dal
 
 			sp_parm[0].Value = authorArticleID;
 		    
-            // The parameter is written @AuthorArticleid but declared as @AuthorArticleID. This
-            // works because SQL Server matches parameter names without regard to case under the
-            // usual collations.
-            string o_strsql="select * from AuthorArticle where AuthorArticleID=@AuthorArticleid";
+            string o_strsql="select * from AuthorArticle where AuthorArticleID=@AuthorArticleID";
             DataSet da = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text,o_strsql, sp_parm);
             // Null is returned both when there is no result table and when there are no rows. If
             // several rows match, only the first is used.
@@ -236,9 +231,8 @@ namespace Innovation.Dal
         /// <returns>DataSet对象，包含AuthorArticle中的所有字段信息</returns>
 		public DataSet Get_AuthorArticlesByStart(int nStart)
 		{
-			// Rows are skipped with NOT IN over the first nStart ids. Neither query has ORDER BY,
-			// so the page is only stable if the server returns ids in the same order both times.
-			string o_strsql = "Select *  from AuthorArticle as temp where temp.AuthorArticleID not in (select top " + nStart + " AuthorArticleID from AuthorArticle)";
+			// Rows are skipped with NOT IN over the first nStart ids, taken in id order.
+			string o_strsql = "Select *  from AuthorArticle as temp where temp.AuthorArticleID not in (select top " + nStart + " AuthorArticleID from AuthorArticle order by AuthorArticleID)";
 			return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text,o_strsql);
 		}
 		/// <summary>
@@ -252,7 +246,7 @@ namespace Innovation.Dal
 			// Both counts are concatenated into the SQL text, not passed as parameters. With
 			// nStart = 20 and nCount = 10 the query takes up to 10 rows whose ids are not among
 			// the first 20 ids.
-			string o_strsql = "Select top " + nCount + " *  from AuthorArticle as temp where temp.AuthorArticleID not in (select top " + nStart + " AuthorArticleID from AuthorArticle)";
+			string o_strsql = "Select top " + nCount + " *  from AuthorArticle as temp where temp.AuthorArticleID not in (select top " + nStart + " AuthorArticleID from AuthorArticle order by AuthorArticleID) order by AuthorArticleID";
 			return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text,o_strsql);
 		}
 

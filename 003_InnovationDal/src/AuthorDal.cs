@@ -221,7 +221,7 @@ namespace Innovation.Dal
             string sp_name = "CreateUpdateDelete_Author";
 
             SqlParameter[] param = new SqlParameter[]{
-                new SqlParameter("@DataAction", SqlDbType.VarChar),
+                new SqlParameter("@DataAction", SqlDbType.Int),
      new SqlParameter("@AuthorId", SqlDbType.Int)    
                     };
             // 2 selects the delete branch of the procedure.
@@ -308,7 +308,7 @@ namespace Innovation.Dal
                 new SqlParameter("@AuthorId", SqlDbType.Int)
                     };
             param[0].Value = authorId;
-            string sp_name = "select * from Author where AuthorId=@Authorid";
+            string sp_name = "select * from Author where AuthorId=@AuthorId";
             DataSet _ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sp_name, param);
             if (_ds.Tables.Count < 1)
             {
@@ -345,7 +345,7 @@ namespace Innovation.Dal
         /// </summary>
         public DataSet Get_AuthorsByStart(int nStart)
         {
-            string sp_name = "Select *  from Author as temp where temp.AuthorId not in (select top " + nStart + " AuthorId from Author)";
+            string sp_name = "Select *  from Author as temp where temp.AuthorId not in (select top " + nStart + " AuthorId from Author order by AuthorId)";
             return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sp_name);
         }
 
@@ -356,7 +356,7 @@ namespace Innovation.Dal
         /// </summary>
         public DataSet Get_AuthorsByStart(int nStart, int nCount)
         {
-            string sp_name = "Select top " + nCount + " *  from Author as temp where temp.AuthorId not in (select top " + nStart + " AuthorId from Author)";
+            string sp_name = "Select top " + nCount + " *  from Author as temp where temp.AuthorId not in (select top " + nStart + " AuthorId from Author order by AuthorId) order by AuthorId";
             return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sp_name);
         }
 

@@ -165,7 +165,7 @@ namespace Innovation.Dal
 
             SqlParameter[] DeleteParms = new SqlParameter[]
 				{
-					new SqlParameter("@DataAction",SqlDbType.VarChar),				
+					new SqlParameter("@DataAction",SqlDbType.Int),				
 					new SqlParameter("@IMS_ArticleClassificationID", SqlDbType.Int)
 				};
             // Only the action and the key are sent. Any other procedure parameters must have
@@ -241,7 +241,7 @@ namespace Innovation.Dal
             paras[0].Value = iMS_ArticleClassificationID;
             // The parameter name in the SQL text differs from the declared one only in case. SQL
             // Server parameter names are case-insensitive, so the two still bind.
-            string sql_ssql = "select * from IMS_ArticleClassification where IMS_ArticleClassificationID=@IMS_ArticleClassificationid";
+            string sql_ssql = "select * from IMS_ArticleClassification where IMS_ArticleClassificationID=@IMS_ArticleClassificationID";
             DataSet Myds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql_ssql, paras);
 
             // A missing result table gives null. When there are several matching rows, only the
@@ -269,10 +269,9 @@ namespace Innovation.Dal
         /// <returns>Record DataSet</returns>
         public DataSet Get_IMSArticleClassificationsByStart(int nStart)
         {
-            // The skip works by excluding the IDs of the first nStart rows. With no ORDER BY,
-            // which rows count as first is left to the server. nStart is joined into the SQL text,
-            // and TOP 0 excludes nothing.
-            string sql_ssql = "Select *  from IMS_ArticleClassification as temp where temp.IMS_ArticleClassificationID not in (select top " + nStart + " IMS_ArticleClassificationID from IMS_ArticleClassification)";
+            // The skip works by excluding the IDs of the first nStart rows in ID order. nStart is
+            // joined into the SQL text, and TOP 0 excludes nothing.
+            string sql_ssql = "Select *  from IMS_ArticleClassification as temp where temp.IMS_ArticleClassificationID not in (select top " + nStart + " IMS_ArticleClassificationID from IMS_ArticleClassification order by IMS_ArticleClassificationID)";
             return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql_ssql);
         }
 
@@ -283,8 +282,8 @@ namespace Innovation.Dal
         public DataSet Get_IMSArticleClassificationsByStart(int nStart, int nCount)
         {
             // Rows from nStart up to nStart + nCount are returned. For example, nStart 20 and
-            // nCount 10 skips 20 IDs and returns at most 10 rows, both without ORDER BY.
-            string sql_ssql = "Select top " + nCount + " *  from IMS_ArticleClassification as temp where temp.IMS_ArticleClassificationID not in (select top " + nStart + " IMS_ArticleClassificationID from IMS_ArticleClassification)";
+            // nCount 10 skips 20 IDs and returns at most 10 rows, both in ID order.
+            string sql_ssql = "Select top " + nCount + " *  from IMS_ArticleClassification as temp where temp.IMS_ArticleClassificationID not in (select top " + nStart + " IMS_ArticleClassificationID from IMS_ArticleClassification order by IMS_ArticleClassificationID) order by IMS_ArticleClassificationID";
             return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql_ssql);
         }
         #endregion

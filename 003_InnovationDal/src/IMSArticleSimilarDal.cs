@@ -132,7 +132,7 @@ namespace Innovation.Dal
         {
             string strSql = "CreateUpdateDelete_IMS_ArticleSimilar";
             SqlParameter[] parameters = new SqlParameter[]{
-					new SqlParameter("@DataAction",SqlDbType.VarChar),               
+					new SqlParameter("@DataAction",SqlDbType.Int),               
 					new SqlParameter("@IMS_ArticleSimilarID",SqlDbType.Int)}; ;
 
             // DataAction 2 selects the delete branch.
@@ -184,7 +184,7 @@ namespace Innovation.Dal
             SqlParameter[] paras = new SqlParameter[] { new SqlParameter("@IMS_ArticleSimilarID",SqlDbType.Int)};
 
             paras[0].Value=iMS_ArticleSimilarID;
-            string strSql="select * from IMS_ArticleSimilar where IMS_ArticleSimilarID=@IMS_ArticleSimilarid";
+            string strSql="select * from IMS_ArticleSimilar where IMS_ArticleSimilarID=@IMS_ArticleSimilarID";
 
             DataSet ds=SqlHelper.ExecuteDataset(Conn.SqlConn,CommandType.Text,strSql,paras);
 
@@ -224,7 +224,7 @@ namespace Innovation.Dal
         /// </summary>
         public DataSet Get_IMSArticleSimilarsByStart(int nStart)
         {
-           string strSql="Select *  from IMS_ArticleSimilar as temp where temp.IMS_ArticleSimilarID not in (select top "+ nStart +" IMS_ArticleSimilarID from IMS_ArticleSimilar)";
+           string strSql="Select *  from IMS_ArticleSimilar as temp where temp.IMS_ArticleSimilarID not in (select top "+ nStart +" IMS_ArticleSimilarID from IMS_ArticleSimilar order by IMS_ArticleSimilarID)";
             return SqlHelper.ExecuteDataset(Conn.SqlConn,CommandType.Text,strSql);
         }
 
@@ -234,7 +234,7 @@ namespace Innovation.Dal
         /// </summary>
         public DataSet Get_IMSArticleSimilarsByStart(int nStart, int nCount)
         {
-            string strSql = "Select top " + nCount + " *  from IMS_ArticleSimilar as temp where temp.IMS_ArticleSimilarID not in (select top " + nStart + " IMS_ArticleSimilarID from IMS_ArticleSimilar)";
+            string strSql = "Select top " + nCount + " *  from IMS_ArticleSimilar as temp where temp.IMS_ArticleSimilarID not in (select top " + nStart + " IMS_ArticleSimilarID from IMS_ArticleSimilar order by IMS_ArticleSimilarID) order by IMS_ArticleSimilarID";
             return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql);
         }
 

@@ -110,7 +110,7 @@ namespace Innovation.Dal {
 		{
 				string sp="CreateUpdateDelete_IMS_AuthorInstitution";
 				SqlParameter[] pms=new SqlParameter[] {
-					new SqlParameter("@DataAction",SqlDbType.VarChar),
+					new SqlParameter("@DataAction",SqlDbType.Int),
 					new SqlParameter("@IMS_AuthorInstitutionID",SqlDbType.Int)			};
 			pms[0].Value=2;
 			pms[1].Value =IMS_AuthorInstitutionID;
@@ -167,7 +167,7 @@ namespace Innovation.Dal {
 			pms[0].Value = iMS_AuthorInstitutionID;
 			// Only the first matching row is used, and the ID is passed as a parameter instead of
 			// being concatenated into the text.
-			string sql="select * from IMS_AuthorInstitution where IMS_AuthorInstitutionID=@IMS_AuthorInstitutionid";
+			string sql="select * from IMS_AuthorInstitution where IMS_AuthorInstitutionID=@IMS_AuthorInstitutionID";
 			DataSet ds =SqlHelper.ExecuteDataset(Conn.SqlConn,CommandType.Text,sql, pms);
 			// If the query returns no result set, the empty DataSet is disposed and null is
 			// returned, the same as for a missing row.
@@ -203,9 +203,8 @@ namespace Innovation.Dal {
 		/// </summary>
 		public  DataSet Get_IMSAuthorInstitutionsByStart(int nStart)
 		{
-			// The subquery has no ORDER BY, so which IDs fall in the skipped part depends on the
-			// order SQL Server chooses. nStart is an int, so it can only add digits to the text.
-			string ssql="Select *  from IMS_AuthorInstitution as temp where temp.IMS_AuthorInstitutionID not in (select top "+nStart+" IMS_AuthorInstitutionID from IMS_AuthorInstitution)";
+			// The subquery skips the lowest nStart IDs. nStart is an int, so it can only add digits to the text.
+			string ssql="Select *  from IMS_AuthorInstitution as temp where temp.IMS_AuthorInstitutionID not in (select top "+nStart+" IMS_AuthorInstitutionID from IMS_AuthorInstitution order by IMS_AuthorInstitutionID)";
 			return SqlHelper.ExecuteDataset(Conn.SqlConn,CommandType.Text,ssql);
 		}
 
@@ -216,7 +215,7 @@ namespace Innovation.Dal {
 		/// </summary>
 		public  DataSet Get_IMSAuthorInstitutionsByStart(int nStart, int nCount)
 		{
-			string ssql="Select top "+nCount+" *  from IMS_AuthorInstitution as temp where temp.IMS_AuthorInstitutionID not in (select top "+nStart+" IMS_AuthorInstitutionID from IMS_AuthorInstitution)";
+			string ssql="Select top "+nCount+" *  from IMS_AuthorInstitution as temp where temp.IMS_AuthorInstitutionID not in (select top "+nStart+" IMS_AuthorInstitutionID from IMS_AuthorInstitution order by IMS_AuthorInstitutionID) order by IMS_AuthorInstitutionID";
 			return SqlHelper.ExecuteDataset(Conn.SqlConn,CommandType.Text,ssql);
 		}
 

@@ -141,10 +141,8 @@ namespace Innovation.Dal
 		public int Create_IMSAuthorKnowNodeDelete( int IMS_AuthorKnowNodeID)
 		{
 		 string strSql="CreateUpdateDelete_IMS_AuthorKnowNode";
-		 // Here @DataAction is declared VarChar, while the transactional delete declares it Int.
-		 // The int value is sent under whichever type each one declares.
 		 SqlParameter[] parameter=new SqlParameter[]{
-		                                             new SqlParameter("@DataAction",SqlDbType.VarChar)
+		                                             new SqlParameter("@DataAction",SqlDbType.Int)
                     							  	 ,new SqlParameter("@IMS_AuthorKnowNodeID",SqlDbType.Int)
 		};
 		 // Only the key is sent for a delete. The procedure must accept the other five parameters
@@ -203,7 +201,7 @@ namespace Innovation.Dal
 		{
 			// The parameter name here differs in case from the one declared below. SQL Server
 			// matches it only under a case-insensitive collation.
-			string strSql="select * from IMS_AuthorKnowNode where IMS_AuthorKnowNodeID=@IMS_AuthorKnowNodeid";
+			string strSql="select * from IMS_AuthorKnowNode where IMS_AuthorKnowNodeID=@IMS_AuthorKnowNodeID";
 			SqlParameter[] parameter=new SqlParameter[]{ new SqlParameter("@IMS_AuthorKnowNodeID",SqlDbType.Int)};
 			parameter[0].Value=iMS_AuthorKnowNodeID;
 		        DataSet ds=SqlHelper.ExecuteDataset(Conn.SqlConn,CommandType.Text,strSql,parameter);
@@ -233,10 +231,9 @@ namespace Innovation.Dal
 
 		public DataSet Get_IMSAuthorKnowNodesByStart(int nStart)
 		{
-			// Skips the first nStart rows by ID and returns all the rest. The inner TOP has no
-			// ORDER BY, so which IDs are skipped is not fixed by this query. nStart is joined into
-			// the SQL text, so it is not sent as a parameter.
-			string strSql="Select *  from IMS_AuthorKnowNode as temp where temp.IMS_AuthorKnowNodeID not in (select top "+nStart+" IMS_AuthorKnowNodeID from IMS_AuthorKnowNode)";
+			// Skips the first nStart rows by ID and returns all the rest. The inner TOP takes
+			// IDs in order. nStart is joined into the SQL text, so it is not sent as a parameter.
+			string strSql="Select *  from IMS_AuthorKnowNode as temp where temp.IMS_AuthorKnowNodeID not in (select top "+nStart+" IMS_AuthorKnowNodeID from IMS_AuthorKnowNode order by IMS_AuthorKnowNodeID)";
 			return SqlHelper.ExecuteDataset(Conn.SqlConn,CommandType.Text,strSql);
 
 		}
@@ -246,9 +243,8 @@ namespace Innovation.Dal
 		public DataSet Get_IMSAuthorKnowNodesByStart(int nStart,int nCount)
 		{
 			// Returns up to nCount rows after skipping nStart. Example: nStart=20, nCount=10 gives
-			// at most 10 rows whose IDs are not among the first 20 picked by the inner TOP. With
-			// neither TOP ordered, pages may overlap or leave gaps between calls.
-			string strSql="Select top "+nCount+" *  from IMS_AuthorKnowNode as temp where temp.IMS_AuthorKnowNodeID not in (select top "+nStart+" IMS_AuthorKnowNodeID from IMS_AuthorKnowNode)";
+			// at most 10 rows whose IDs are not among the first 20 picked by the inner TOP, in ID order.
+			string strSql="Select top "+nCount+" *  from IMS_AuthorKnowNode as temp where temp.IMS_AuthorKnowNodeID not in (select top "+nStart+" IMS_AuthorKnowNodeID from IMS_AuthorKnowNode order by IMS_AuthorKnowNodeID) order by IMS_AuthorKnowNodeID";
 			return SqlHelper.ExecuteDataset(Conn.SqlConn,CommandType.Text,strSql);
 		}
 		#endregion

@@ -89,9 +89,7 @@ spParms[2].Value = _IMSAuthorRelation.IMSAuthorRelationName;
         
                
  
-        // @DataAction is typed VarChar here while every other call types it Int, so the value 2
-        // reaches the procedure as text.
-        SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction",SqlDbType.VarChar),
+        SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction",SqlDbType.Int),
             new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int) };
 spParms[0].Value = 2;
 spParms[1].Value = IMS_AuthorRelationID;
@@ -145,7 +143,7 @@ spParms[1].Value = IMS_AuthorRelationID;
         ysa[0].Value = iMS_AuthorRelationID;
         // The parameter is declared as @IMS_AuthorRelationID; the different case in the query text
         // still binds only when the database collation treats variable names case-insensitively.
-        string sql = "select * from IMS_AuthorRelation where IMS_AuthorRelationID=@IMS_AuthorRelationid";
+        string sql = "select * from IMS_AuthorRelation where IMS_AuthorRelationID=@IMS_AuthorRelationID";
         DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql, ysa);
 	    if (ds.Tables.Count >= 1)
 	    {
@@ -172,24 +170,23 @@ spParms[1].Value = IMS_AuthorRelationID;
 	}
 
     /// <summary>
-    /// Skips the first nStart IDs and returns all remaining rows. The order is not fixed because
-    /// neither TOP has an ORDER BY. For example, nStart 20 drops whichever 20 IDs the subquery
-    /// returns.
+    /// Skips the first nStart IDs and returns all remaining rows. For example, nStart 20 drops the
+    /// 20 lowest IDs.
     /// </summary>
     public DataSet Get_IMSAuthorRelationsByStart(int nStart)
 	{
         // nStart is concatenated into the SQL. A negative value makes TOP fail at the server, and
         // 0 returns every row.
-        string sql = "Select *  from IMS_AuthorRelation as temp where temp.IMS_AuthorRelationID not in (select top " + nStart + " IMS_AuthorRelationID from IMS_AuthorRelation)";
+        string sql = "Select *  from IMS_AuthorRelation as temp where temp.IMS_AuthorRelationID not in (select top " + nStart + " IMS_AuthorRelationID from IMS_AuthorRelation order by IMS_AuthorRelationID)";
         return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql);
 	}
     /// <summary>
     /// Page of up to nCount rows after skipping nStart IDs. For example, nStart 20 and nCount 10
-    /// gives the third page of 10, in no fixed order.
+    /// gives the third page of 10, in ID order.
     /// </summary>
     public DataSet Get_IMSAuthorRelationsByStart(int nStart, int nCount)
 	{
-        string sql = "Select top " + nCount + " *  from IMS_AuthorRelation as temp where temp.IMS_AuthorRelationID not in (select top " + nStart + " IMS_AuthorRelationID from IMS_AuthorRelation)";
+        string sql = "Select top " + nCount + " *  from IMS_AuthorRelation as temp where temp.IMS_AuthorRelationID not in (select top " + nStart + " IMS_AuthorRelationID from IMS_AuthorRelation order by IMS_AuthorRelationID) order by IMS_AuthorRelationID";
         return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql);
 	}
 	

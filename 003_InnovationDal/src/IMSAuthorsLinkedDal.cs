@@ -153,7 +153,7 @@ namespace Innovation.Dal
             string cmdText = "CreateUpdateDelete_IMS_AuthorsLinked";
             SqlParameter[] cmdParms =
 					{
-						new SqlParameter("@DataAction", SqlDbType.VarChar),
+						new SqlParameter("@DataAction", SqlDbType.Int),
 						new SqlParameter("@IMS_AuthorsLinkedID", SqlDbType.Int)
 					};
             // Delete is action 2. Only the key is sent, so the procedure's other parameters must
@@ -223,7 +223,7 @@ namespace Innovation.Dal
             // The parameter name differs in case from the declared one (…id vs …ID). This works
             // only because SQL Server matches parameter names case-insensitively under the usual
             // collations.
-            string strSql = "select * from IMS_AuthorsLinked where IMS_AuthorsLinkedID=@IMS_AuthorsLinkedid";
+            string strSql = "select * from IMS_AuthorsLinked where IMS_AuthorsLinkedID=@IMS_AuthorsLinkedID";
             DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql, cmdParms);
             // A DataSet with no tables means the query returned no result set. It is disposed and
             // null is returned.
@@ -258,10 +258,9 @@ namespace Innovation.Dal
         public DataSet Get_IMSAuthorsLinkedsByStart(int nStart)
         {
             // Page start: skips the first nStart rows by IMS_AuthorsLinkedID and returns
-            // everything after. With no ORDER BY, which rows the inner TOP picks is up to SQL
-            // Server. Repeated calls may skip different rows. nStart is an int, so concatenating
+            // everything after. The inner TOP picks the lowest ids. nStart is an int, so concatenating
             // it cannot inject text. A negative value makes TOP fail at run time.
-            string strSql = "Select *  from IMS_AuthorsLinked as temp where temp.IMS_AuthorsLinkedID not in (select top " + nStart + " IMS_AuthorsLinkedID from IMS_AuthorsLinked)";
+            string strSql = "Select *  from IMS_AuthorsLinked as temp where temp.IMS_AuthorsLinkedID not in (select top " + nStart + " IMS_AuthorsLinkedID from IMS_AuthorsLinked order by IMS_AuthorsLinkedID)";
             return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql);
         }
 
@@ -271,9 +270,8 @@ namespace Innovation.Dal
         public DataSet Get_IMSAuthorsLinkedsByStart(int nStart, int nCount)
         {
             // Page of nCount rows after the first nStart. For example, nStart=20 and nCount=10
-            // asks for the third page of ten. Neither TOP has an ORDER BY, so page contents are
-            // not fixed between calls. nCount=0 returns an empty table.
-            string strSql = "Select top " + nCount + " *  from IMS_AuthorsLinked as temp where temp.IMS_AuthorsLinkedID not in (select top " + nStart + " IMS_AuthorsLinkedID from IMS_AuthorsLinked)";
+            // asks for the third page of ten. Both TOPs go in id order. nCount=0 returns an empty table.
+            string strSql = "Select top " + nCount + " *  from IMS_AuthorsLinked as temp where temp.IMS_AuthorsLinkedID not in (select top " + nStart + " IMS_AuthorsLinkedID from IMS_AuthorsLinked order by IMS_AuthorsLinkedID) order by IMS_AuthorsLinkedID";
             return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql);
         }
         #endregion

@@ -153,7 +153,7 @@ namespace Innovation.Dal
             
             SqlParameter[] parameterValues = new SqlParameter[] 
             { 
-		            	new SqlParameter("@DataAction",SqlDbType.VarChar),   
+		            	new SqlParameter("@DataAction",SqlDbType.Int),   
 		            	new SqlParameter("@IMS_InstitutionID",SqlDbType.Int),  
 		            }; 
 		            parameterValues[0].Value = 2; 
@@ -224,9 +224,7 @@ namespace Innovation.Dal
 		            	new SqlParameter("@IMS_InstitutionID",SqlDbType.Int), 
 		            }; 
 		            parameterValues[0].Value = iMS_InstitutionID; 
-		            // SQL Server parameter names are not case sensitive by default, so
-		            // @IMS_Institutionid binds to the @IMS_InstitutionID parameter above.
-		            string strSQL = "select * from IMS_Institution where IMS_InstitutionID=@IMS_Institutionid";  
+		            string strSQL = "select * from IMS_Institution where IMS_InstitutionID=@IMS_InstitutionID";  
 		            DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn,CommandType.Text,strSQL, parameterValues); 
 		            if (ds.Tables.Count < 1) 
 		            { 
@@ -264,7 +262,7 @@ namespace Innovation.Dal
         /// </summary>
         public DataSet Get_IMSInstitutionsByStart(int nStart)
         {
-            string strSQL = "Select *  from IMS_Institution as temp where temp.IMS_InstitutionID not in (select top " + nStart + " IMS_InstitutionID from IMS_Institution)"; 
+            string strSQL = "Select *  from IMS_Institution as temp where temp.IMS_InstitutionID not in (select top " + nStart + " IMS_InstitutionID from IMS_Institution order by IMS_InstitutionID)"; 
 		    return  SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSQL);	
             
         }
@@ -274,7 +272,7 @@ namespace Innovation.Dal
             // Paging by exclusion: with nStart = 20 and nCount = 10, it returns up to 10 rows
             // whose ids are not among the 20 ids the subquery yields. The numbers are concatenated
             // into the text, so they are plain ints and not parameters.
-            string strSQL = "Select top " + nCount + " *  from IMS_Institution as temp where temp.IMS_InstitutionID not in (select top " + nStart + " IMS_InstitutionID from IMS_Institution)"; 
+            string strSQL = "Select top " + nCount + " *  from IMS_Institution as temp where temp.IMS_InstitutionID not in (select top " + nStart + " IMS_InstitutionID from IMS_Institution order by IMS_InstitutionID) order by IMS_InstitutionID"; 
 		    return  SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSQL);	
             
         }

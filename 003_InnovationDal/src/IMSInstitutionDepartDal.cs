@@ -107,7 +107,7 @@ namespace Innovation.Dal
         {
             string procname = "CreateUpdateDelete_IMS_InstitutionDepart";
 			SqlParameter[] parms = { 
-									new SqlParameter("@DataAction", SqlDbType.VarChar),
+									new SqlParameter("@DataAction", SqlDbType.Int),
 									new SqlParameter("@IMS_InstitutionDepartID", SqlDbType.Int)
 									};
 			// Only the action code and the key are sent for a delete; the institution and name
@@ -164,7 +164,7 @@ namespace Innovation.Dal
 									new SqlParameter("@IMS_InstitutionDepartID", SqlDbType.Int)
 									};
 			parms[0].Value = iMS_InstitutionDepartID;
-            string sql = "select * from IMS_InstitutionDepart where IMS_InstitutionDepartID=@IMS_InstitutionDepartid";        
+            string sql = "select * from IMS_InstitutionDepart where IMS_InstitutionDepartID=@IMS_InstitutionDepartID";        
 			DataSet ds=SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql,parms);
 			// A call that returns no result set at all gives null, the same as a missing
 			// department.
@@ -200,7 +200,7 @@ namespace Innovation.Dal
             // department IDs and the outer query drops them. With nStart = 0 nothing is excluded
             // and every row comes back. nStart must not be negative, or SQL Server rejects the TOP
             // clause.
-            string sql = "Select *  from IMS_InstitutionDepart as temp where temp.IMS_InstitutionDepartID not in (select top " + nStart + " IMS_InstitutionDepartID from IMS_InstitutionDepart)";
+            string sql = "Select *  from IMS_InstitutionDepart as temp where temp.IMS_InstitutionDepartID not in (select top " + nStart + " IMS_InstitutionDepartID from IMS_InstitutionDepart order by IMS_InstitutionDepartID)";
             return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql);
         }
 		/// <summary>
@@ -211,7 +211,7 @@ namespace Innovation.Dal
         {
 			// With nStart = 20 and nCount = 10, this returns at most 10 rows whose IDs are not
 			// among the 20 picked by the subquery. nCount must not be negative either.
-			string sql = "Select top " +nCount+ " *  from IMS_InstitutionDepart as temp where temp.IMS_InstitutionDepartID not in (select top " +nStart + " IMS_InstitutionDepartID from IMS_InstitutionDepart)";
+			string sql = "Select top " +nCount+ " *  from IMS_InstitutionDepart as temp where temp.IMS_InstitutionDepartID not in (select top " +nStart + " IMS_InstitutionDepartID from IMS_InstitutionDepart order by IMS_InstitutionDepartID) order by IMS_InstitutionDepartID";
             return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql);
         }
 

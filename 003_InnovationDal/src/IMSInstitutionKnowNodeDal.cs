@@ -152,7 +152,7 @@ namespace Innovation.Dal
 		{
 			string spName = "CreateUpdateDelete_IMS_InstitutionKnowNode";
 			SqlParameter[] spParams = {
-			                          	new SqlParameter("@DataAction", SqlDbType.VarChar),
+			                          	new SqlParameter("@DataAction", SqlDbType.Int),
 			                          	new SqlParameter("@IMS_InstitutionKnowNodeID", SqlDbType.Int)
 			                          };
 			// Delete sends only the action code and the ID. The procedure has to supply its own
@@ -220,7 +220,7 @@ namespace Innovation.Dal
 			new SqlParameter("@IMS_InstitutionKnowNodeID",SqlDbType.Int)
 			};
 			indexParam[0].Value = iMS_InstitutionKnowNodeID;
-			string sql = "select * from IMS_InstitutionKnowNode where IMS_InstitutionKnowNodeID=@IMS_InstitutionKnowNodeid";
+			string sql = "select * from IMS_InstitutionKnowNode where IMS_InstitutionKnowNodeID=@IMS_InstitutionKnowNodeID";
 			DataSet ds = SqlHelper.ExecuteDataset(Innovation.Dal.Conn.SqlConn, CommandType.Text,sql, indexParam);
 			// When the query yields no result table, the DataSet is released and null is returned.
 			if(ds.Tables.Count<1)
@@ -255,16 +255,16 @@ namespace Innovation.Dal
 			// with nStart = 20 every row whose ID is among the first 20 returned by the subquery
 			// is left out. With nStart = 0, TOP 0 excludes nothing and the whole table comes back.
 			// A negative nStart makes SQL Server reject the TOP clause.
-			string sql = "Select *  from IMS_InstitutionKnowNode as temp where temp.IMS_InstitutionKnowNodeID not in (select top " + nStart + " IMS_InstitutionKnowNodeID from IMS_InstitutionKnowNode)";
+			string sql = "Select *  from IMS_InstitutionKnowNode as temp where temp.IMS_InstitutionKnowNodeID not in (select top " + nStart + " IMS_InstitutionKnowNodeID from IMS_InstitutionKnowNode order by IMS_InstitutionKnowNodeID)";
 			return SqlHelper.ExecuteDataset(Innovation.Dal.Conn.SqlConn, CommandType.Text,sql);
 		}
 		
 		public DataSet Get_IMSInstitutionKnowNodesByStart(int nStart,int nCount)
 		{
 			// One page of nCount rows after skipping nStart rows. For example, nStart = 20 and
-			// nCount = 10 gives the 21st to 30th rows in the order the server returns them. nCount
+			// nCount = 10 gives the 21st to 30th rows in ID order. nCount
 			// = 0 yields an empty table.
-			string sql = "Select top " + nCount + " *  from IMS_InstitutionKnowNode as temp where temp.IMS_InstitutionKnowNodeID not in (select top " + nStart + " IMS_InstitutionKnowNodeID from IMS_InstitutionKnowNode)";
+			string sql = "Select top " + nCount + " *  from IMS_InstitutionKnowNode as temp where temp.IMS_InstitutionKnowNodeID not in (select top " + nStart + " IMS_InstitutionKnowNodeID from IMS_InstitutionKnowNode order by IMS_InstitutionKnowNodeID) order by IMS_InstitutionKnowNodeID";
 			return SqlHelper.ExecuteDataset(Innovation.Dal.Conn.SqlConn, CommandType.Text,sql);
 		}
 		

@@ -104,10 +104,8 @@ namespace Innovation.Dal
 		{
 			string CommandText = "CreateUpdateDelete_IMS_InstitutionRelation";
 			SqlParameter[] parameters = new SqlParameter[]{
-				new SqlParameter("@DataAction", SqlDbType.VarChar),
+				new SqlParameter("@DataAction", SqlDbType.Int),
 					new SqlParameter("@IMS_InstitutionRelationID", SqlDbType.Int)};
-			// This non-transactional delete declares @DataAction as VarChar, so 2 is sent as the
-			// string '2'. The transactional overload sends it as an int.
 			parameters[0].Value = 2;
 				parameters[1].Value = IMS_InstitutionRelationID;
 				
@@ -165,9 +163,7 @@ namespace Innovation.Dal
 				new SqlParameter("@IMS_InstitutionRelationID", SqlDbType.Int)					};
 						parameters[0].Value = iMS_InstitutionRelationID;
 			
-			// @IMS_InstitutionRelationid differs only in case from the declared name. SQL Server
-			// parameter names are case-insensitive, so it binds.
-			String sql = "select * from IMS_InstitutionRelation where IMS_InstitutionRelationID=@IMS_InstitutionRelationid";
+			String sql = "select * from IMS_InstitutionRelation where IMS_InstitutionRelationID=@IMS_InstitutionRelationID";
 			DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql,parameters);
 			if(ds.Tables.Count<1){
 			   ds.Dispose();
@@ -204,7 +200,7 @@ namespace Innovation.Dal
 
 			String sql = "Select *  from IMS_InstitutionRelation as temp" +
 						" where temp.IMS_InstitutionRelationID not in" +
-						" (select top " + nStart.ToString() + " IMS_InstitutionRelationID from IMS_InstitutionRelation)";
+						" (select top " + nStart.ToString() + " IMS_InstitutionRelationID from IMS_InstitutionRelation order by IMS_InstitutionRelationID)";
 			//查询返回DataSet数据集实例
 			return SqlHelper.ExecuteDataset(Conn.SqlConn,CommandType.Text,sql);
 		}			
@@ -219,7 +215,7 @@ namespace Innovation.Dal
 			//构造检索IMS_InstitutionRelation表所有的数据的查询字符串
 			String sql = "Select top "+nCount+" *  from IMS_InstitutionRelation as temp" +
 						" where temp.IMS_InstitutionRelationID not in" +
-						" (select top " + nStart.ToString() + " IMS_InstitutionRelationID from IMS_InstitutionRelation)";
+						" (select top " + nStart.ToString() + " IMS_InstitutionRelationID from IMS_InstitutionRelation order by IMS_InstitutionRelationID) order by IMS_InstitutionRelationID";
 			//查询返回DataSet数据集实例
 			return SqlHelper.ExecuteDataset(Conn.SqlConn,CommandType.Text,sql);
 		}

@@ -145,7 +145,7 @@ namespace Innovation.Dal
         {
             string storeProcName = "CreateUpdateDelete_IMS_InstitutionsLinked";
             SqlParameter[] spParameters = new SqlParameter[]{
-				new SqlParameter("@DataAction", SqlDbType.VarChar),
+				new SqlParameter("@DataAction", SqlDbType.Int),
 				new SqlParameter("@IMS_InstitutionsLinkedID", SqlDbType.Int)
             };
             // DataAction 2 is delete. Only the action and the id are sent, so the procedure must
@@ -203,7 +203,7 @@ namespace Innovation.Dal
 				new SqlParameter("@IMS_InstitutionsLinkedID", SqlDbType.Int)
             };
             spParameters[0].Value = iMS_InstitutionsLinkedID;
-            string sqlSelect = "select * from IMS_InstitutionsLinked where IMS_InstitutionsLinkedID=@IMS_InstitutionsLinkedid";
+            string sqlSelect = "select * from IMS_InstitutionsLinked where IMS_InstitutionsLinkedID=@IMS_InstitutionsLinkedID";
             DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sqlSelect, spParameters);
             // If there is no result table, the method returns null.
             if (ds.Tables.Count < 1)
@@ -239,11 +239,10 @@ namespace Innovation.Dal
         public DataSet Get_IMSInstitutionsLinkedsByStart(int nStart)
         {
             // nStart is written into the SQL text, so it must be a non-negative int. Rows are
-            // skipped by excluding the ids that "top nStart" returns. With no ORDER BY, which rows
-            // count as "first" is up to the server. With nStart 0, nothing is excluded and every
-            // row comes back.
+            // skipped by excluding the ids that "top nStart" returns. The first rows are those with
+            // the lowest ids. With nStart 0, nothing is excluded and every row comes back.
             string cmdText = "Select *  from IMS_InstitutionsLinked as temp where temp.IMS_InstitutionsLinkedID not in (select top " + nStart +
-                            " IMS_InstitutionsLinkedID from IMS_InstitutionsLinked)";
+                            " IMS_InstitutionsLinkedID from IMS_InstitutionsLinked order by IMS_InstitutionsLinkedID)";
             DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, cmdText);
             return ds;
         }
@@ -253,12 +252,11 @@ namespace Innovation.Dal
         public DataSet Get_IMSInstitutionsLinkedsByStart(int nStart, int nCount)
         {
             // Gives up to nCount rows whose ids are not among the first nStart ids. For example,
-            // nStart 20 and nCount 10 returns rows 21 to 30, as long as both selects see rows in
-            // the same order. Both numbers are written into the SQL text, so they must be
-            // non-negative ints.
+            // nStart 20 and nCount 10 returns rows 21 to 30 in id order. Both numbers are written
+            // into the SQL text, so they must be non-negative ints.
             string cmdText = "Select top " + nCount +
                             " *  from IMS_InstitutionsLinked as temp where temp.IMS_InstitutionsLinkedID not in (select top " + nStart +
-                            " IMS_InstitutionsLinkedID from IMS_InstitutionsLinked)";
+                            " IMS_InstitutionsLinkedID from IMS_InstitutionsLinked order by IMS_InstitutionsLinkedID) order by IMS_InstitutionsLinkedID";
             DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, cmdText);
             return ds;
         }

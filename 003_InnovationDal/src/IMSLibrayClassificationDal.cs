@@ -118,7 +118,7 @@ namespace Innovation.Dal
         {
             string strSql = "CreateUpdateDelete_IMS_LibrayClassification";
             SqlParameter[] parameters = new SqlParameter[]{
-					new SqlParameter("@DataAction",SqlDbType.VarChar),               
+					new SqlParameter("@DataAction",SqlDbType.Int),               
 					new SqlParameter("@IMS_LibrayClassificationID",SqlDbType.Int)}; ;
 
             // DataAction 2 selects the delete branch.
@@ -172,7 +172,7 @@ namespace Innovation.Dal
             SqlParameter[] paras = new SqlParameter[] { new SqlParameter("@IMS_LibrayClassificationID",SqlDbType.Int)};
 
             paras[0].Value=iMS_LibrayClassificationID;
-            string strSql="select * from IMS_LibrayClassification where IMS_LibrayClassificationID=@IMS_LibrayClassificationid";
+            string strSql="select * from IMS_LibrayClassification where IMS_LibrayClassificationID=@IMS_LibrayClassificationID";
 
             DataSet ds=SqlHelper.ExecuteDataset(Conn.SqlConn,CommandType.Text,strSql,paras);
 
@@ -209,7 +209,7 @@ namespace Innovation.Dal
         /// </summary>
         public DataSet Get_IMSLibrayClassificationsByStart(int nStart)
         {
-           string strSql="Select *  from IMS_LibrayClassification as temp where temp.IMS_LibrayClassificationID not in (select top "+ nStart +" IMS_LibrayClassificationID from IMS_LibrayClassification)";
+           string strSql="Select *  from IMS_LibrayClassification as temp where temp.IMS_LibrayClassificationID not in (select top "+ nStart +" IMS_LibrayClassificationID from IMS_LibrayClassification order by IMS_LibrayClassificationID)";
             return SqlHelper.ExecuteDataset(Conn.SqlConn,CommandType.Text,strSql);
         }
 
@@ -219,7 +219,7 @@ namespace Innovation.Dal
         /// </summary>
         public DataSet Get_IMSLibrayClassificationsByStart(int nStart, int nCount)
         {
-            string strSql = "Select top " + nCount + " *  from IMS_LibrayClassification as temp where temp.IMS_LibrayClassificationID not in (select top " + nStart + " IMS_LibrayClassificationID from IMS_LibrayClassification)";
+            string strSql = "Select top " + nCount + " *  from IMS_LibrayClassification as temp where temp.IMS_LibrayClassificationID not in (select top " + nStart + " IMS_LibrayClassificationID from IMS_LibrayClassification order by IMS_LibrayClassificationID) order by IMS_LibrayClassificationID";
             return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql);
         }
 

@@ -150,12 +150,10 @@ namespace Innovation.Dal
 		{
 			string CommandText = "CreateUpdateDelete_ReferenceArticle";
 			SqlParameter[] parameters = new SqlParameter[]{
-				new SqlParameter("@DataAction", SqlDbType.VarChar),
+				new SqlParameter("@DataAction", SqlDbType.Int),
 					new SqlParameter("@ReferenceArticleId", SqlDbType.Int)};
 			// @DataAction 2 selects delete. Only the key is sent, so the procedure must give the
-			// other parameters defaults. This overload declares @DataAction as VarChar and the
-			// transactional one as Int, so the value reaches the server as '2' here and as 2
-			// there.
+			// other parameters defaults.
 			parameters[0].Value = 2;
 				parameters[1].Value = ReferenceArticleId;
 				
@@ -232,7 +230,7 @@ namespace Innovation.Dal
 			
 			// The parameter name differs in case from @ReferenceArticleId. This works because SQL
 			// Server parameter names are not case-sensitive.
-			String sql = "select * from ReferenceArticle where ReferenceArticleId=@ReferenceArticleid";
+			String sql = "select * from ReferenceArticle where ReferenceArticleId=@ReferenceArticleId";
 			DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql,parameters);
 			if(ds.Tables.Count<1){
 			   ds.Dispose();
@@ -270,7 +268,7 @@ namespace Innovation.Dal
 
 			String sql = "Select *  from ReferenceArticle as temp" +
 						" where temp.ReferenceArticleId not in" +
-						" (select top " + nStart.ToString() + " ReferenceArticleId from ReferenceArticle)";
+						" (select top " + nStart.ToString() + " ReferenceArticleId from ReferenceArticle order by ReferenceArticleId)";
 			//查询返回DataSet数据集实例
 			return SqlHelper.ExecuteDataset(Conn.SqlConn,CommandType.Text,sql);
 		}			
@@ -285,7 +283,7 @@ namespace Innovation.Dal
 			//构造检索ReferenceArticle表所有的数据的查询字符串
 			String sql = "Select top "+nCount+" *  from ReferenceArticle as temp" +
 						" where temp.ReferenceArticleId not in" +
-						" (select top " + nStart.ToString() + " ReferenceArticleId from ReferenceArticle)";
+						" (select top " + nStart.ToString() + " ReferenceArticleId from ReferenceArticle order by ReferenceArticleId) order by ReferenceArticleId";
 			//查询返回DataSet数据集实例
 			return SqlHelper.ExecuteDataset(Conn.SqlConn,CommandType.Text,sql);
 		}

@@ -88,9 +88,7 @@ spParms[2].Value = _ReferenceArticleType.RATName;
         
                
  
-        // @DataAction is typed VarChar here but Int in the transactional overload. The value 2 is
-        // passed as text.
-        SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction",SqlDbType.VarChar),
+        SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction",SqlDbType.Int),
             new SqlParameter("@RATId", SqlDbType.Int) };
 spParms[0].Value = 2;
 spParms[1].Value = RATId;
@@ -169,23 +167,22 @@ spParms[1].Value = RATId;
 	}
 
     /// <summary>
-    /// Skips the first nStart IDs and returns the rest. Without ORDER BY, which rows are skipped is
-    /// not fixed between calls.
+    /// Skips the first nStart IDs in ID order and returns the rest.
     /// </summary>
     public DataSet Get_ReferenceArticleTypesByStart(int nStart)
 	{
         // nStart is concatenated into the SQL. A negative value is rejected by TOP at the server,
         // and 0 skips nothing.
-        string sql = "Select *  from ReferenceArticleType as temp where temp.RATId not in (select top " + nStart + " RATId from ReferenceArticleType)";
+        string sql = "Select *  from ReferenceArticleType as temp where temp.RATId not in (select top " + nStart + " RATId from ReferenceArticleType order by RATId)";
         return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql);
 	}
     /// <summary>
     /// Page of up to nCount rows after nStart skipped IDs. For example, nStart 0 and nCount 25
-    /// gives the first 25 rows the server returns.
+    /// gives the 25 rows with the lowest IDs.
     /// </summary>
     public DataSet Get_ReferenceArticleTypesByStart(int nStart, int nCount)
 	{
-        string sql = "Select top " + nCount + " *  from ReferenceArticleType as temp where temp.RATId not in (select top " + nStart + " RATId from ReferenceArticleType)";
+        string sql = "Select top " + nCount + " *  from ReferenceArticleType as temp where temp.RATId not in (select top " + nStart + " RATId from ReferenceArticleType order by RATId) order by RATId";
         return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql);
 	}
 	
