@@ -40,6 +40,7 @@ namespace Innovation.Utility
 		{
 			//从数据库中读取的词汇放到了字典表中，所以Load对象中的Hashtable为空的现象是由于加载不成功造成的。Load对象第一条就是
 			//dict中放置的第一个字符而索引为空说明还没有加载，所以能通过。
+			dict = Load.dict;
 			if (dict.Count==0)
 				throw new ArgumentNullException("词典为空");
 		}

@@ -102,7 +102,7 @@ namespace Innovation.Utility
 				}
 				catch(Exception)
 				{
-					
+					throw;
 				}
 			}
 		}
@@ -191,11 +191,12 @@ namespace Innovation.Utility
 		public ArrayList GetFilesInfo()
 		{
 			ArrayList arrFiles = new ArrayList();
+			SqlDataReader dataReader = null;
 			try
 			{
 				string strSql = "select fileUrl from fileUp";	
 				sqlCmd.CommandText = strSql;
-				SqlDataReader dataReader = sqlCmd.ExecuteReader();
+				dataReader = sqlCmd.ExecuteReader();
 				while(dataReader.Read())
 				{
 					string filePath = (string)dataReader[0];
@@ -209,6 +210,8 @@ namespace Innovation.Utility
 			}
 			catch(Exception e)
 			{
+				if(dataReader != null)
+					dataReader.Close();
 				throw new ArgumentException(e.ToString());
 			}
 			return arrFiles;

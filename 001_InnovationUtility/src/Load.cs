@@ -97,11 +97,12 @@ namespace Innovation.Utility
 		
 		public static bool LoadDict()
 		{
+			SqlDataReader dataReader = null;
 			try
 			{
 				SqlCommand sqlCmd = new SqlCommand(@"select * from concept where domain ='中文概念库'",(SqlConnection)Connet.Server.CurServer.Database);
 				sqlCmd.CommandText = @"select * from concept where domain ='中文概念库'";
-				SqlDataReader dataReader = sqlCmd.ExecuteReader();
+				dataReader = sqlCmd.ExecuteReader();
 				while(dataReader.Read())
 				{
 					string dictValue = dataReader.GetString(1).Trim();
@@ -119,6 +120,8 @@ namespace Innovation.Utility
 					else if (!dict.Contains(dictValue))
 					{
 						dict[dictValue] = len;
+						if (!dict.Contains(dictValue.Substring(0, 1)))
+							dict[dictValue.Substring(0, 1)] = len;
 					}
 				}
 				dataReader.Close();
@@ -129,17 +132,20 @@ namespace Innovation.Utility
 			}
 			finally
 			{
+				if(dataReader != null)
+					dataReader.Close();
 			}
 			return true;
 		}
 
 		public static bool LoadFiltWords()
 		{
+			SqlDataReader dataReader = null;
 			try
 			{
 				SqlCommand sqlCmd = new SqlCommand(@"select * from filtWords",(SqlConnection)Connet.Server.CurServer.Database);
 				sqlCmd.CommandText = @"select * from filtWords";
-				SqlDataReader dataReader = sqlCmd.ExecuteReader();
+				dataReader = sqlCmd.ExecuteReader();
 				int i = 0;
 				while(dataReader.Read())
 				{
@@ -158,6 +164,8 @@ namespace Innovation.Utility
 			}
 			finally
 			{
+				if(dataReader != null)
+					dataReader.Close();
 			}
 			return true;
 		}
@@ -194,7 +202,8 @@ namespace Innovation.Utility
 		/// </summary>
 		public static void CloseIndex()
 		{
-			reader.Close();
+			if(reader != null)
+				reader.Close();
 		}	
 		
 		/// <summary>
@@ -202,7 +211,8 @@ namespace Innovation.Utility
 		/// </summary>
 		public static void OpenIndex()
 		{
-			indexDir = "c:\\Index";
+			if(indexDir == null)
+				indexDir = "c:\\Index";
 			if(!Directory.Exists(indexDir))
 				Directory.CreateDirectory(indexDir);
 			if(File.Exists(indexDir + Path.DirectorySeparatorChar + "segments"))

@@ -122,6 +122,8 @@ namespace Innovation.Utility
 		public KnowNode KnowNodeParent(string nodeSerial)
 		{
 			KnowNode knowNode = FindKnowNode(nodeSerial);
+			if(knowNode == null)
+				return null;
 			KnowNode parent = knowNode.Parent;//获得该知识节点的父知识节点
 			return parent;
 		}
@@ -135,6 +137,8 @@ namespace Innovation.Utility
 		public ArrayList KnowNodeMember(string nodeSerial)
 		{
 			KnowNode knowNode = FindKnowNode(nodeSerial);
+			if(knowNode == null)
+				return null;
 			ArrayList children = knowNode.Member;//获得该知识节点的知识成员
 			return children;
 		}
@@ -147,6 +151,8 @@ namespace Innovation.Utility
 		public ArrayList KnowNodeChildren(string nodeSerial)
 		{
 			KnowNode knowNode = FindKnowNode(nodeSerial);
+			if(knowNode == null)
+				return null;
 			ArrayList children = knowNode.Children;//获得该知识节点的子知识节点
 			return children;
 		}

@@ -53,6 +53,7 @@ namespace Innovation.Utility
                     emptyWordTable.Add(line, i);  
                 }                
             }
+            r.Close();
             return emptyWordTable;
         }
 
@@ -354,9 +355,12 @@ namespace Innovation.Utility
                 // EndPos is exclusive: a match at index 3 with length 5 gives StartPos 3 and
                 // EndPos 8.
                 tmpTimeInfo.EndPos = m.Index+m.Length;
-                // Convert.ToDateTime parses using the current culture. Text it cannot parse throws
-                // FormatException, which ends the whole extraction.
-                tmpTimeInfo.DateTimeInfo = Convert.ToDateTime(tmpStr);
+                // Parsed as Chinese dates whatever the current culture. A match that is no real
+                // date, such as "2月30日", is skipped and the others are kept.
+                DateTime dateTimeInfo;
+                if (!DateTime.TryParse(tmpStr, new System.Globalization.CultureInfo("zh-CN"), System.Globalization.DateTimeStyles.None, out dateTimeInfo))
+                    continue;
+                tmpTimeInfo.DateTimeInfo = dateTimeInfo;
                 
                 tmpList.Add(tmpTimeInfo);
             }

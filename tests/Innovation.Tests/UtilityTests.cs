@@ -88,6 +88,7 @@ namespace Innovation.Tests
 			Assert.Equal(2, Load.domain.KnowTreeList.Count);
 			Assert.Equal(2, Load.dict["手"]);
 			Assert.True(Load.dict.Contains("手机"));
+			Assert.Equal(4, Load.dict["机"]);
 			Assert.True(Load.filtWords.Contains("广告"));
 			Assert.Equal(load.IndexDir, Load.indexDir);
 			Assert.NotNull(Load.reader);
@@ -113,19 +114,23 @@ namespace Innovation.Tests
 			string indexDir = Load.indexDir;
 			Lucene.Net.Index.IndexReader reader = Load.reader;
 			Load.reader = null;
+			Load.indexDir = Path.Combine(Path.GetTempPath(), "innovation-index-" + Guid.NewGuid().ToString("N"));
+			string newDir = Load.indexDir;
 			try
 			{
 				Load.OpenIndex();
-				Assert.True(Directory.Exists(Load.indexDir));
+				Assert.Equal(newDir, Load.indexDir);
+				Assert.True(Directory.Exists(newDir));
 				Assert.Null(Load.reader);
-				File.WriteAllText(Load.indexDir + Path.DirectorySeparatorChar + "segments", "");
+				Load.CloseIndex();
+				File.WriteAllText(newDir + Path.DirectorySeparatorChar + "segments", "");
 				Load.OpenIndex();
 				Assert.NotNull(Load.reader);
 				Load.CloseIndex();
 			}
 			finally
 			{
-				Directory.Delete(Load.indexDir, true);
+				Directory.Delete(newDir, true);
 				Load.indexDir = indexDir;
 				Load.reader = reader;
 			}
@@ -186,6 +191,7 @@ namespace Innovation.Tests
 			}
 			ArrayList uploaded = db.GetFilesInfo();
 			Assert.Equal("a.htm", Assert.IsType<FileInfo>(Assert.Single(uploaded)).Name);
+			Assert.ThrowsAny<Exception>(() => db.UploadFilesInfo(new ArrayList { new FileInfo(Path.Combine(site, "gone.htm")) }));
 			Directory.Delete(root, true);
 		}
 
@@ -239,7 +245,7 @@ namespace Innovation.Tests
 			Assert.Equal("", Utilities.GetTreeAttriName("电脑"));
 			Assert.Equal(new[] { "手机_1" }, Utilities.GetObjString(PublicModel.FindKnowNode("2").Member[0]).Cast<string>());
 			Assert.Equal(new[] { "n95" }, Utilities.GetObjString("N95").Cast<string>());
-			TimeInfo time = (TimeInfo)Assert.Single(Utilities.DigOutTimeInfoFromStr("会议于2008-5-1召开"));
+			TimeInfo time = (TimeInfo)Assert.Single(Utilities.DigOutTimeInfoFromStr("会议于2008-5-1召开，2月30日截止"));
 			Assert.Equal(new DateTime(2008, 5, 1), time.DateTimeInfo);
 			Assert.Equal(3, time.StartPos);
 			Assert.Equal(11, time.EndPos);
