@@ -61,16 +61,16 @@ namespace Innovation.DALFactory
                     // needs a public parameterless constructor. CreateInstance returns null when
                     // no type has this name, and that null is passed on to be cached.
                     objType = Assembly.Load(path).CreateInstance(CacheKey);//反射机制，但缺陷只是提供无参构造函数。
-                    // Null cannot be stored in the web cache, so a failed lookup is tried again on
-                    // every request. Once an instance is stored, every caller shares the same
+                    // Null cannot be stored in the web cache, so for a missing class the insert
+                    // throws and nothing is cached. Once an instance is stored, every caller shares the same
                     // object, so implementations must allow concurrent use.
                     DataCache.SetCache(CacheKey, objType);// 写入缓存
                 }
                 catch (Exception e)
                 {
-                    // Failures are only written to debug output, and the caller gets null; the
-                    // typed cast that follows passes null through without error.
+                    // Failures are written to debug output and passed on to the caller.
                     Debug.WriteLine(e.ToString());
+                    throw;
                 }
             }
             return objType;
