@@ -358,7 +358,7 @@ namespace Innovation.Utility
                 // Parsed as Chinese dates whatever the current culture. A match that is no real
                 // date, such as "2月30日", is skipped and the others are kept.
                 DateTime dateTimeInfo;
-                if (!DateTime.TryParse(tmpStr, new System.Globalization.CultureInfo("zh-CN"), System.Globalization.DateTimeStyles.None, out dateTimeInfo))
+                if (!DateTime.TryParse(tmpStr, System.Globalization.CultureInfo.GetCultureInfo("zh-CN"), System.Globalization.DateTimeStyles.None, out dateTimeInfo))
                     continue;
                 tmpTimeInfo.DateTimeInfo = dateTimeInfo;
                 

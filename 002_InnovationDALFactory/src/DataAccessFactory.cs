@@ -62,8 +62,8 @@ namespace Innovation.DALFactory
                     // no type has this name, and that null is passed on to be cached.
                     objType = Assembly.Load(path).CreateInstance(CacheKey);//反射机制，但缺陷只是提供无参构造函数。
                     // Null cannot be stored in the web cache, so for a missing class the insert
-                    // throws and nothing is cached. Once an instance is stored, every caller shares the same
-                    // object, so implementations must allow concurrent use.
+                    // throws and nothing is cached. Once an instance is stored, every caller shares
+                    // the same object, so implementations must allow concurrent use.
                     DataCache.SetCache(CacheKey, objType);// 写入缓存
                 }
                 catch (Exception e)

@@ -270,7 +270,8 @@ namespace Innovation.Dal
         public DataSet Get_IMSAuthorsLinkedsByStart(int nStart, int nCount)
         {
             // Page of nCount rows after the first nStart. For example, nStart=20 and nCount=10
-            // asks for the third page of ten. Both TOPs go in id order. nCount=0 returns an empty table.
+            // asks for the third page of ten. Both TOPs go in id order. nCount=0 returns an
+            // empty table.
             string strSql = "Select top " + nCount + " *  from IMS_AuthorsLinked as temp where temp.IMS_AuthorsLinkedID not in (select top " + nStart + " IMS_AuthorsLinkedID from IMS_AuthorsLinked order by IMS_AuthorsLinkedID) order by IMS_AuthorsLinkedID";
             return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql);
         }

@@ -114,8 +114,8 @@ namespace Innovation.Tests
 			string indexDir = Load.indexDir;
 			Lucene.Net.Index.IndexReader reader = Load.reader;
 			Load.reader = null;
-			Load.indexDir = Path.Combine(Path.GetTempPath(), "innovation-index-" + Guid.NewGuid().ToString("N"));
-			string newDir = Load.indexDir;
+			string newDir = Path.Combine(Path.GetTempPath(), "innovation-index-" + Guid.NewGuid().ToString("N"));
+			Load.indexDir = newDir;
 			try
 			{
 				Load.OpenIndex();
