@@ -239,8 +239,6 @@ namespace Innovation.Dal
 					new SqlParameter("@IMS_ArticleClassificationID", SqlDbType.Int)					
 				};
             paras[0].Value = iMS_ArticleClassificationID;
-            // The parameter name in the SQL text differs from the declared one only in case. SQL
-            // Server parameter names are case-insensitive, so the two still bind.
             string sql_ssql = "select * from IMS_ArticleClassification where IMS_ArticleClassificationID=@IMS_ArticleClassificationID";
             DataSet Myds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql_ssql, paras);
 

@@ -199,8 +199,6 @@ namespace Innovation.Dal
 
 		public IMSAuthorKnowNode Get_IMSAuthorKnowNode(int iMS_AuthorKnowNodeID)
 		{
-			// The parameter name here differs in case from the one declared below. SQL Server
-			// matches it only under a case-insensitive collation.
 			string strSql="select * from IMS_AuthorKnowNode where IMS_AuthorKnowNodeID=@IMS_AuthorKnowNodeID";
 			SqlParameter[] parameter=new SqlParameter[]{ new SqlParameter("@IMS_AuthorKnowNodeID",SqlDbType.Int)};
 			parameter[0].Value=iMS_AuthorKnowNodeID;

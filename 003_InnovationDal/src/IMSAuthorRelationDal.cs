@@ -141,8 +141,6 @@ spParms[1].Value = IMS_AuthorRelationID;
 	    SqlParameter[] ysa;
         ysa = new SqlParameter[]{new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int)};
         ysa[0].Value = iMS_AuthorRelationID;
-        // The parameter is declared as @IMS_AuthorRelationID; the different case in the query text
-        // still binds only when the database collation treats variable names case-insensitively.
         string sql = "select * from IMS_AuthorRelation where IMS_AuthorRelationID=@IMS_AuthorRelationID";
         DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql, ysa);
 	    if (ds.Tables.Count >= 1)

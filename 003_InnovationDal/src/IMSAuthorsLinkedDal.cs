@@ -220,9 +220,6 @@ namespace Innovation.Dal
 						new SqlParameter("@IMS_AuthorsLinkedID", SqlDbType.Int)
 					};
             cmdParms[0].Value = iMS_AuthorsLinkedID;
-            // The parameter name differs in case from the declared one (…id vs …ID). This works
-            // only because SQL Server matches parameter names case-insensitively under the usual
-            // collations.
             string strSql = "select * from IMS_AuthorsLinked where IMS_AuthorsLinkedID=@IMS_AuthorsLinkedID";
             DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql, cmdParms);
             // A DataSet with no tables means the query returned no result set. It is disposed and

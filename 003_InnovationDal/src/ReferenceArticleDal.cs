@@ -228,8 +228,6 @@ namespace Innovation.Dal
 				new SqlParameter("@ReferenceArticleId", SqlDbType.Int)					};
 						parameters[0].Value = referenceArticleId;
 			
-			// The parameter name differs in case from @ReferenceArticleId. This works because SQL
-			// Server parameter names are not case-sensitive.
 			String sql = "select * from ReferenceArticle where ReferenceArticleId=@ReferenceArticleId";
 			DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql,parameters);
 			if(ds.Tables.Count<1){
