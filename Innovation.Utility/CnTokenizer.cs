@@ -71,7 +71,6 @@ namespace Innovation.Utility
 			if (dict.Count == 0)
 				throw new ArgumentNullException("词典加载错误！");
 			
-			Token token = null;
 			string word = "";
 			start = offset; //设置当前分词器的位置
 			wordIndex = start;
@@ -110,9 +109,7 @@ namespace Innovation.Utility
 						start = offset;
 					}
 					//返回切分的词
-					token = new Token(word, wordIndex, wordIndex + word.Length);
-					
-					return token;
+					return new Token(word, wordIndex, wordIndex + word.Length);
 				}
 				//否则进行强增
 				else
@@ -122,7 +119,7 @@ namespace Innovation.Utility
 					wordIndex = start;
 				}
 			}
-			return token;
+			return null;
 		}		
 	}//End Class
 }

@@ -82,9 +82,9 @@ namespace Innovation.Utility
 						continue;
 					try
 					{
-						string str = @"insert into fileInfos (fileTitle,fileFrom,fileDate,fileUrl,fileExt, fileType, fileIndexed)"
+						string strSql = @"insert into fileInfos (fileTitle,fileFrom,fileDate,fileUrl,fileExt, fileType, fileIndexed)"
 							+ @"values(@fileTitle,@fileFrom,@fileDate,@fileUrl,@fileExt,@fileType,'0')";
-						sqlCmd.CommandText = str;
+						sqlCmd.CommandText = strSql;
 						sqlCmd.Parameters.Clear();
 						sqlCmd.Parameters.Add("@fileTitle", SqlDbType.NVarChar).Value = fileTitle;
 						sqlCmd.Parameters.Add("@fileFrom", SqlDbType.NVarChar).Value = filePath;
@@ -228,10 +228,9 @@ namespace Innovation.Utility
 				string strSql = "select * from " + strTableName;			
 				DataSet ds = new DataSet();
 				
-				SqlDataAdapter da = new SqlDataAdapter(strSql, (SqlConnection)Connet.Server.CurServer.Database);
+				SqlDataAdapter da = new SqlDataAdapter(strSql, Connet.Server.CurServer.Database);
 				da.Fill(ds, strTableName);
-				DataTable dt = ds.Tables[strTableName];
-				return dt;
+				return ds.Tables[strTableName];
 			}
 			catch(Exception e)
 			{
@@ -252,10 +251,9 @@ namespace Innovation.Utility
 				string strSql = "select * from " + strTableName + " where " + strCondition;			
 				DataSet ds = new DataSet();
 				
-				SqlDataAdapter da = new SqlDataAdapter(strSql, (SqlConnection)Connet.Server.CurServer.Database);
+				SqlDataAdapter da = new SqlDataAdapter(strSql, Connet.Server.CurServer.Database);
 				da.Fill(ds, strTableName);
-				DataTable dt = ds.Tables[strTableName];
-				return dt;
+				return ds.Tables[strTableName];
 			}
 			catch(Exception e)
 			{

@@ -100,8 +100,7 @@ namespace Innovation.Utility
 			SqlDataReader dataReader = null;
 			try
 			{
-				SqlCommand sqlCmd = new SqlCommand(@"select * from concept where domain ='中文概念库'",(SqlConnection)Connet.Server.CurServer.Database);
-				sqlCmd.CommandText = @"select * from concept where domain ='中文概念库'";
+				SqlCommand sqlCmd = new SqlCommand(@"select * from concept where domain ='中文概念库'",Connet.Server.CurServer.Database);
 				dataReader = sqlCmd.ExecuteReader();
 				while(dataReader.Read())
 				{
@@ -143,8 +142,7 @@ namespace Innovation.Utility
 			SqlDataReader dataReader = null;
 			try
 			{
-				SqlCommand sqlCmd = new SqlCommand(@"select * from filtWords",(SqlConnection)Connet.Server.CurServer.Database);
-				sqlCmd.CommandText = @"select * from filtWords";
+				SqlCommand sqlCmd = new SqlCommand(@"select * from filtWords",Connet.Server.CurServer.Database);
 				dataReader = sqlCmd.ExecuteReader();
 				int i = 0;
 				while(dataReader.Read())

@@ -82,10 +82,7 @@ namespace Innovation.Utility
 				if(node != null)
 					break;
 			}
-			if(node != null)
-				return node;
-			else
-				return null;
+			return node;
 		}
 
 		/// <summary>
@@ -124,8 +121,7 @@ namespace Innovation.Utility
 			KnowNode knowNode = FindKnowNode(nodeSerial);
 			if(knowNode == null)
 				return null;
-			KnowNode parent = knowNode.Parent;//获得该知识节点的父知识节点
-			return parent;
+			return knowNode.Parent;//获得该知识节点的父知识节点
 		}
 		
 
@@ -139,8 +135,7 @@ namespace Innovation.Utility
 			KnowNode knowNode = FindKnowNode(nodeSerial);
 			if(knowNode == null)
 				return null;
-			ArrayList children = knowNode.Member;//获得该知识节点的知识成员
-			return children;
+			return knowNode.Member;//获得该知识节点的知识成员
 		}
 
 		/// <summary>
@@ -153,8 +148,7 @@ namespace Innovation.Utility
 			KnowNode knowNode = FindKnowNode(nodeSerial);
 			if(knowNode == null)
 				return null;
-			ArrayList children = knowNode.Children;//获得该知识节点的子知识节点
-			return children;
+			return knowNode.Children;//获得该知识节点的子知识节点
 		}
 		
 		/// <summary>
@@ -193,10 +187,7 @@ namespace Innovation.Utility
 					}
 				}
 			}
-			if(rtn != null)
-				return rtn;
-			else
-				return null;
+			return rtn;
 		}
 		
 		/// <summary>
@@ -210,13 +201,11 @@ namespace Innovation.Utility
 			{
 				string strSql = "select fileUrl from fileInfos where fileId = @fileId";	
 				SqlCommand sqlCmd = new SqlCommand();
-				sqlCmd.Connection = (SqlConnection)Server.CurServer.Database;
+				sqlCmd.Connection = Server.CurServer.Database;
 				sqlCmd.CommandText = strSql;
 				sqlCmd.Parameters.Add("@fileId", SqlDbType.VarChar).Value = fileId.ToString();
 				
-				string strUrl = "";
-				strUrl = (string)sqlCmd.ExecuteScalar();
-				return strUrl;
+				return (string)sqlCmd.ExecuteScalar();
 			}
 			catch(Exception)
 			{

@@ -30,8 +30,6 @@ namespace Innovation.Utility
             Hashtable emptyWordTable = new Hashtable();
 
             Assembly a = System.Reflection.Assembly.GetExecutingAssembly();
-            string[] x = a.GetManifestResourceNames();
-            
             // The name must match the manifest resource name exactly. If it does not, the stream
             // is null and the StreamReader constructor throws during type initialisation.
             Stream s = a.GetManifestResourceStream("emptyWordsList.txt");
@@ -60,9 +58,9 @@ namespace Innovation.Utility
         /// <summary>
         /// 返回空的英文词表
         /// </summary>
-        public static Hashtable emptyEnglishWordTb = GetEmptyEngLishWords();
+        public static Hashtable emptyEnglishWordTb = GetEmptyEnglishWords();
 
-        private static Hashtable GetEmptyEngLishWords()
+        private static Hashtable GetEmptyEnglishWords()
         {
             Hashtable emptyEnglishWordTb = new Hashtable();
             foreach (string tmpStopWord in new string[]{"a",       
@@ -218,9 +216,7 @@ namespace Innovation.Utility
         /// <returns></returns>
         private static ArrayList GetAttributesValueList(Connet.Attribute attri)
         {
-            ArrayList tmpList = new ArrayList();
-            tmpList = GetObjString(attri.AttrValue);
-            return tmpList;
+            return GetObjString(attri.AttrValue);
         }
 
         /// <summary>
@@ -505,8 +501,7 @@ namespace Innovation.Utility
                                 if (tmpTable.Contains(tmpPrice))
                                 { 
                                     string tmpString = kn.Serial + "@" + kt.TreeName;
-                                    ArrayList tmpList = new ArrayList();
-                                    tmpList = (ArrayList)tmpTable[tmpPrice];
+                                    ArrayList tmpList = (ArrayList)tmpTable[tmpPrice];
                                     if (!tmpList.Contains(tmpString))
                                     {
                                         tmpList.Add(tmpString);
@@ -558,8 +553,7 @@ namespace Innovation.Utility
                                 if (tmpTable.Contains(tmpColor))
                                 {
                                     string tmpString = kn.Serial + "@" + kt.TreeName;
-                                    ArrayList tmpList = new ArrayList();
-                                    tmpList = (ArrayList)tmpTable[tmpColor];
+                                    ArrayList tmpList = (ArrayList)tmpTable[tmpColor];
                                     if (!tmpList.Contains(tmpString))
                                     {
                                         tmpList.Add(tmpString);
@@ -657,20 +651,19 @@ namespace Innovation.Utility
                             string tmpStr = kn.Serial + "@" + kt.TreeName + "@" + i.ToString();
                             if (!tmpHt.Contains(tmpAttriName))
                             {
-                                ArrayList tmpAarr = new ArrayList();
-                                tmpAarr.Add(tmpStr);
-                                tmpHt.Add(tmpAttriName, tmpAarr);
+                                ArrayList tmpArr = new ArrayList();
+                                tmpArr.Add(tmpStr);
+                                tmpHt.Add(tmpAttriName, tmpArr);
                             }
                             else
                             {
-                                ArrayList tmpAarr = new ArrayList();
-                                tmpAarr = (ArrayList)tmpHt[tmpAttriName];
-                                if (!tmpAarr.Contains(tmpStr))
+                                ArrayList tmpArr = (ArrayList)tmpHt[tmpAttriName];
+                                if (!tmpArr.Contains(tmpStr))
                                 {
-                                    tmpAarr.Add(tmpStr);
+                                    tmpArr.Add(tmpStr);
                                 }
                                 tmpHt.Remove(tmpAttriName);
-                                tmpHt.Add(tmpAttriName, tmpAarr);
+                                tmpHt.Add(tmpAttriName, tmpArr);
                             }
                         }
                         // The counter moves on even when an attribute name yields no keywords, so
