@@ -17,17 +17,15 @@ namespace Innovation.DALFactory
         /// <param name="CacheKey">缓存键的名称</param>
         public static object GetCache(string CacheKey)
         {
-            System.Web.Caching.Cache objCache = HttpRuntime.Cache;
             // Returns null when the key is absent or the entry has been evicted.
-            return objCache[CacheKey];
+            return HttpRuntime.Cache[CacheKey];
         }
         public static void SetCache(string CacheKey, object objObject)
         {
-            System.Web.Caching.Cache objCache = HttpRuntime.Cache;
             // Insert with no expiry keeps the entry until the application restarts or the cache
             // evicts it under memory pressure. After an eviction, the next request rebuilds the
             // object by reflection.
-            objCache.Insert(CacheKey, objObject);
+            HttpRuntime.Cache.Insert(CacheKey, objObject);
         }
     }
     /// <summary>
@@ -86,130 +84,112 @@ namespace Innovation.DALFactory
             // so the implementing classes must sit in a namespace that matches the assembly name.
             // For example, a value of "X.SQLServerDAL" loads assembly X.SQLServerDAL and creates
             // X.SQLServerDAL.ArticleDal.
-            string ClassNamespace = path+"."+"ArticleDal";
-            object objType = CreateObject(path, ClassNamespace);
+            string className = path + ".ArticleDal";
             // A loaded class that does not implement this interface makes the cast throw
             // InvalidCastException here. In that case the wrong object has already been cached.
-            return (Innovation.IDal.IArticleDal)objType;
+            return (Innovation.IDal.IArticleDal)CreateObject(path, className);
         }
 
         public static  Innovation.IDal.IArticleCollectSourceDal Create_ArticleCollectSource()
         {
-            string ClassNamespace = path+"."+"ArticleCollectSourceDal";
-            object objType = CreateObject(path, ClassNamespace);
-            return (Innovation.IDal.IArticleCollectSourceDal)objType;
+            string className = path + ".ArticleCollectSourceDal";
+            return (Innovation.IDal.IArticleCollectSourceDal)CreateObject(path, className);
         }
 
         public static  Innovation.IDal.IAuthorDal Create_Author()
         {
-            string ClassNamespace = path+"."+"AuthorDal";
-            object objType = CreateObject(path, ClassNamespace);
-            return (Innovation.IDal.IAuthorDal)objType;
+            string className = path + ".AuthorDal";
+            return (Innovation.IDal.IAuthorDal)CreateObject(path, className);
         }
 
         public static  Innovation.IDal.IAuthorArticleDal Create_AuthorArticle()
         {
-            string ClassNamespace = path+"."+"AuthorArticleDal";
-            object objType = CreateObject(path, ClassNamespace);
-            return (Innovation.IDal.IAuthorArticleDal)objType;
+            string className = path + ".AuthorArticleDal";
+            return (Innovation.IDal.IAuthorArticleDal)CreateObject(path, className);
         }
 
         public static  Innovation.IDal.IIMSArticleClassificationDal Create_IMSArticleClassification()
         {
-            string ClassNamespace = path+"."+"IMSArticleClassificationDal";
-            object objType = CreateObject(path, ClassNamespace);
-            return (Innovation.IDal.IIMSArticleClassificationDal)objType;
+            string className = path + ".IMSArticleClassificationDal";
+            return (Innovation.IDal.IIMSArticleClassificationDal)CreateObject(path, className);
         }
 
         public static  Innovation.IDal.IIMSArticleSimilarDal Create_IMSArticleSimilar()
         {
-            string ClassNamespace = path+"."+"IMSArticleSimilarDal";
-            object objType = CreateObject(path, ClassNamespace);
-            return (Innovation.IDal.IIMSArticleSimilarDal)objType;
+            string className = path + ".IMSArticleSimilarDal";
+            return (Innovation.IDal.IIMSArticleSimilarDal)CreateObject(path, className);
         }
 
         public static  Innovation.IDal.IIMSAuthorInstitutionDal Create_IMSAuthorInstitution()
         {
-            string ClassNamespace = path+"."+"IMSAuthorInstitutionDal";
-            object objType = CreateObject(path, ClassNamespace);
-            return (Innovation.IDal.IIMSAuthorInstitutionDal)objType;
+            string className = path + ".IMSAuthorInstitutionDal";
+            return (Innovation.IDal.IIMSAuthorInstitutionDal)CreateObject(path, className);
         }
 
         public static  Innovation.IDal.IIMSAuthorKnowNodeDal Create_IMSAuthorKnowNode()
         {
-            string ClassNamespace = path+"."+"IMSAuthorKnowNodeDal";
-            object objType = CreateObject(path, ClassNamespace);
-            return (Innovation.IDal.IIMSAuthorKnowNodeDal)objType;
+            string className = path + ".IMSAuthorKnowNodeDal";
+            return (Innovation.IDal.IIMSAuthorKnowNodeDal)CreateObject(path, className);
         }
 
         public static  Innovation.IDal.IIMSAuthorRelationDal Create_IMSAuthorRelation()
         {
-            string ClassNamespace = path+"."+"IMSAuthorRelationDal";
-            object objType = CreateObject(path, ClassNamespace);
-            return (Innovation.IDal.IIMSAuthorRelationDal)objType;
+            string className = path + ".IMSAuthorRelationDal";
+            return (Innovation.IDal.IIMSAuthorRelationDal)CreateObject(path, className);
         }
 
         public static  Innovation.IDal.IIMSAuthorsLinkedDal Create_IMSAuthorsLinked()
         {
-            string ClassNamespace = path+"."+"IMSAuthorsLinkedDal";
-            object objType = CreateObject(path, ClassNamespace);
-            return (Innovation.IDal.IIMSAuthorsLinkedDal)objType;
+            string className = path + ".IMSAuthorsLinkedDal";
+            return (Innovation.IDal.IIMSAuthorsLinkedDal)CreateObject(path, className);
         }
 
         public static  Innovation.IDal.IIMSInstitutionDal Create_IMSInstitution()
         {
-            string ClassNamespace = path+"."+"IMSInstitutionDal";
-            object objType = CreateObject(path, ClassNamespace);
-            return (Innovation.IDal.IIMSInstitutionDal)objType;
+            string className = path + ".IMSInstitutionDal";
+            return (Innovation.IDal.IIMSInstitutionDal)CreateObject(path, className);
         }
 
         public static  Innovation.IDal.IIMSInstitutionDepartDal Create_IMSInstitutionDepart()
         {
-            string ClassNamespace = path+"."+"IMSInstitutionDepartDal";
-            object objType = CreateObject(path, ClassNamespace);
-            return (Innovation.IDal.IIMSInstitutionDepartDal)objType;
+            string className = path + ".IMSInstitutionDepartDal";
+            return (Innovation.IDal.IIMSInstitutionDepartDal)CreateObject(path, className);
         }
 
         public static  Innovation.IDal.IIMSInstitutionKnowNodeDal Create_IMSInstitutionKnowNode()
         {
-            string ClassNamespace = path+"."+"IMSInstitutionKnowNodeDal";
-            object objType = CreateObject(path, ClassNamespace);
-            return (Innovation.IDal.IIMSInstitutionKnowNodeDal)objType;
+            string className = path + ".IMSInstitutionKnowNodeDal";
+            return (Innovation.IDal.IIMSInstitutionKnowNodeDal)CreateObject(path, className);
         }
 
         public static  Innovation.IDal.IIMSInstitutionRelationDal Create_IMSInstitutionRelation()
         {
-            string ClassNamespace = path+"."+"IMSInstitutionRelationDal";
-            object objType = CreateObject(path, ClassNamespace);
-            return (Innovation.IDal.IIMSInstitutionRelationDal)objType;
+            string className = path + ".IMSInstitutionRelationDal";
+            return (Innovation.IDal.IIMSInstitutionRelationDal)CreateObject(path, className);
         }
 
         public static  Innovation.IDal.IIMSInstitutionsLinkedDal Create_IMSInstitutionsLinked()
         {
-            string ClassNamespace = path+"."+"IMSInstitutionsLinkedDal";
-            object objType = CreateObject(path, ClassNamespace);
-            return (Innovation.IDal.IIMSInstitutionsLinkedDal)objType;
+            string className = path + ".IMSInstitutionsLinkedDal";
+            return (Innovation.IDal.IIMSInstitutionsLinkedDal)CreateObject(path, className);
         }
 
         public static  Innovation.IDal.IIMSLibrayClassificationDal Create_IMSLibrayClassification()
         {
-            string ClassNamespace = path+"."+"IMSLibrayClassificationDal";
-            object objType = CreateObject(path, ClassNamespace);
-            return (Innovation.IDal.IIMSLibrayClassificationDal)objType;
+            string className = path + ".IMSLibrayClassificationDal";
+            return (Innovation.IDal.IIMSLibrayClassificationDal)CreateObject(path, className);
         }
 
         public static  Innovation.IDal.IReferenceArticleDal Create_ReferenceArticle()
         {
-            string ClassNamespace = path+"."+"ReferenceArticleDal";
-            object objType = CreateObject(path, ClassNamespace);
-            return (Innovation.IDal.IReferenceArticleDal)objType;
+            string className = path + ".ReferenceArticleDal";
+            return (Innovation.IDal.IReferenceArticleDal)CreateObject(path, className);
         }
 
         public static  Innovation.IDal.IReferenceArticleTypeDal Create_ReferenceArticleType()
         {
-            string ClassNamespace = path+"."+"ReferenceArticleTypeDal";
-            object objType = CreateObject(path, ClassNamespace);
-            return (Innovation.IDal.IReferenceArticleTypeDal)objType;
+            string className = path + ".ReferenceArticleTypeDal";
+            return (Innovation.IDal.IReferenceArticleTypeDal)CreateObject(path, className);
         }
     }
 }
