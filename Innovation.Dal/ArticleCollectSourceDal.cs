@@ -5,6 +5,7 @@ using System.Data.Common;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using Innovation.Model;
+using Innovation.Common;
 namespace Innovation.Dal {
 	/// <summary>
 	/// Dla implementacji obiektu typu ArticleCollectSourceDal (ArticleCollectSource)
@@ -21,39 +22,35 @@ namespace Innovation.Dal {
 		public int Create_ArticleCollectSourceInsert (Innovation.Model.ArticleCollectSource _ArticleCollectSource)
 		{
 				string sp="CreateUpdateDelete_ArticleCollectSource";
-			  int i;
 				SqlParameter[] pms=new SqlParameter[] {
 					new SqlParameter("@DataAction",SqlDbType.Int),
 					new SqlParameter("@ACSId",SqlDbType.Int),
 					new SqlParameter("@ACSName",SqlDbType.VarChar),
 					new SqlParameter("@ACSUrl",SqlDbType.VarChar)			};
-			pms[0].Value=0;
+			pms[0].Value=(int)EnumDataAction.Insert;
 			pms[1].Value =_ArticleCollectSource.ACSId;
 			pms[2].Value =_ArticleCollectSource.ACSName;
 			pms[3].Value =_ArticleCollectSource.ACSUrl;
-			i=(int)SqlHelper.ExecuteScalar(Conn.SqlConn,CommandType.StoredProcedure,sp, pms);
-			return i;
+			return (int)SqlHelper.ExecuteScalar(Conn.SqlConn,CommandType.StoredProcedure,sp, pms);
 		}
 
 		/// <summary>
 		/// Transactional insert: the caller's transaction carries the connection and decides
 		/// whether the new source is kept.
 		/// </summary>
-		public int Create_ArticleCollectSourceInsert (SqlTransaction sp, Innovation.Model.ArticleCollectSource _ArticleCollectSource)
+		public int Create_ArticleCollectSourceInsert (SqlTransaction transaction, Innovation.Model.ArticleCollectSource _ArticleCollectSource)
 		{
-				string sp1="CreateUpdateDelete_ArticleCollectSource";
-			  int i;
+				string sp="CreateUpdateDelete_ArticleCollectSource";
 				SqlParameter[] pms=new SqlParameter[] {
 					new SqlParameter("@DataAction",SqlDbType.Int),
 					new SqlParameter("@ACSId",SqlDbType.Int),
 					new SqlParameter("@ACSName",SqlDbType.VarChar),
 					new SqlParameter("@ACSUrl",SqlDbType.VarChar)			};
-			pms[0].Value=0;
+			pms[0].Value=(int)EnumDataAction.Insert;
 			pms[1].Value =_ArticleCollectSource.ACSId;
 			pms[2].Value =_ArticleCollectSource.ACSName;
 			pms[3].Value =_ArticleCollectSource.ACSUrl;
-			i=(int)SqlHelper.ExecuteScalar(sp,CommandType.StoredProcedure,sp1, pms);
-			return i;
+			return (int)SqlHelper.ExecuteScalar(transaction,CommandType.StoredProcedure,sp, pms);
 		}
 
 		/// <summary>
@@ -67,26 +64,26 @@ namespace Innovation.Dal {
 					new SqlParameter("@ACSId",SqlDbType.Int),
 					new SqlParameter("@ACSName",SqlDbType.VarChar),
 					new SqlParameter("@ACSUrl",SqlDbType.VarChar)			};
-			pms[0].Value=1;
+			pms[0].Value=(int)EnumDataAction.Update;
 			pms[1].Value =_ArticleCollectSource.ACSId;
 			pms[2].Value =_ArticleCollectSource.ACSName;
 			pms[3].Value =_ArticleCollectSource.ACSUrl;
 			return SqlHelper.ExecuteNonQuery(Conn.SqlConn,CommandType.StoredProcedure,sp, pms);
 		}
 
-		public int Create_ArticleCollectSourceUpdate (SqlTransaction sp, Innovation.Model.ArticleCollectSource _ArticleCollectSource)
+		public int Create_ArticleCollectSourceUpdate (SqlTransaction transaction, Innovation.Model.ArticleCollectSource _ArticleCollectSource)
 		{
-				string sp1="CreateUpdateDelete_ArticleCollectSource";
+				string sp="CreateUpdateDelete_ArticleCollectSource";
 				SqlParameter[] pms=new SqlParameter[] {
 					new SqlParameter("@DataAction",SqlDbType.Int),
 					new SqlParameter("@ACSId",SqlDbType.Int),
 					new SqlParameter("@ACSName",SqlDbType.VarChar),
 					new SqlParameter("@ACSUrl",SqlDbType.VarChar)			};
-			pms[0].Value=1;
+			pms[0].Value=(int)EnumDataAction.Update;
 			pms[1].Value =_ArticleCollectSource.ACSId;
 			pms[2].Value =_ArticleCollectSource.ACSName;
 			pms[3].Value =_ArticleCollectSource.ACSUrl;
-			return SqlHelper.ExecuteNonQuery(sp,CommandType.StoredProcedure,sp1, pms);
+			return SqlHelper.ExecuteNonQuery(transaction,CommandType.StoredProcedure,sp, pms);
 		}
 
 		/// <summary>
@@ -98,7 +95,7 @@ namespace Innovation.Dal {
 				SqlParameter[] pms=new SqlParameter[] {
 					new SqlParameter("@DataAction",SqlDbType.Int),
 					new SqlParameter("@ACSId",SqlDbType.Int)			};
-			pms[0].Value=2;
+			pms[0].Value=(int)EnumDataAction.Delete;
 			pms[1].Value =ACSId;
 			return SqlHelper.ExecuteNonQuery(Conn.SqlConn,CommandType.StoredProcedure,sp, pms);
 		}
@@ -107,15 +104,15 @@ namespace Innovation.Dal {
 		/// Delete inside the caller's transaction, which means articles and source can be removed
 		/// together or not at all.
 		/// </summary>
-		public int Create_ArticleCollectSourceDelete (SqlTransaction sp, int ACSId)
+		public int Create_ArticleCollectSourceDelete (SqlTransaction transaction, int ACSId)
 		{
-				string sp1="CreateUpdateDelete_ArticleCollectSource";
+				string sp="CreateUpdateDelete_ArticleCollectSource";
 				SqlParameter[] pms=new SqlParameter[] {
 					new SqlParameter("@DataAction",SqlDbType.Int),
 					new SqlParameter("@ACSId",SqlDbType.Int)			};
-			pms[0].Value=2;
+			pms[0].Value=(int)EnumDataAction.Delete;
 			pms[1].Value =ACSId;
-			return SqlHelper.ExecuteNonQuery(sp,CommandType.StoredProcedure,sp1, pms);
+			return SqlHelper.ExecuteNonQuery(transaction,CommandType.StoredProcedure,sp, pms);
 		}
 
 		/// <summary>

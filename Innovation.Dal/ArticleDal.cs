@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Innovation.IDal;
 using Innovation.Model;
+using Innovation.Common;
 using Innovation.Dal;
 using System.Data;
 using System.Data.SqlClient;
@@ -69,7 +70,7 @@ namespace Innovation.Dal
             // One stored procedure serves all three operations. @DataAction picks the branch: 0 is
             // used by both insert methods, 1 by both update methods and 2 by both delete methods.
             // Keep these numbers in step with the procedure.
-            prams[0].Value = 0;
+            prams[0].Value = (int)EnumDataAction.Insert;
             prams[1].Value = _Article.ArticleId;
             prams[2].Value = _Article.CArticleName;
             prams[3].Value = _Article.EArticleName;
@@ -102,14 +103,14 @@ namespace Innovation.Dal
         }
         #endregion
 
-        #region 文章模块数据接口 增==public int Create_ArticleInsert(SqlTransaction sp,Innovation.Model.Article _Article)
+        #region 文章模块数据接口 增==public int Create_ArticleInsert(SqlTransaction transaction,Innovation.Model.Article _Article)
         /// <summary>
         /// 文章模块数据接口 增
         /// </summary>
         /// <param name="_Article">文章实体类</param>
-        /// <param name="sp">数据连接事例</param>
+        /// <param name="transaction">数据连接事例</param>
         /// <returns>返回首行首列的值</returns>
-        public int Create_ArticleInsert(SqlTransaction sp, Innovation.Model.Article _Article)
+        public int Create_ArticleInsert(SqlTransaction transaction, Innovation.Model.Article _Article)
         {
             string pro = "CreateUpdateDelete_Article";
 
@@ -144,7 +145,7 @@ namespace Innovation.Dal
 				new SqlParameter("@isChinese", SqlDbType.SmallInt)
 			};
 
-            prams[0].Value = 0;
+            prams[0].Value = (int)EnumDataAction.Insert;
             prams[1].Value = _Article.ArticleId;
             prams[2].Value = _Article.CArticleName;
             prams[3].Value = _Article.EArticleName;
@@ -173,7 +174,7 @@ namespace Innovation.Dal
             // Same first-row, first-column rule as the non-transactional insert. The value must be
             // a boxed int or the cast throws, and the transaction stays open for the caller to
             // roll back.
-            return (int)SqlHelper.ExecuteScalar(sp, CommandType.StoredProcedure, pro, prams);
+            return (int)SqlHelper.ExecuteScalar(transaction, CommandType.StoredProcedure, pro, prams);
         }
         #endregion
 
@@ -218,7 +219,7 @@ namespace Innovation.Dal
 				new SqlParameter("@isChinese", SqlDbType.SmallInt)
 			};
 
-            prams[0].Value = 1;
+            prams[0].Value = (int)EnumDataAction.Update;
             prams[1].Value = _Article.ArticleId;
             prams[2].Value = _Article.CArticleName;
             prams[3].Value = _Article.EArticleName;
@@ -250,14 +251,14 @@ namespace Innovation.Dal
         }
         #endregion
 
-        #region 文章模块数据接口 改==public int Create_ArticleUpdate(SqlTransaction sp,Innovation.Model.Article _Article)
+        #region 文章模块数据接口 改==public int Create_ArticleUpdate(SqlTransaction transaction,Innovation.Model.Article _Article)
         /// <summary>
         /// 文章模块数据接口 改
         /// </summary>
         /// <param name="_Article">文章实体类</param>
-        /// <param name="sp">数据连接事例</param>
+        /// <param name="transaction">数据连接事例</param>
         /// <returns>返回影响行数</returns>
-        public int Create_ArticleUpdate(SqlTransaction sp, Innovation.Model.Article _Article)
+        public int Create_ArticleUpdate(SqlTransaction transaction, Innovation.Model.Article _Article)
         {
             string pro = "CreateUpdateDelete_Article";
 
@@ -292,7 +293,7 @@ namespace Innovation.Dal
 				new SqlParameter("@isChinese", SqlDbType.SmallInt)
 			};
 
-            prams[0].Value = 1;
+            prams[0].Value = (int)EnumDataAction.Update;
             prams[1].Value = _Article.ArticleId;
             prams[2].Value = _Article.CArticleName;
             prams[3].Value = _Article.EArticleName;
@@ -320,7 +321,7 @@ namespace Innovation.Dal
 
             // Runs on the caller's transaction and its connection. The change is only kept when
             // the caller commits, and is undone if it rolls back.
-            return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, pro, prams);
+            return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, pro, prams);
         }
         #endregion
 
@@ -342,7 +343,7 @@ namespace Innovation.Dal
 				new SqlParameter("@ArticleId", SqlDbType.Int)
 			};
 
-            prams[0].Value = 2;
+            prams[0].Value = (int)EnumDataAction.Delete;
             prams[1].Value = ArticleId;
 
             // Runs on its own connection outside any transaction, so it commits as soon as the
@@ -351,14 +352,14 @@ namespace Innovation.Dal
         }
         #endregion
 
-        #region 文章模块数据接口 删==public int Create_ArticleDelete(SqlTransaction sp,int ArticleId)
+        #region 文章模块数据接口 删==public int Create_ArticleDelete(SqlTransaction transaction,int ArticleId)
         /// <summary>
         /// 文章模块数据接口 删
         /// </summary>
         /// <param name="ArticleId">文章ID</param>
-        /// <param name="sp">数据连接事例</param>
+        /// <param name="transaction">数据连接事例</param>
         /// <returns>返回影响行数</returns>
-        public int Create_ArticleDelete(SqlTransaction sp, int ArticleId)
+        public int Create_ArticleDelete(SqlTransaction transaction, int ArticleId)
         {
             string pro = "CreateUpdateDelete_Article";
 
@@ -368,12 +369,12 @@ namespace Innovation.Dal
 				new SqlParameter("@ArticleId", SqlDbType.Int)
 			};
 
-            prams[0].Value = 2;
+            prams[0].Value = (int)EnumDataAction.Delete;
             prams[1].Value = ArticleId;
 
             // Runs inside the caller's transaction. The delete can be rolled back together with
             // other work done on the same transaction.
-            return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, pro, prams);
+            return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, pro, prams);
         }
         #endregion
 
@@ -446,10 +447,9 @@ namespace Innovation.Dal
 
             prams[0].Value = articleId;
 
-            string strQuery = string.Empty;
             // Query text is fixed and the id travels as a parameter. "select *" means the row must
             // carry every column that Populate_Article_FromDr reads.
-            strQuery = @"select * from Article where ArticleId=@ArticleId";
+            string strQuery = @"select * from Article where ArticleId=@ArticleId";
             DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strQuery, prams);
             // No result table at all is treated like "not found": the DataSet is released and null
             // returned.
@@ -477,12 +477,10 @@ namespace Innovation.Dal
         public DataSet Get_ArticleAll()
         {
 
-            string strQuery = string.Empty;
-            strQuery = @"select * from Article";
+            string strQuery = @"select * from Article";
             // Loads the whole Article table into memory in one DataSet. Row count is bounded only
             // by the table size.
-            DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strQuery);
-            return ds;
+            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strQuery);
         }
         #endregion
 
@@ -498,8 +496,7 @@ namespace Innovation.Dal
             // so the first nStart ids are skipped. With nStart = 0, "top 0" picks nothing, nothing
             // is excluded and the whole table comes back.
             string strQuery = "Select *  from Article as temp where temp.ArticleId not in (select top " + nStart + " ArticleId from Article order by ArticleId)";
-            DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strQuery);
-            return ds;
+            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strQuery);
         }
         #endregion
 
@@ -517,8 +514,7 @@ namespace Innovation.Dal
             // has one of the 20 skipped ids. If fewer than nStart + nCount rows exist, fewer than
             // nCount come back.
             string strQuery = "Select top " + nCount + " *  from Article as temp where temp.ArticleId not in (select top " + nStart + " ArticleId from Article order by ArticleId) order by ArticleId";
-            DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strQuery);
-            return ds;
+            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strQuery);
         }
         #endregion
 

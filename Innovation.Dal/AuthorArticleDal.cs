@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using log4net;
 using Innovation.Model;
+using Innovation.Common;
 
 namespace Innovation.Dal
 {
@@ -26,7 +27,7 @@ namespace Innovation.Dal
 
 			// The action code selects the branch in the shared procedure: 0 inserts, 1 updates, 2
 			// deletes. All six write methods use these same codes.
-			parm[0].Value = 0;
+			parm[0].Value = (int)EnumDataAction.Insert;
 			parm[1].Value = _AuthorArticle.AuthorArticleID;
 			parm[2].Value = _AuthorArticle.ArticleId;
 			parm[3].Value = _AuthorArticle.AuthorId;
@@ -34,15 +35,14 @@ namespace Innovation.Dal
 			
             // The stored procedure must select a single value that the driver returns as an int.
             // The cast fails if it returns nothing (null reference) or a value of another type.
-            int result = (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure,sp_name, parm);
-            return result;
+            return (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure,sp_name, parm);
         }
 
 		/// <summary>
 		/// 插入一个新的AuthorArticle记录(事务相关)
 		/// </summary>
 		/// <returns>返回重要参数，用于传给从表赋值用</returns>
-		public int Create_AuthorArticleInsert(SqlTransaction sp, Innovation.Model.AuthorArticle _AuthorArticle)
+		public int Create_AuthorArticleInsert(SqlTransaction transaction, Innovation.Model.AuthorArticle _AuthorArticle)
         {
             string sp_name = "CreateUpdateDelete_AuthorArticle";
             SqlParameter[] parm ={
@@ -52,7 +52,7 @@ namespace Innovation.Dal
 				new SqlParameter("@AuthorId",SqlDbType.Int),
 				new SqlParameter("@error",SqlDbType.SmallInt)};
 
-			parm[0].Value = 0;
+			parm[0].Value = (int)EnumDataAction.Insert;
 			parm[1].Value = _AuthorArticle.AuthorArticleID;
 			parm[2].Value = _AuthorArticle.ArticleId;
 			parm[3].Value = _AuthorArticle.AuthorId;
@@ -60,8 +60,7 @@ namespace Innovation.Dal
 			
             // This runs on the caller's transaction, which keeps its connection. Commit or
             // rollback is left to the caller.
-            int result = (int)SqlHelper.ExecuteScalar(sp,CommandType.StoredProcedure, sp_name, parm);
-            return result;
+            return (int)SqlHelper.ExecuteScalar(transaction,CommandType.StoredProcedure, sp_name, parm);
         }
 
 		/// <summary>
@@ -78,7 +77,7 @@ namespace Innovation.Dal
 				new SqlParameter("@AuthorId",SqlDbType.Int),
 				new SqlParameter("@error",SqlDbType.SmallInt)};
 
-			parm[0].Value = 1;
+			parm[0].Value = (int)EnumDataAction.Update;
 			parm[1].Value = _AuthorArticle.AuthorArticleID;
 			parm[2].Value = _AuthorArticle.ArticleId;
 			parm[3].Value = _AuthorArticle.AuthorId;
@@ -87,14 +86,13 @@ namespace Innovation.Dal
             // The value returned is the affected-row count reported by ExecuteNonQuery. This count
             // depends on the procedure's NOCOUNT setting, so it may be -1 even when the update
             // worked.
-            int result = (int)SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, sp_name, parm);
-            return result;
+            return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, sp_name, parm);
         }
 	/// <summary>
 		/// 更新一个AuthorArticle记录(事务相关)
 		/// </summary>
 		/// <returns>返回受影响的行数</returns>
-		public int Create_AuthorArticleUpdate(SqlTransaction sp, Innovation.Model.AuthorArticle _AuthorArticle)
+		public int Create_AuthorArticleUpdate(SqlTransaction transaction, Innovation.Model.AuthorArticle _AuthorArticle)
         {
             string sp_name = "CreateUpdateDelete_AuthorArticle";
             SqlParameter[] parm ={
@@ -104,14 +102,13 @@ namespace Innovation.Dal
 				new SqlParameter("@AuthorId",SqlDbType.Int),
 				new SqlParameter("@error",SqlDbType.SmallInt)};
 
-			parm[0].Value = 1;
+			parm[0].Value = (int)EnumDataAction.Update;
 			parm[1].Value = _AuthorArticle.AuthorArticleID;
 			parm[2].Value = _AuthorArticle.ArticleId;
 			parm[3].Value = _AuthorArticle.AuthorId;
 			parm[4].Value = _AuthorArticle.Error;
 		
-            int result = (int)SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure,sp_name, parm);
-            return result;
+            return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure,sp_name, parm);
         }
 
 		/// <summary>
@@ -127,28 +124,26 @@ namespace Innovation.Dal
 
 			// Action 2 deletes. Only the action and the id are sent, so the procedure has to give
 			// defaults to @ArticleId, @AuthorId and @error, or the call fails.
-			parm[0].Value = 2;
+			parm[0].Value = (int)EnumDataAction.Delete;
 			parm[1].Value = AuthorArticleID;
 		
-            int result = (int)SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, sp_name, parm);
-            return result;
+            return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, sp_name, parm);
         }
 
 		/// <summary>
 		/// 依据指定的条件删除AuthorArticle中的记录信息(事务相关)
 		/// </summary>
 		/// <returns></returns>
-		public int Create_AuthorArticleDelete(SqlTransaction sp, int AuthorArticleID)
+		public int Create_AuthorArticleDelete(SqlTransaction transaction, int AuthorArticleID)
         {
             string sp_name = "CreateUpdateDelete_AuthorArticle";
             SqlParameter[] parm ={
 				new SqlParameter("@DataAction",SqlDbType.Int),
 				new SqlParameter("@AuthorArticleID",SqlDbType.Int)};
 
-			parm[0].Value = 2;
+			parm[0].Value = (int)EnumDataAction.Delete;
 			parm[1].Value = AuthorArticleID;
-            int result = (int)SqlHelper.ExecuteNonQuery(sp,CommandType.StoredProcedure, sp_name, parm);
-            return result;
+            return SqlHelper.ExecuteNonQuery(transaction,CommandType.StoredProcedure, sp_name, parm);
         }
 
 
@@ -186,13 +181,13 @@ namespace Innovation.Dal
         /// <returns></returns>
         public Innovation.Model.AuthorArticle Get_AuthorArticle(int authorArticleID)
         {
-            SqlParameter[] sp_parm ={
+            SqlParameter[] parm ={
 				new SqlParameter("@AuthorArticleID",SqlDbType.Int)};
 
-			sp_parm[0].Value = authorArticleID;
+			parm[0].Value = authorArticleID;
 		    
-            string o_strsql="select * from AuthorArticle where AuthorArticleID=@AuthorArticleID";
-            DataSet da = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text,o_strsql, sp_parm);
+            string strSql="select * from AuthorArticle where AuthorArticleID=@AuthorArticleID";
+            DataSet da = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text,strSql, parm);
             // Null is returned both when there is no result table and when there are no rows. If
             // several rows match, only the first is used.
             if (da.Tables.Count < 1)
@@ -220,8 +215,8 @@ namespace Innovation.Dal
         {
             // This returns the whole table in one DataSet with no limit, so memory use grows with
             // the number of links.
-            string o_strsql="select * from AuthorArticle";
-            return  SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, o_strsql);
+            string strSql="select * from AuthorArticle";
+            return  SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql);
         }
 
 		/// <summary>
@@ -232,8 +227,8 @@ namespace Innovation.Dal
 		public DataSet Get_AuthorArticlesByStart(int nStart)
 		{
 			// Rows are skipped with NOT IN over the first nStart ids, taken in id order.
-			string o_strsql = "Select *  from AuthorArticle as temp where temp.AuthorArticleID not in (select top " + nStart + " AuthorArticleID from AuthorArticle order by AuthorArticleID)";
-			return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text,o_strsql);
+			string strSql = "Select *  from AuthorArticle as temp where temp.AuthorArticleID not in (select top " + nStart + " AuthorArticleID from AuthorArticle order by AuthorArticleID)";
+			return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text,strSql);
 		}
 		/// <summary>
         /// 依据指定的获取条数以及指定的开始行
@@ -246,8 +241,8 @@ namespace Innovation.Dal
 			// Both counts are concatenated into the SQL text, not passed as parameters. With
 			// nStart = 20 and nCount = 10 the query takes up to 10 rows whose ids are not among
 			// the first 20 ids.
-			string o_strsql = "Select top " + nCount + " *  from AuthorArticle as temp where temp.AuthorArticleID not in (select top " + nStart + " AuthorArticleID from AuthorArticle order by AuthorArticleID) order by AuthorArticleID";
-			return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text,o_strsql);
+			string strSql = "Select top " + nCount + " *  from AuthorArticle as temp where temp.AuthorArticleID not in (select top " + nStart + " AuthorArticleID from AuthorArticle order by AuthorArticleID) order by AuthorArticleID";
+			return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text,strSql);
 		}
 
 		
@@ -264,7 +259,7 @@ namespace Innovation.Dal
 				new SqlParameter("@ArticleId",SqlDbType.Int)
 				};
 
-			parm[0].Value = (object)articleId;
+			parm[0].Value = articleId;
 			DataSet da = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.StoredProcedure, sp_name, parm);
             if (da.Tables.Count < 1)
             {
@@ -330,7 +325,7 @@ namespace Innovation.Dal
 				new SqlParameter("@AuthorId",SqlDbType.Int)
 				};
 
-			parm[0].Value = (object)authorId;
+			parm[0].Value = authorId;
 			DataSet da = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.StoredProcedure, sp_name, parm);
             if (da.Tables.Count < 1)
             {

@@ -4,6 +4,7 @@ using System.Collections.Generic;//--IList
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
+using Innovation.Common;
 using Innovation.Model;
 using log4net;
 
@@ -47,7 +48,7 @@ namespace Innovation.Dal
      new SqlParameter("@IMS_AuthorResume", SqlDbType.VarChar)
                     };
             // 0 selects the insert branch of the procedure.
-            param[0].Value = 0;
+            param[0].Value = (int)EnumDataAction.Insert;
             param[1].Value = _Author.AuthorId;
             param[2].Value = _Author.AuthorName;
             // A property left null gives a parameter whose Value is null. SqlClient then omits the
@@ -68,14 +69,13 @@ namespace Innovation.Dal
 
             // The cast unboxes, so the procedure must return a value typed as int. A null result
             // or a decimal identity value throws here instead of returning.
-            int myResult = (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, sp_name, param);
-            return myResult;
+            return (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, sp_name, param);
         }
         /// <summary>
         /// Same as the insert above, but it runs inside the given transaction, so the new row is
         /// only kept if the caller commits.
         /// </summary>
-        public int Create_AuthorInsert(System.Data.SqlClient.SqlTransaction sp, Innovation.Model.Author _Author)
+        public int Create_AuthorInsert(System.Data.SqlClient.SqlTransaction transaction, Innovation.Model.Author _Author)
         {
             string sp_name = "CreateUpdateDelete_Author";
             SqlParameter[] param = new SqlParameter[]{
@@ -94,7 +94,7 @@ namespace Innovation.Dal
      new SqlParameter("@IMS_AuthorBlog", SqlDbType.VarChar),
      new SqlParameter("@IMS_AuthorResearchField", SqlDbType.VarChar),
      new SqlParameter("@IMS_AuthorResume", SqlDbType.VarChar)};
-            param[0].Value = 0;
+            param[0].Value = (int)EnumDataAction.Insert;
             param[1].Value = _Author.AuthorId;
             param[2].Value = _Author.AuthorName;
             param[3].Value = _Author.Alias;
@@ -111,8 +111,7 @@ namespace Innovation.Dal
             param[14].Value = _Author.IMSAuthorResume;
             // The command is executed on the transaction rather than on a new connection, so it
             // joins the caller's unit of work.
-            int myResult = (int)SqlHelper.ExecuteScalar(sp, CommandType.StoredProcedure, sp_name, param);
-            return myResult;
+            return (int)SqlHelper.ExecuteScalar(transaction, CommandType.StoredProcedure, sp_name, param);
         }
 
         #endregion
@@ -145,7 +144,7 @@ namespace Innovation.Dal
      new SqlParameter("@IMS_AuthorResume", SqlDbType.VarChar)
                     };
             // 1 selects the update branch of the procedure.
-            param[0].Value = 1;
+            param[0].Value = (int)EnumDataAction.Update;
             param[1].Value = _Author.AuthorId;
             param[2].Value = _Author.AuthorName;
             param[3].Value = _Author.Alias;
@@ -169,7 +168,7 @@ namespace Innovation.Dal
         /// Transactional form of the update. The parameter order and the action code must match the
         /// non-transactional form.
         /// </summary>
-        public int Create_AuthorUpdate(System.Data.SqlClient.SqlTransaction sp, Innovation.Model.Author _Author)
+        public int Create_AuthorUpdate(System.Data.SqlClient.SqlTransaction transaction, Innovation.Model.Author _Author)
         {
             string sp_name = "CreateUpdateDelete_Author";
 
@@ -190,7 +189,7 @@ namespace Innovation.Dal
      new SqlParameter("@IMS_AuthorResearchField", SqlDbType.VarChar),
      new SqlParameter("@IMS_AuthorResume", SqlDbType.VarChar)
                     };
-            param[0].Value = 1;
+            param[0].Value = (int)EnumDataAction.Update;
             param[1].Value = _Author.AuthorId;
             param[2].Value = _Author.AuthorName;
             param[3].Value = _Author.Alias;
@@ -205,7 +204,7 @@ namespace Innovation.Dal
             param[12].Value = _Author.IMSAuthorBlog;
             param[13].Value = _Author.IMSAuthorResearchField;
             param[14].Value = _Author.IMSAuthorResume;
-            return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, sp_name, param);
+            return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, sp_name, param);
         }
 
         #endregion
@@ -225,7 +224,7 @@ namespace Innovation.Dal
      new SqlParameter("@AuthorId", SqlDbType.Int)    
                     };
             // 2 selects the delete branch of the procedure.
-            param[0].Value = 2;
+            param[0].Value = (int)EnumDataAction.Delete;
             param[1].Value = AuthorId;
 
             return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, sp_name, param);
@@ -234,7 +233,7 @@ namespace Innovation.Dal
         /// <summary>
         /// Transactional form of the delete. It only takes effect if the caller commits.
         /// </summary>
-        public int Create_AuthorDelete(System.Data.SqlClient.SqlTransaction sp, int AuthorId)
+        public int Create_AuthorDelete(System.Data.SqlClient.SqlTransaction transaction, int AuthorId)
         {
             string sp_name = "CreateUpdateDelete_Author";
 
@@ -242,9 +241,9 @@ namespace Innovation.Dal
             new SqlParameter("@DataAction", SqlDbType.Int),
      new SqlParameter("@AuthorId", SqlDbType.Int)    
                     };
-            param[0].Value = 2;
+            param[0].Value = (int)EnumDataAction.Delete;
             param[1].Value = AuthorId;
-            return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, sp_name, param);
+            return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, sp_name, param);
         }
 
         #endregion
@@ -308,8 +307,8 @@ namespace Innovation.Dal
                 new SqlParameter("@AuthorId", SqlDbType.Int)
                     };
             param[0].Value = authorId;
-            string sp_name = "select * from Author where AuthorId=@AuthorId";
-            DataSet _ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sp_name, param);
+            string strSql = "select * from Author where AuthorId=@AuthorId";
+            DataSet _ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql, param);
             if (_ds.Tables.Count < 1)
             {
                 _ds.Dispose();
@@ -333,8 +332,8 @@ namespace Innovation.Dal
         /// </summary>
         public DataSet Get_AuthorAll()
         {
-            string sp_name = "select * from Author";
-            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sp_name);
+            string strSql = "select * from Author";
+            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql);
         }
 
         /// <summary>
@@ -345,8 +344,8 @@ namespace Innovation.Dal
         /// </summary>
         public DataSet Get_AuthorsByStart(int nStart)
         {
-            string sp_name = "Select *  from Author as temp where temp.AuthorId not in (select top " + nStart + " AuthorId from Author order by AuthorId)";
-            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sp_name);
+            string strSql = "Select *  from Author as temp where temp.AuthorId not in (select top " + nStart + " AuthorId from Author order by AuthorId)";
+            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql);
         }
 
         /// <summary>
@@ -356,8 +355,8 @@ namespace Innovation.Dal
         /// </summary>
         public DataSet Get_AuthorsByStart(int nStart, int nCount)
         {
-            string sp_name = "Select top " + nCount + " *  from Author as temp where temp.AuthorId not in (select top " + nStart + " AuthorId from Author order by AuthorId) order by AuthorId";
-            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sp_name);
+            string strSql = "Select top " + nCount + " *  from Author as temp where temp.AuthorId not in (select top " + nStart + " AuthorId from Author order by AuthorId) order by AuthorId";
+            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql);
         }
 
         #endregion

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using Innovation.Common;
 using Innovation.IDal;
 using Innovation.Model;
 
@@ -26,7 +27,6 @@ namespace Innovation.Dal
             // The same procedure name is used for insert, update and delete. Only @DataAction at
             // index 0 tells it which operation to run.
             string sql = "CreateUpdateDelete_IMS_ArticleClassification";
-            int result;
             SqlParameter[] UpdateParms = new SqlParameter[]
 				{
 					new SqlParameter("@DataAction",SqlDbType.Int),
@@ -40,7 +40,7 @@ namespace Innovation.Dal
 				};
             // A @DataAction of 0 selects the insert branch. The parameter order and names must
             // match the procedure signature.
-            UpdateParms[0].Value = 0;
+            UpdateParms[0].Value = (int)EnumDataAction.Insert;
             UpdateParms[1].Value = _IMSArticleClassification.IMSArticleClassificationID;
             UpdateParms[2].Value = _IMSArticleClassification.ArticleId;
             UpdateParms[3].Value = _IMSArticleClassification.IMSKnowTreeName;
@@ -50,19 +50,17 @@ namespace Innovation.Dal
             UpdateParms[7].Value = _IMSArticleClassification.IMSArticleWeight;
             // The cast to int assumes the procedure returns a single scalar value. A null or
             // DBNull result would make the cast throw.
-            result = (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, sql, UpdateParms);
-            return result;
+            return (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, sql, UpdateParms);
         }
         /// <summary>
         /// 根据ArticleClassifaction对象在事务中创建一个新的记录在表IMS_ArticleClassification中。并返回值
         /// </summary>
         /// <param name="_IMSArticleClassification">Type is IMSArticleClassification</param>
         /// <returns></returns>
-        public int Create_IMSArticleClassificationInsert(SqlTransaction sp, Innovation.Model.IMSArticleClassification _IMSArticleClassification)
+        public int Create_IMSArticleClassificationInsert(SqlTransaction transaction, Innovation.Model.IMSArticleClassification _IMSArticleClassification)
         {
             
             string sql = "CreateUpdateDelete_IMS_ArticleClassification";
-            int result;
             SqlParameter[] UpdateParms = new SqlParameter[]
 				{
 					new SqlParameter("@DataAction",SqlDbType.Int),
@@ -74,7 +72,7 @@ namespace Innovation.Dal
 					new SqlParameter("@IMS_Sorted",SqlDbType.Int),
 					new SqlParameter("@IMS_ArticleWeight",SqlDbType.Float)
 				};
-            UpdateParms[0].Value = 0;
+            UpdateParms[0].Value = (int)EnumDataAction.Insert;
             UpdateParms[1].Value = _IMSArticleClassification.IMSArticleClassificationID;
             UpdateParms[2].Value = _IMSArticleClassification.ArticleId;
             UpdateParms[3].Value = _IMSArticleClassification.IMSKnowTreeName;
@@ -84,8 +82,7 @@ namespace Innovation.Dal
             UpdateParms[7].Value = _IMSArticleClassification.IMSArticleWeight;
             // This overload does the same insert but runs on the caller's transaction. The
             // connection comes from that transaction, not from Conn.SqlConn.
-            result = (int)SqlHelper.ExecuteScalar(sp, CommandType.StoredProcedure, sql, UpdateParms);
-            return result;
+            return (int)SqlHelper.ExecuteScalar(transaction, CommandType.StoredProcedure, sql, UpdateParms);
         }
         /// <summary>
         /// 根据ArticleClassifaction对象修改一个已经存在的记录在表IMS_ArticleClassification中。返回影响的行数
@@ -110,7 +107,7 @@ namespace Innovation.Dal
 				};
             // A @DataAction of 1 selects the update branch. The returned value is the affected-row
             // count reported by ExecuteNonQuery.
-            UpdateParms[0].Value = 1;
+            UpdateParms[0].Value = (int)EnumDataAction.Update;
             UpdateParms[1].Value = _IMSArticleClassification.IMSArticleClassificationID;
             UpdateParms[2].Value = _IMSArticleClassification.ArticleId;
             UpdateParms[3].Value = _IMSArticleClassification.IMSKnowTreeName;
@@ -125,7 +122,7 @@ namespace Innovation.Dal
         /// </summary>
         /// <param name="_IMSArticleClassification">Type is IMSArticleClassification</param>
         /// <returns></returns>
-        public int Create_IMSArticleClassificationUpdate(SqlTransaction sp, Innovation.Model.IMSArticleClassification _IMSArticleClassification)
+        public int Create_IMSArticleClassificationUpdate(SqlTransaction transaction, Innovation.Model.IMSArticleClassification _IMSArticleClassification)
         {
             
             string sql = "CreateUpdateDelete_IMS_ArticleClassification";
@@ -143,7 +140,7 @@ namespace Innovation.Dal
 				};
             // This is the transactional form of the update. Committing or rolling back is left to
             // the owner of the transaction.
-            UpdateParms[0].Value = 1;
+            UpdateParms[0].Value = (int)EnumDataAction.Update;
             UpdateParms[1].Value = _IMSArticleClassification.IMSArticleClassificationID;
             UpdateParms[2].Value = _IMSArticleClassification.ArticleId;
             UpdateParms[3].Value = _IMSArticleClassification.IMSKnowTreeName;
@@ -151,7 +148,7 @@ namespace Innovation.Dal
             UpdateParms[5].Value = _IMSArticleClassification.IMSKnowNodeName;
             UpdateParms[6].Value = _IMSArticleClassification.IMSSorted;
             UpdateParms[7].Value = _IMSArticleClassification.IMSArticleWeight;
-            return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, sql, UpdateParms);
+            return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, sql, UpdateParms);
         }
         /// <summary>
         /// 删除指定的IMSArticleClassification_PK记录。
@@ -170,7 +167,7 @@ namespace Innovation.Dal
 				};
             // Only the action and the key are sent. Any other procedure parameters must have
             // defaults for this call to succeed.
-            DeleteParms[0].Value = 2;    //删除操作
+            DeleteParms[0].Value = (int)EnumDataAction.Delete;    //删除操作
             DeleteParms[1].Value = IMS_ArticleClassificationID;
             return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, sql, DeleteParms);
         }
@@ -179,7 +176,7 @@ namespace Innovation.Dal
         /// </summary>
         /// <param name="IMS_ArticleClassificationID">主键 is int</param>
         /// <returns></returns>
-        public int Create_IMSArticleClassificationDelete(SqlTransaction sp, int IMS_ArticleClassificationID)
+        public int Create_IMSArticleClassificationDelete(SqlTransaction transaction, int IMS_ArticleClassificationID)
         {
             
             string sql = "CreateUpdateDelete_IMS_ArticleClassification";
@@ -190,9 +187,9 @@ namespace Innovation.Dal
 					new SqlParameter("@IMS_ArticleClassificationID", SqlDbType.Int)
 				};
             // A @DataAction of 2 selects the delete branch, here run on the caller's transaction.
-            DeleteParms[0].Value = 2;    //删除操作
+            DeleteParms[0].Value = (int)EnumDataAction.Delete;    //删除操作
             DeleteParms[1].Value = IMS_ArticleClassificationID;
-            return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, sql, DeleteParms);
+            return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, sql, DeleteParms);
         }
 
         #endregion
@@ -239,14 +236,14 @@ namespace Innovation.Dal
 					new SqlParameter("@IMS_ArticleClassificationID", SqlDbType.Int)					
 				};
             paras[0].Value = iMS_ArticleClassificationID;
-            string sql_ssql = "select * from IMS_ArticleClassification where IMS_ArticleClassificationID=@IMS_ArticleClassificationID";
-            DataSet Myds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql_ssql, paras);
+            string strSql = "select * from IMS_ArticleClassification where IMS_ArticleClassificationID=@IMS_ArticleClassificationID";
+            DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql, paras);
 
             // A missing result table gives null. When there are several matching rows, only the
             // first is used.
-            if (Myds.Tables.Count < 1) { Myds.Dispose(); return null; }
-            if (Myds.Tables[0].Rows.Count >= 1)
-                return Populate_IMSArticleClassification_FromDr(Myds.Tables[0].Rows[0]);
+            if (ds.Tables.Count < 1) { ds.Dispose(); return null; }
+            if (ds.Tables[0].Rows.Count >= 1)
+                return Populate_IMSArticleClassification_FromDr(ds.Tables[0].Rows[0]);
             else
                 return null;
         }
@@ -256,9 +253,9 @@ namespace Innovation.Dal
         /// <returns>Record DataSet</returns>
         public DataSet Get_IMSArticleClassificationAll()
         {
-            string sql_ssql = "select * from IMS_ArticleClassification";
+            string strSql = "select * from IMS_ArticleClassification";
 
-            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql_ssql);
+            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql);
         }
 
         /// <summary>
@@ -269,8 +266,8 @@ namespace Innovation.Dal
         {
             // The skip works by excluding the IDs of the first nStart rows in ID order. nStart is
             // joined into the SQL text, and TOP 0 excludes nothing.
-            string sql_ssql = "Select *  from IMS_ArticleClassification as temp where temp.IMS_ArticleClassificationID not in (select top " + nStart + " IMS_ArticleClassificationID from IMS_ArticleClassification order by IMS_ArticleClassificationID)";
-            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql_ssql);
+            string strSql = "Select *  from IMS_ArticleClassification as temp where temp.IMS_ArticleClassificationID not in (select top " + nStart + " IMS_ArticleClassificationID from IMS_ArticleClassification order by IMS_ArticleClassificationID)";
+            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql);
         }
 
         /// <summary>
@@ -281,8 +278,8 @@ namespace Innovation.Dal
         {
             // Rows from nStart up to nStart + nCount are returned. For example, nStart 20 and
             // nCount 10 skips 20 IDs and returns at most 10 rows, both in ID order.
-            string sql_ssql = "Select top " + nCount + " *  from IMS_ArticleClassification as temp where temp.IMS_ArticleClassificationID not in (select top " + nStart + " IMS_ArticleClassificationID from IMS_ArticleClassification order by IMS_ArticleClassificationID) order by IMS_ArticleClassificationID";
-            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql_ssql);
+            string strSql = "Select top " + nCount + " *  from IMS_ArticleClassification as temp where temp.IMS_ArticleClassificationID not in (select top " + nStart + " IMS_ArticleClassificationID from IMS_ArticleClassification order by IMS_ArticleClassificationID) order by IMS_ArticleClassificationID";
+            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, strSql);
         }
         #endregion
         #region foreign function

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
+using Innovation.Common;
 using Innovation.IDal;
 using Innovation.Model;
 using Innovation.Dal;
@@ -21,7 +22,6 @@ namespace Innovation.Dal
         public int Create_IMSArticleSimilarInsert(IMSArticleSimilar _IMSArticleSimilar)
         {
             string strSql = "CreateUpdateDelete_IMS_ArticleSimilar";
-            int rs;
             SqlParameter[] parameters = new SqlParameter[]{
 					new SqlParameter("@DataAction",SqlDbType.Int),               
 					new SqlParameter("@IMS_ArticleSimilarID",SqlDbType.Int),						
@@ -31,7 +31,7 @@ namespace Innovation.Dal
 					new SqlParameter("@IMS_ArticleSimilarKeyword",SqlDbType.VarChar)	 };
             // DataAction 0 is the insert branch. Update passes 1 and delete passes 2 to the same
             // procedure, so these three codes must match the procedure's branches.
-            parameters[0].Value = 0;
+            parameters[0].Value = (int)EnumDataAction.Insert;
             // The id is sent on insert as well, because the procedure declares all six parameters
             // whatever action is chosen.
             parameters[1].Value =_IMSArticleSimilar.IMSArticleSimilarID;            
@@ -41,18 +41,16 @@ namespace Innovation.Dal
             parameters[5].Value =_IMSArticleSimilar.IMSArticleSimilarKeyword;            
             // The unboxing cast throws if the procedure returns no row, a NULL, or a type other
             // than int. The procedure must therefore select its result as an int.
-            rs = (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, strSql, parameters);
-            return rs;
+            return (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, strSql, parameters);
         }
 
         /// <summary>
         /// Same insert as above, run on the caller's transaction. The caller owns the commit or
         /// rollback and the connection's lifetime.
         /// </summary>
-        public int Create_IMSArticleSimilarInsert(SqlTransaction sp, IMSArticleSimilar _IMSArticleSimilar)
+        public int Create_IMSArticleSimilarInsert(SqlTransaction transaction, IMSArticleSimilar _IMSArticleSimilar)
         {
             string strSql = "CreateUpdateDelete_IMS_ArticleSimilar";
-            int rs;
             SqlParameter[] parameters = new SqlParameter[]{
 					new SqlParameter("@DataAction",SqlDbType.Int),               
 					new SqlParameter("@IMS_ArticleSimilarID",SqlDbType.Int),						
@@ -60,7 +58,7 @@ namespace Innovation.Dal
 					new SqlParameter("@IMS_ArticleTwoId",SqlDbType.Int),						
 					new SqlParameter("@IMS_ArticleSimilarWeighing",SqlDbType.Float),						
 					new SqlParameter("@IMS_ArticleSimilarKeyword",SqlDbType.VarChar)	 };
-            parameters[0].Value = 0;
+            parameters[0].Value = (int)EnumDataAction.Insert;
             parameters[1].Value =_IMSArticleSimilar.IMSArticleSimilarID;            
             parameters[2].Value =_IMSArticleSimilar.IMSArticleOneId;            
             parameters[3].Value =_IMSArticleSimilar.IMSArticleTwoId;            
@@ -68,8 +66,7 @@ namespace Innovation.Dal
             parameters[5].Value =_IMSArticleSimilar.IMSArticleSimilarKeyword;            
             // Runs on the transaction's connection, so this row is only visible to other
             // connections after the caller commits.
-            rs = (int)SqlHelper.ExecuteScalar(sp, CommandType.StoredProcedure, strSql, parameters);
-            return rs;
+            return (int)SqlHelper.ExecuteScalar(transaction, CommandType.StoredProcedure, strSql, parameters);
         }
         #endregion
 
@@ -89,7 +86,7 @@ namespace Innovation.Dal
 					new SqlParameter("@IMS_ArticleSimilarWeighing",SqlDbType.Float),						
 					new SqlParameter("@IMS_ArticleSimilarKeyword",SqlDbType.VarChar)	 };
             // DataAction 1 selects the update branch of the shared procedure.
-            parameters[0].Value = 1;
+            parameters[0].Value = (int)EnumDataAction.Update;
             parameters[1].Value =_IMSArticleSimilar.IMSArticleSimilarID;            
             parameters[2].Value =_IMSArticleSimilar.IMSArticleOneId;            
             parameters[3].Value =_IMSArticleSimilar.IMSArticleTwoId;            
@@ -103,7 +100,7 @@ namespace Innovation.Dal
         /// <summary>
         /// Transactional form of the update. Nothing is committed here.
         /// </summary>
-        public int Create_IMSArticleSimilarUpdate(SqlTransaction sp, IMSArticleSimilar _IMSArticleSimilar)
+        public int Create_IMSArticleSimilarUpdate(SqlTransaction transaction, IMSArticleSimilar _IMSArticleSimilar)
         {
             string strSql = "CreateUpdateDelete_IMS_ArticleSimilar";
             SqlParameter[] parameters = new SqlParameter[]{
@@ -113,13 +110,13 @@ namespace Innovation.Dal
 					new SqlParameter("@IMS_ArticleTwoId",SqlDbType.Int),						
 					new SqlParameter("@IMS_ArticleSimilarWeighing",SqlDbType.Float),						
 					new SqlParameter("@IMS_ArticleSimilarKeyword",SqlDbType.VarChar)	 };
-            parameters[0].Value = 1;
+            parameters[0].Value = (int)EnumDataAction.Update;
             parameters[1].Value =_IMSArticleSimilar.IMSArticleSimilarID;            
             parameters[2].Value =_IMSArticleSimilar.IMSArticleOneId;            
             parameters[3].Value =_IMSArticleSimilar.IMSArticleTwoId;            
             parameters[4].Value =_IMSArticleSimilar.IMSArticleSimilarWeighing;            
             parameters[5].Value =_IMSArticleSimilar.IMSArticleSimilarKeyword;            
-            return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, strSql, parameters);                            
+            return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, strSql, parameters);                            
         }
         #endregion
 
@@ -136,23 +133,23 @@ namespace Innovation.Dal
 					new SqlParameter("@IMS_ArticleSimilarID",SqlDbType.Int)}; ;
 
             // DataAction 2 selects the delete branch.
-            parameters[0].Value = 2;
+            parameters[0].Value = (int)EnumDataAction.Delete;
             parameters[1].Value =IMS_ArticleSimilarID;            
             return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, strSql, parameters);                            
         }
         /// <summary>
         /// Transactional form of the delete. The caller's transaction decides whether it sticks.
         /// </summary>
-        public int Create_IMSArticleSimilarDelete(SqlTransaction sp, int IMS_ArticleSimilarID)
+        public int Create_IMSArticleSimilarDelete(SqlTransaction transaction, int IMS_ArticleSimilarID)
         {
             string strSql = "CreateUpdateDelete_IMS_ArticleSimilar";
             SqlParameter[] parameters = new SqlParameter[]{
 					new SqlParameter("@DataAction",SqlDbType.Int),               
 					new SqlParameter("@IMS_ArticleSimilarID",SqlDbType.Int)}; ;
 
-            parameters[0].Value = 2;
+            parameters[0].Value = (int)EnumDataAction.Delete;
             parameters[1].Value =IMS_ArticleSimilarID;            
-            return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, strSql, parameters);                            
+            return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, strSql, parameters);                            
         }
         #endregion
 

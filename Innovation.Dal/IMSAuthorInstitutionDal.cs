@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Data.Common;
 using System.Xml.Serialization;
 using Innovation.Model;
+using Innovation.Common;
 namespace Innovation.Dal {
 	/// <summary>
 	/// Dla implementacji obiektu typu IMSAuthorInstitutionDal (IMS_AuthorInstitution)
@@ -21,45 +22,41 @@ namespace Innovation.Dal {
 		public int Create_IMSAuthorInstitutionInsert (Innovation.Model.IMSAuthorInstitution _IMSAuthorInstitution)
 		{
 				string sp="CreateUpdateDelete_IMS_AuthorInstitution";
-			  int i;
 				SqlParameter[] pms=new SqlParameter[] {
 					new SqlParameter("@DataAction",SqlDbType.Int),
 					new SqlParameter("@IMS_AuthorInstitutionID",SqlDbType.Int),
 					new SqlParameter("@IMS_AuthorID",SqlDbType.Int),
 					new SqlParameter("@IMS_InstitutionID",SqlDbType.Int),
 					new SqlParameter("@IMS_InstitutionDepartID",SqlDbType.Int)			};
-			pms[0].Value=0;
+			pms[0].Value=(int)EnumDataAction.Insert;
 			pms[1].Value =_IMSAuthorInstitution.IMSAuthorInstitutionID;
 			pms[2].Value =_IMSAuthorInstitution.IMSAuthorID;
 			pms[3].Value =_IMSAuthorInstitution.IMSInstitutionID;
 			pms[4].Value =_IMSAuthorInstitution.IMSInstitutionDepartID;
 			// The returned int is whatever the procedure selects as its first column of the first
 			// row, not a row count.
-			i=(int)SqlHelper.ExecuteScalar(Conn.SqlConn,CommandType.StoredProcedure,sp, pms);
-			return i;
+			return (int)SqlHelper.ExecuteScalar(Conn.SqlConn,CommandType.StoredProcedure,sp, pms);
 		}
 
 		/// <summary>
 		/// Same insert as the overload above, but it runs on the caller's transaction, so its
 		/// connection and commit or rollback belong to the caller.
 		/// </summary>
-		public int Create_IMSAuthorInstitutionInsert (SqlTransaction sp, Innovation.Model.IMSAuthorInstitution _IMSAuthorInstitution)
+		public int Create_IMSAuthorInstitutionInsert (SqlTransaction transaction, Innovation.Model.IMSAuthorInstitution _IMSAuthorInstitution)
 		{
-				string sp1="CreateUpdateDelete_IMS_AuthorInstitution";
-			  int i;
+				string sp="CreateUpdateDelete_IMS_AuthorInstitution";
 				SqlParameter[] pms=new SqlParameter[] {
 					new SqlParameter("@DataAction",SqlDbType.Int),
 					new SqlParameter("@IMS_AuthorInstitutionID",SqlDbType.Int),
 					new SqlParameter("@IMS_AuthorID",SqlDbType.Int),
 					new SqlParameter("@IMS_InstitutionID",SqlDbType.Int),
 					new SqlParameter("@IMS_InstitutionDepartID",SqlDbType.Int)			};
-			pms[0].Value=0;
+			pms[0].Value=(int)EnumDataAction.Insert;
 			pms[1].Value =_IMSAuthorInstitution.IMSAuthorInstitutionID;
 			pms[2].Value =_IMSAuthorInstitution.IMSAuthorID;
 			pms[3].Value =_IMSAuthorInstitution.IMSInstitutionID;
 			pms[4].Value =_IMSAuthorInstitution.IMSInstitutionDepartID;
-			i=(int)SqlHelper.ExecuteScalar(sp,CommandType.StoredProcedure,sp1, pms);
-			return i;
+			return (int)SqlHelper.ExecuteScalar(transaction,CommandType.StoredProcedure,sp, pms);
 		}
 
 		/// <summary>
@@ -75,7 +72,7 @@ namespace Innovation.Dal {
 					new SqlParameter("@IMS_AuthorID",SqlDbType.Int),
 					new SqlParameter("@IMS_InstitutionID",SqlDbType.Int),
 					new SqlParameter("@IMS_InstitutionDepartID",SqlDbType.Int)			};
-			pms[0].Value=1;
+			pms[0].Value=(int)EnumDataAction.Update;
 			pms[1].Value =_IMSAuthorInstitution.IMSAuthorInstitutionID;
 			pms[2].Value =_IMSAuthorInstitution.IMSAuthorID;
 			pms[3].Value =_IMSAuthorInstitution.IMSInstitutionID;
@@ -85,21 +82,21 @@ namespace Innovation.Dal {
 			return SqlHelper.ExecuteNonQuery(Conn.SqlConn,CommandType.StoredProcedure,sp, pms);
 		}
 
-		public int Create_IMSAuthorInstitutionUpdate (SqlTransaction sp, Innovation.Model.IMSAuthorInstitution _IMSAuthorInstitution)
+		public int Create_IMSAuthorInstitutionUpdate (SqlTransaction transaction, Innovation.Model.IMSAuthorInstitution _IMSAuthorInstitution)
 		{
-				string sp1="CreateUpdateDelete_IMS_AuthorInstitution";
+				string sp="CreateUpdateDelete_IMS_AuthorInstitution";
 				SqlParameter[] pms=new SqlParameter[] {
 					new SqlParameter("@DataAction",SqlDbType.Int),
 					new SqlParameter("@IMS_AuthorInstitutionID",SqlDbType.Int),
 					new SqlParameter("@IMS_AuthorID",SqlDbType.Int),
 					new SqlParameter("@IMS_InstitutionID",SqlDbType.Int),
 					new SqlParameter("@IMS_InstitutionDepartID",SqlDbType.Int)			};
-			pms[0].Value=1;
+			pms[0].Value=(int)EnumDataAction.Update;
 			pms[1].Value =_IMSAuthorInstitution.IMSAuthorInstitutionID;
 			pms[2].Value =_IMSAuthorInstitution.IMSAuthorID;
 			pms[3].Value =_IMSAuthorInstitution.IMSInstitutionID;
 			pms[4].Value =_IMSAuthorInstitution.IMSInstitutionDepartID;
-			return SqlHelper.ExecuteNonQuery(sp,CommandType.StoredProcedure,sp1, pms);
+			return SqlHelper.ExecuteNonQuery(transaction,CommandType.StoredProcedure,sp, pms);
 		}
 
 		/// <summary>
@@ -112,7 +109,7 @@ namespace Innovation.Dal {
 				SqlParameter[] pms=new SqlParameter[] {
 					new SqlParameter("@DataAction",SqlDbType.Int),
 					new SqlParameter("@IMS_AuthorInstitutionID",SqlDbType.Int)			};
-			pms[0].Value=2;
+			pms[0].Value=(int)EnumDataAction.Delete;
 			pms[1].Value =IMS_AuthorInstitutionID;
 			return SqlHelper.ExecuteNonQuery(Conn.SqlConn,CommandType.StoredProcedure,sp, pms);
 		}
@@ -121,15 +118,15 @@ namespace Innovation.Dal {
 		/// Transactional delete: the caller owns the transaction and decides whether the removal is
 		/// kept.
 		/// </summary>
-		public int Create_IMSAuthorInstitutionDelete (SqlTransaction sp, int IMS_AuthorInstitutionID)
+		public int Create_IMSAuthorInstitutionDelete (SqlTransaction transaction, int IMS_AuthorInstitutionID)
 		{
-				string sp1="CreateUpdateDelete_IMS_AuthorInstitution";
+				string sp="CreateUpdateDelete_IMS_AuthorInstitution";
 				SqlParameter[] pms=new SqlParameter[] {
 					new SqlParameter("@DataAction",SqlDbType.Int),
 					new SqlParameter("@IMS_AuthorInstitutionID",SqlDbType.Int)			};
-			pms[0].Value=2;
+			pms[0].Value=(int)EnumDataAction.Delete;
 			pms[1].Value =IMS_AuthorInstitutionID;
-			return SqlHelper.ExecuteNonQuery(sp,CommandType.StoredProcedure,sp1, pms);
+			return SqlHelper.ExecuteNonQuery(transaction,CommandType.StoredProcedure,sp, pms);
 		}
 
 		/// <summary>

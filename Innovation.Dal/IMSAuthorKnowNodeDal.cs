@@ -22,7 +22,6 @@ namespace Innovation.Dal
 		 // Insert, update and delete all call this one procedure, and @DataAction selects which of
 		 // the three it does.
 		 string strSql="CreateUpdateDelete_IMS_AuthorKnowNode";
-		 int IMS_AuthorKnowNodeID;
 		 SqlParameter[] parameter=new SqlParameter[]{
 													new SqlParameter("@DataAction",SqlDbType.Int)
                           							,new SqlParameter ("@IMS_AuthorKnowNodeID",SqlDbType.Int)
@@ -45,15 +44,13 @@ namespace Innovation.Dal
                           			// The procedure must return the new ID as the first column of
                           			// its first row. The (int) cast throws if it returns nothing
                           			// or a value that is not an int.
-                          			IMS_AuthorKnowNodeID=(int)SqlHelper.ExecuteScalar(Conn.SqlConn,CommandType.StoredProcedure,strSql,parameter);
-			return IMS_AuthorKnowNodeID;
+                          			return (int)SqlHelper.ExecuteScalar(Conn.SqlConn,CommandType.StoredProcedure,strSql,parameter);
 
 		}
 		
-		 public int Create_IMSAuthorKnowNodeInsert(SqlTransaction sqlsp,IMSAuthorKnowNode _IMSAuthorKnowNode)
+		 public int Create_IMSAuthorKnowNodeInsert(SqlTransaction transaction,IMSAuthorKnowNode _IMSAuthorKnowNode)
 		 {
 			 string strSql="CreateUpdateDelete_IMS_AuthorKnowNode";
-			 int IMS_AuthorKnowNodeID;
 			 SqlParameter[] parameter=new SqlParameter[]{
 													 new SqlParameter("@DataAction",SqlDbType.Int)
                           							 ,new SqlParameter ("@IMS_AuthorKnowNodeID",SqlDbType.Int)
@@ -74,8 +71,7 @@ namespace Innovation.Dal
                           			// Runs on the caller's transaction, so the insert lasts only
                           			// if the caller commits. The returned ID holds the same value
                           			// whether or not the caller later rolls back.
-                          			IMS_AuthorKnowNodeID=(int)SqlHelper.ExecuteScalar(sqlsp,CommandType.StoredProcedure,strSql,parameter);
-			return IMS_AuthorKnowNodeID;
+                          			return (int)SqlHelper.ExecuteScalar(transaction,CommandType.StoredProcedure,strSql,parameter);
 
 		 }
 		
@@ -109,7 +105,7 @@ namespace Innovation.Dal
 		 return SqlHelper.ExecuteNonQuery(Conn.SqlConn,CommandType.StoredProcedure,strSql,parameter);
 		}
 		
-		 public int Create_IMSAuthorKnowNodeUpdate(SqlTransaction sqlsp, IMSAuthorKnowNode _IMSAuthorKnowNode)
+		 public int Create_IMSAuthorKnowNodeUpdate(SqlTransaction transaction, IMSAuthorKnowNode _IMSAuthorKnowNode)
 		{
 		  string strSql="CreateUpdateDelete_IMS_AuthorKnowNode";
 		  SqlParameter[] parameter=new SqlParameter[]{
@@ -130,7 +126,7 @@ namespace Innovation.Dal
                       	 parameter[5].Value =_IMSAuthorKnowNode.IMSKnowNodeName;
                       	 parameter[6].Value =_IMSAuthorKnowNode.IMSKnowNodeWeight;
 
-		 return SqlHelper.ExecuteNonQuery(sqlsp,CommandType.StoredProcedure,strSql,parameter);
+		 return SqlHelper.ExecuteNonQuery(transaction,CommandType.StoredProcedure,strSql,parameter);
 		 }
 		
 		/// <summary>
@@ -153,7 +149,7 @@ namespace Innovation.Dal
 
 		}
 		
-		 public int Create_IMSAuthorKnowNodeDelete(SqlTransaction sqlsp, int IMS_AuthorKnowNodeID)
+		 public int Create_IMSAuthorKnowNodeDelete(SqlTransaction transaction, int IMS_AuthorKnowNodeID)
 		{
 		 string strSql="CreateUpdateDelete_IMS_AuthorKnowNode";
 		 SqlParameter[] parameter=new SqlParameter[]{
@@ -165,7 +161,7 @@ namespace Innovation.Dal
 
 		 // Deletes inside the caller's transaction. Nothing is removed for good until the caller
 		 // commits.
-		 return SqlHelper.ExecuteNonQuery(sqlsp,CommandType.StoredProcedure,strSql,parameter);
+		 return SqlHelper.ExecuteNonQuery(transaction,CommandType.StoredProcedure,strSql,parameter);
         
 		}
 		#endregion

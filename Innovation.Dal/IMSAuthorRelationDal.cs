@@ -7,6 +7,7 @@ using System.Data.SqlClient;
 using System.Collections;
 using System.Collections.Generic;
 
+using Innovation.Common;
 using Innovation.Model;
 using Innovation.IDal;
 using Innovation.Dal;
@@ -23,35 +24,31 @@ public class IMSAuthorRelationDal:IIMSAuthorRelationDal
 	public  int Create_IMSAuthorRelationInsert(Innovation.Model.IMSAuthorRelation _IMSAuthorRelation)
 	{
 	    string sp = "CreateUpdateDelete_IMS_AuthorRelation";
-	    int result;
 	    SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction",SqlDbType.Int),
             new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int),
 new SqlParameter("@IMS_AuthorRelationName", SqlDbType.VarChar) };
-spParms[0].Value = 0;
+spParms[0].Value = (int)EnumDataAction.Insert;
 spParms[1].Value = _IMSAuthorRelation.IMSAuthorRelationID;
 spParms[2].Value = _IMSAuthorRelation.IMSAuthorRelationName;
 
-        result = (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, sp, spParms);
-		return result;
+        return (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, sp, spParms);
 
 	}
 	/// <summary>
 	/// Same insert as the overload above, but run on the caller's transaction, so the caller owns
 	/// commit, rollback and the connection.
 	/// </summary>
-	public  int Create_IMSAuthorRelationInsert(SqlTransaction sp,Innovation.Model.IMSAuthorRelation _IMSAuthorRelation)
+	public  int Create_IMSAuthorRelationInsert(SqlTransaction transaction,Innovation.Model.IMSAuthorRelation _IMSAuthorRelation)
 	{
-	    string sp0 = "CreateUpdateDelete_IMS_AuthorRelation";
-	    int result;
+	    string sp = "CreateUpdateDelete_IMS_AuthorRelation";
 	    SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction",SqlDbType.Int),
             new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int),
 new SqlParameter("@IMS_AuthorRelationName", SqlDbType.VarChar) };
-spParms[0].Value = 0;
+spParms[0].Value = (int)EnumDataAction.Insert;
 spParms[1].Value = _IMSAuthorRelation.IMSAuthorRelationID;
 spParms[2].Value = _IMSAuthorRelation.IMSAuthorRelationName;
 
-        result = (int)SqlHelper.ExecuteScalar(sp, CommandType.StoredProcedure, sp0, spParms);
-		return result;
+        return (int)SqlHelper.ExecuteScalar(transaction, CommandType.StoredProcedure, sp, spParms);
 	}
     public int Create_IMSAuthorRelationUpdate(Innovation.Model.IMSAuthorRelation _IMSAuthorRelation)
     {
@@ -60,7 +57,7 @@ spParms[2].Value = _IMSAuthorRelation.IMSAuthorRelationName;
         SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction",SqlDbType.Int),
 new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int),
 new SqlParameter("@IMS_AuthorRelationName", SqlDbType.VarChar) };
-spParms[0].Value = 1;
+spParms[0].Value = (int)EnumDataAction.Update;
 spParms[1].Value = _IMSAuthorRelation.IMSAuthorRelationID;
 spParms[2].Value = _IMSAuthorRelation.IMSAuthorRelationName;
 
@@ -69,18 +66,18 @@ spParms[2].Value = _IMSAuthorRelation.IMSAuthorRelationName;
     /// <summary>
     /// Transactional form of the update; same parameters and return as the overload above.
     /// </summary>
-    public int Create_IMSAuthorRelationUpdate(SqlTransaction sp, Innovation.Model.IMSAuthorRelation _IMSAuthorRelation)
+    public int Create_IMSAuthorRelationUpdate(SqlTransaction transaction, Innovation.Model.IMSAuthorRelation _IMSAuthorRelation)
     {
-        string sp0 = "CreateUpdateDelete_IMS_AuthorRelation";                                               
+        string sp = "CreateUpdateDelete_IMS_AuthorRelation";                                               
  
         SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction", SqlDbType.Int),
 new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int),
 new SqlParameter("@IMS_AuthorRelationName", SqlDbType.VarChar) };
-spParms[0].Value = 1;
+spParms[0].Value = (int)EnumDataAction.Update;
 spParms[1].Value = _IMSAuthorRelation.IMSAuthorRelationID;
 spParms[2].Value = _IMSAuthorRelation.IMSAuthorRelationName;
 
-        return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, sp0, spParms);
+        return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, sp, spParms);
     }
 
     public  int Create_IMSAuthorRelationDelete(int IMS_AuthorRelationID)
@@ -91,21 +88,21 @@ spParms[2].Value = _IMSAuthorRelation.IMSAuthorRelationName;
  
         SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction",SqlDbType.Int),
             new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int) };
-spParms[0].Value = 2;
+spParms[0].Value = (int)EnumDataAction.Delete;
 spParms[1].Value = IMS_AuthorRelationID;
 
         return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, sp, spParms);
     }
-    public  int Create_IMSAuthorRelationDelete(SqlTransaction sp, int IMS_AuthorRelationID)
+    public  int Create_IMSAuthorRelationDelete(SqlTransaction transaction, int IMS_AuthorRelationID)
     {
-        string sp0 = "CreateUpdateDelete_IMS_AuthorRelation";                                                                              
+        string sp = "CreateUpdateDelete_IMS_AuthorRelation";                                                                              
  
         SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction", SqlDbType.Int),
             new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int) };
-spParms[0].Value = 2;
+spParms[0].Value = (int)EnumDataAction.Delete;
 spParms[1].Value = IMS_AuthorRelationID;
 
-        return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, sp0, spParms);
+        return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, sp, spParms);
     }
 
 	
@@ -120,17 +117,17 @@ spParms[1].Value = IMS_AuthorRelationID;
     /// </summary>
     public Innovation.Model.IMSAuthorRelation Populate_IMSAuthorRelation_FromDr(DataRow row)
 	{
-        Innovation.Model.IMSAuthorRelation y2 = new Innovation.Model.IMSAuthorRelation();
+        Innovation.Model.IMSAuthorRelation _IMSAuthorRelation = new Innovation.Model.IMSAuthorRelation();
 	    if (row != null)
 	    {
-	        y2.IMSAuthorRelationID = Convert.ToInt32(row["IMS_AuthorRelationID"]);
-	        y2.IMSAuthorRelationName = row["IMS_AuthorRelationName"].ToString();
+	        _IMSAuthorRelation.IMSAuthorRelationID = Convert.ToInt32(row["IMS_AuthorRelationID"]);
+	        _IMSAuthorRelation.IMSAuthorRelationName = row["IMS_AuthorRelationName"].ToString();
 	    }
 	    else
 	    {
 	        return null;
 	    }
-	    return y2;
+	    return _IMSAuthorRelation;
 	}
 
     /// <summary>
@@ -138,11 +135,11 @@ spParms[1].Value = IMS_AuthorRelationID;
     /// </summary>
     public Innovation.Model.IMSAuthorRelation Get_IMSAuthorRelation(int iMS_AuthorRelationID)
 	{
-	    SqlParameter[] ysa;
-        ysa = new SqlParameter[]{new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int)};
-        ysa[0].Value = iMS_AuthorRelationID;
+	    SqlParameter[] spParms;
+        spParms = new SqlParameter[]{new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int)};
+        spParms[0].Value = iMS_AuthorRelationID;
         string sql = "select * from IMS_AuthorRelation where IMS_AuthorRelationID=@IMS_AuthorRelationID";
-        DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql, ysa);
+        DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql, spParms);
 	    if (ds.Tables.Count >= 1)
 	    {
 	        if (ds.Tables[0].Rows.Count < 1)
@@ -203,37 +200,37 @@ spParms[1].Value = IMS_AuthorRelationID;
 		              
 		SqlParameter[] spParms = new SqlParameter[]{new SqlParameter("@IMS_AuthorRelationID", SqlDbType.Int)};
   		spParms[0].Value = iMSAuthorRelationID;
-		DataSet dr = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.StoredProcedure, sp, spParms);
+		DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.StoredProcedure, sp, spParms);
 		
-        if (dr.Tables.Count >= 1)
+        if (ds.Tables.Count >= 1)
         {
-            if (dr.Tables[0].Rows.Count < 1)
+            if (ds.Tables[0].Rows.Count < 1)
             {
                 return null;
             }
             else
             {
-                IList<IMSAuthorsLinked> Iy = new List<IMSAuthorsLinked>();
-                foreach (DataRow row in dr.Tables[0].Rows)
+                IList<IMSAuthorsLinked> listIMSAuthorsLinked = new List<IMSAuthorsLinked>();
+                foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    IMSAuthorsLinked Model = new IMSAuthorsLinked();                                                  
+                    IMSAuthorsLinked _IMSAuthorsLinked = new IMSAuthorsLinked();                                                  
                     // A DBNull in any numeric column throws during the conversion and aborts the
                     // whole list.
-                    Model.IMSAuthorsLinkedID = Convert.ToInt32(row["IMS_AuthorsLinkedID"]);  
-                    Model.IMSAuthorOneId = Convert.ToInt32(row["IMS_AuthorOneId"]);  
-                    Model.IMSAuthorTwoId = Convert.ToInt32(row["IMS_AuthorTwoId"]);  
-                    Model.IMSAuthorRelationID = Convert.ToInt32(row["IMS_AuthorRelationID"]);  
-                    Model.IMSAuthorsLinkedWeight = Convert.ToDouble(row["IMS_AuthorsLinkedWeight"]);  
-                    Model.IMSAuthorsDomain = row["IMS_AuthorsDomain"].ToString();      
+                    _IMSAuthorsLinked.IMSAuthorsLinkedID = Convert.ToInt32(row["IMS_AuthorsLinkedID"]);  
+                    _IMSAuthorsLinked.IMSAuthorOneId = Convert.ToInt32(row["IMS_AuthorOneId"]);  
+                    _IMSAuthorsLinked.IMSAuthorTwoId = Convert.ToInt32(row["IMS_AuthorTwoId"]);  
+                    _IMSAuthorsLinked.IMSAuthorRelationID = Convert.ToInt32(row["IMS_AuthorRelationID"]);  
+                    _IMSAuthorsLinked.IMSAuthorsLinkedWeight = Convert.ToDouble(row["IMS_AuthorsLinkedWeight"]);  
+                    _IMSAuthorsLinked.IMSAuthorsDomain = row["IMS_AuthorsDomain"].ToString();      
                                                                                                                                                 
-                    Iy.Add(Model);
+                    listIMSAuthorsLinked.Add(_IMSAuthorsLinked);
                 }
-                return Iy;
+                return listIMSAuthorsLinked;
             }
         }
         else
         {
-            dr.Dispose();
+            ds.Dispose();
 			return null;
         }
 	}

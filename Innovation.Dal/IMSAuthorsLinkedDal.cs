@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using Innovation.IDal;
 using Innovation.Model;
+using Innovation.Common;
 namespace Innovation.Dal
 {
     /// <summary>
@@ -22,7 +23,6 @@ namespace Innovation.Dal
         public int Create_IMSAuthorsLinkedInsert(Innovation.Model.IMSAuthorsLinked _IMSAuthorsLinked)
         {
             string cmdText = "CreateUpdateDelete_IMS_AuthorsLinked";
-            int result;
             SqlParameter[] cmdParms =
 					{
 						new SqlParameter("@DataAction", SqlDbType.Int),
@@ -35,7 +35,7 @@ namespace Innovation.Dal
 					};
             // DataAction 0 tells the shared procedure to insert. 1 is update and 2 is delete. The
             // values must match the procedure's branches.
-            cmdParms[0].Value = 0;
+            cmdParms[0].Value = (int)EnumDataAction.Insert;
             // IMSAuthorsLinkedID is sent on insert too, because the procedure takes one parameter
             // list for all three actions.
             cmdParms[1].Value = _IMSAuthorsLinked.IMSAuthorsLinkedID;
@@ -46,18 +46,16 @@ namespace Innovation.Dal
             cmdParms[6].Value = _IMSAuthorsLinked.IMSAuthorsDomain;
             // The procedure must SELECT an int as its first column, taken here as the result. A
             // NULL or non-int scalar makes this cast throw.
-            result = (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, cmdText, cmdParms);
-            return result;
+            return (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, cmdText, cmdParms);
         }
 
 
         /// <summary>
         /// 数据访问方法:Insert
         /// </summary>
-        public int Create_IMSAuthorsLinkedInsert(SqlTransaction sp, Innovation.Model.IMSAuthorsLinked _IMSAuthorsLinked)
+        public int Create_IMSAuthorsLinkedInsert(SqlTransaction transaction, Innovation.Model.IMSAuthorsLinked _IMSAuthorsLinked)
         {
             string cmdText = "CreateUpdateDelete_IMS_AuthorsLinked";
-            int result;
             SqlParameter[] cmdParms =
 					{
 						new SqlParameter("@DataAction", SqlDbType.Int),
@@ -70,7 +68,7 @@ namespace Innovation.Dal
 					};
             // Same as the insert without a transaction: action 0, and all seven parameters in the
             // procedure's order.
-            cmdParms[0].Value = 0;
+            cmdParms[0].Value = (int)EnumDataAction.Insert;
             cmdParms[1].Value = _IMSAuthorsLinked.IMSAuthorsLinkedID;
             cmdParms[2].Value = _IMSAuthorsLinked.IMSAuthorOneId;
             cmdParms[3].Value = _IMSAuthorsLinked.IMSAuthorTwoId;
@@ -80,8 +78,7 @@ namespace Innovation.Dal
 
             // Runs on the caller's transaction. The caller owns commit, rollback and the
             // connection.
-            result = (int)SqlHelper.ExecuteScalar(sp, CommandType.StoredProcedure, cmdText, cmdParms);
-            return result;
+            return (int)SqlHelper.ExecuteScalar(transaction, CommandType.StoredProcedure, cmdText, cmdParms);
         }
         #endregion
 
@@ -105,7 +102,7 @@ namespace Innovation.Dal
 					};
             // Update is action 1. It returns the affected-row count from ExecuteNonQuery, not a
             // scalar. That count can be -1 if the procedure sets NOCOUNT ON.
-            cmdParms[0].Value = 1;
+            cmdParms[0].Value = (int)EnumDataAction.Update;
             cmdParms[1].Value = _IMSAuthorsLinked.IMSAuthorsLinkedID;
             cmdParms[2].Value = _IMSAuthorsLinked.IMSAuthorOneId;
             cmdParms[3].Value = _IMSAuthorsLinked.IMSAuthorTwoId;
@@ -118,7 +115,7 @@ namespace Innovation.Dal
         /// <summary>
         ///  数据访问方法：Update
         /// </summary>
-        public int Create_IMSAuthorsLinkedUpdate(SqlTransaction sp, Innovation.Model.IMSAuthorsLinked _IMSAuthorsLinked)
+        public int Create_IMSAuthorsLinkedUpdate(SqlTransaction transaction, Innovation.Model.IMSAuthorsLinked _IMSAuthorsLinked)
         {
             string cmdText = "CreateUpdateDelete_IMS_AuthorsLinked";
             SqlParameter[] cmdParms =
@@ -132,14 +129,14 @@ namespace Innovation.Dal
 						new SqlParameter("@IMS_AuthorsDomain", SqlDbType.VarChar)
 					};
             // Same as the update without a transaction, but run inside the caller's transaction.
-            cmdParms[0].Value = 1;
+            cmdParms[0].Value = (int)EnumDataAction.Update;
             cmdParms[1].Value = _IMSAuthorsLinked.IMSAuthorsLinkedID;
             cmdParms[2].Value = _IMSAuthorsLinked.IMSAuthorOneId;
             cmdParms[3].Value = _IMSAuthorsLinked.IMSAuthorTwoId;
             cmdParms[4].Value = _IMSAuthorsLinked.IMSAuthorRelationID;
             cmdParms[5].Value = _IMSAuthorsLinked.IMSAuthorsLinkedWeight;
             cmdParms[6].Value = _IMSAuthorsLinked.IMSAuthorsDomain;
-            return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, cmdText, cmdParms);
+            return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, cmdText, cmdParms);
         }
         #endregion
 
@@ -158,7 +155,7 @@ namespace Innovation.Dal
 					};
             // Delete is action 2. Only the key is sent, so the procedure's other parameters must
             // have defaults for this call to succeed.
-            cmdParms[0].Value = 2;
+            cmdParms[0].Value = (int)EnumDataAction.Delete;
             cmdParms[1].Value = IMS_AuthorsLinkedID;
             return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, cmdText, cmdParms);
         }
@@ -166,7 +163,7 @@ namespace Innovation.Dal
         /// <summary>
         ///  数据访问方法：Delete
         /// </summary>
-        public int Create_IMSAuthorsLinkedDelete(SqlTransaction sp, int IMS_AuthorsLinkedID)
+        public int Create_IMSAuthorsLinkedDelete(SqlTransaction transaction, int IMS_AuthorsLinkedID)
         {
             string cmdText = "CreateUpdateDelete_IMS_AuthorsLinked";
             SqlParameter[] cmdParms =
@@ -175,9 +172,9 @@ namespace Innovation.Dal
 						new SqlParameter("@IMS_AuthorsLinkedID", SqlDbType.Int)
 					};
             // Transactional delete: action 2 plus the key, on the caller's transaction.
-            cmdParms[0].Value = 2;
+            cmdParms[0].Value = (int)EnumDataAction.Delete;
             cmdParms[1].Value = IMS_AuthorsLinkedID;
-            return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, cmdText, cmdParms);
+            return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, cmdText, cmdParms);
         }
         #endregion
 
@@ -298,32 +295,32 @@ namespace Innovation.Dal
             // arbitrary author.
             if (ds.Tables[0].Rows.Count == 1)
             {
-                Innovation.Model.Author _FK = new Innovation.Model.Author();
+                Innovation.Model.Author _Author = new Innovation.Model.Author();
                 // Rows[0] is never null once Count is 1, so this else branch does not run.
                 if (ds.Tables[0].Rows[0] != null)
                 {
                     // Only AuthorId must be non-null. Every other column maps DBNull to an empty
                     // string.
-                    _FK.AuthorId = Convert.ToInt32(ds.Tables[0].Rows[0]["AuthorId"]);
-                    _FK.AuthorName = ds.Tables[0].Rows[0]["AuthorName"].ToString();
-                    _FK.Alias = ds.Tables[0].Rows[0]["Alias"].ToString();
-                    _FK.AuthorWorkPlace = ds.Tables[0].Rows[0]["AuthorWorkPlace"].ToString();
-                    _FK.IMSAuthorPost = ds.Tables[0].Rows[0]["IMS_AuthorPost"].ToString();
-                    _FK.IMSAuthorPosition = ds.Tables[0].Rows[0]["IMS_AuthorPosition"].ToString();
-                    _FK.IMSAuthorAdress = ds.Tables[0].Rows[0]["IMS_AuthorAdress"].ToString();
-                    _FK.IMSAuthorTel = ds.Tables[0].Rows[0]["IMS_AuthorTel"].ToString();
-                    _FK.IMSAuthorFac = ds.Tables[0].Rows[0]["IMS_AuthorFac"].ToString();
-                    _FK.IMSAuthorEmail = ds.Tables[0].Rows[0]["IMS_AuthorEmail"].ToString();
-                    _FK.IMSAuthorPhoto = ds.Tables[0].Rows[0]["IMS_AuthorPhoto"].ToString();
-                    _FK.IMSAuthorBlog = ds.Tables[0].Rows[0]["IMS_AuthorBlog"].ToString();
-                    _FK.IMSAuthorResearchField = ds.Tables[0].Rows[0]["IMS_AuthorResearchField"].ToString();
-                    _FK.IMSAuthorResume = ds.Tables[0].Rows[0]["IMS_AuthorResume"].ToString();
+                    _Author.AuthorId = Convert.ToInt32(ds.Tables[0].Rows[0]["AuthorId"]);
+                    _Author.AuthorName = ds.Tables[0].Rows[0]["AuthorName"].ToString();
+                    _Author.Alias = ds.Tables[0].Rows[0]["Alias"].ToString();
+                    _Author.AuthorWorkPlace = ds.Tables[0].Rows[0]["AuthorWorkPlace"].ToString();
+                    _Author.IMSAuthorPost = ds.Tables[0].Rows[0]["IMS_AuthorPost"].ToString();
+                    _Author.IMSAuthorPosition = ds.Tables[0].Rows[0]["IMS_AuthorPosition"].ToString();
+                    _Author.IMSAuthorAdress = ds.Tables[0].Rows[0]["IMS_AuthorAdress"].ToString();
+                    _Author.IMSAuthorTel = ds.Tables[0].Rows[0]["IMS_AuthorTel"].ToString();
+                    _Author.IMSAuthorFac = ds.Tables[0].Rows[0]["IMS_AuthorFac"].ToString();
+                    _Author.IMSAuthorEmail = ds.Tables[0].Rows[0]["IMS_AuthorEmail"].ToString();
+                    _Author.IMSAuthorPhoto = ds.Tables[0].Rows[0]["IMS_AuthorPhoto"].ToString();
+                    _Author.IMSAuthorBlog = ds.Tables[0].Rows[0]["IMS_AuthorBlog"].ToString();
+                    _Author.IMSAuthorResearchField = ds.Tables[0].Rows[0]["IMS_AuthorResearchField"].ToString();
+                    _Author.IMSAuthorResume = ds.Tables[0].Rows[0]["IMS_AuthorResume"].ToString();
                 }
                 else
                 {
                     return null;
                 }
-                return _FK;
+                return _Author;
             }
             else
             {
@@ -351,29 +348,29 @@ namespace Innovation.Dal
             // Exactly one row is required. Duplicates or no match give null.
             if (ds.Tables[0].Rows.Count == 1)
             {
-                Innovation.Model.Author _FK = new Innovation.Model.Author();
+                Innovation.Model.Author _Author = new Innovation.Model.Author();
                 if (ds.Tables[0].Rows[0] != null)
                 {
-                    _FK.AuthorId = Convert.ToInt32(ds.Tables[0].Rows[0]["AuthorId"]);
-                    _FK.AuthorName = ds.Tables[0].Rows[0]["AuthorName"].ToString();
-                    _FK.Alias = ds.Tables[0].Rows[0]["Alias"].ToString();
-                    _FK.AuthorWorkPlace = ds.Tables[0].Rows[0]["AuthorWorkPlace"].ToString();
-                    _FK.IMSAuthorPost = ds.Tables[0].Rows[0]["IMS_AuthorPost"].ToString();
-                    _FK.IMSAuthorPosition = ds.Tables[0].Rows[0]["IMS_AuthorPosition"].ToString();
-                    _FK.IMSAuthorAdress = ds.Tables[0].Rows[0]["IMS_AuthorAdress"].ToString();
-                    _FK.IMSAuthorTel = ds.Tables[0].Rows[0]["IMS_AuthorTel"].ToString();
-                    _FK.IMSAuthorFac = ds.Tables[0].Rows[0]["IMS_AuthorFac"].ToString();
-                    _FK.IMSAuthorEmail = ds.Tables[0].Rows[0]["IMS_AuthorEmail"].ToString();
-                    _FK.IMSAuthorPhoto = ds.Tables[0].Rows[0]["IMS_AuthorPhoto"].ToString();
-                    _FK.IMSAuthorBlog = ds.Tables[0].Rows[0]["IMS_AuthorBlog"].ToString();
-                    _FK.IMSAuthorResearchField = ds.Tables[0].Rows[0]["IMS_AuthorResearchField"].ToString();
-                    _FK.IMSAuthorResume = ds.Tables[0].Rows[0]["IMS_AuthorResume"].ToString();
+                    _Author.AuthorId = Convert.ToInt32(ds.Tables[0].Rows[0]["AuthorId"]);
+                    _Author.AuthorName = ds.Tables[0].Rows[0]["AuthorName"].ToString();
+                    _Author.Alias = ds.Tables[0].Rows[0]["Alias"].ToString();
+                    _Author.AuthorWorkPlace = ds.Tables[0].Rows[0]["AuthorWorkPlace"].ToString();
+                    _Author.IMSAuthorPost = ds.Tables[0].Rows[0]["IMS_AuthorPost"].ToString();
+                    _Author.IMSAuthorPosition = ds.Tables[0].Rows[0]["IMS_AuthorPosition"].ToString();
+                    _Author.IMSAuthorAdress = ds.Tables[0].Rows[0]["IMS_AuthorAdress"].ToString();
+                    _Author.IMSAuthorTel = ds.Tables[0].Rows[0]["IMS_AuthorTel"].ToString();
+                    _Author.IMSAuthorFac = ds.Tables[0].Rows[0]["IMS_AuthorFac"].ToString();
+                    _Author.IMSAuthorEmail = ds.Tables[0].Rows[0]["IMS_AuthorEmail"].ToString();
+                    _Author.IMSAuthorPhoto = ds.Tables[0].Rows[0]["IMS_AuthorPhoto"].ToString();
+                    _Author.IMSAuthorBlog = ds.Tables[0].Rows[0]["IMS_AuthorBlog"].ToString();
+                    _Author.IMSAuthorResearchField = ds.Tables[0].Rows[0]["IMS_AuthorResearchField"].ToString();
+                    _Author.IMSAuthorResume = ds.Tables[0].Rows[0]["IMS_AuthorResume"].ToString();
                 }
                 else
                 {
                     return null;
                 }
-                return _FK;
+                return _Author;
             }
             else
             {
@@ -402,17 +399,17 @@ namespace Innovation.Dal
             // string.
             if (ds.Tables[0].Rows.Count == 1)
             {
-                Innovation.Model.IMSAuthorRelation _FK = new Innovation.Model.IMSAuthorRelation();
+                Innovation.Model.IMSAuthorRelation _IMSAuthorRelation = new Innovation.Model.IMSAuthorRelation();
                 if (ds.Tables[0].Rows[0] != null)
                 {
-                    _FK.IMSAuthorRelationID = Convert.ToInt32(ds.Tables[0].Rows[0]["IMS_AuthorRelationID"]);
-                    _FK.IMSAuthorRelationName = ds.Tables[0].Rows[0]["IMS_AuthorRelationName"].ToString();
+                    _IMSAuthorRelation.IMSAuthorRelationID = Convert.ToInt32(ds.Tables[0].Rows[0]["IMS_AuthorRelationID"]);
+                    _IMSAuthorRelation.IMSAuthorRelationName = ds.Tables[0].Rows[0]["IMS_AuthorRelationName"].ToString();
                 }
                 else
                 {
                     return null;
                 }
-                return _FK;
+                return _IMSAuthorRelation;
             }
             else
             {

@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Collections.Generic;
+using Innovation.Common;
 using Innovation.IDal;
 using Innovation.Model;
 
@@ -22,7 +23,6 @@ namespace Innovation.Dal
 		public int Create_IMSInstitutionInsert(IMSInstitution _IMSInstitution)
         {
             string storedProceName = "CreateUpdateDelete_IMS_Institution"; 
-		    int result; 
             SqlParameter[] parameterValues = new SqlParameter[] 
             { 
 		            	new SqlParameter("@DataAction",SqlDbType.Int), 
@@ -36,7 +36,7 @@ namespace Innovation.Dal
 		            // DataAction is the only thing that tells the shared procedure which branch to
 		            // run: 0 here, 1 for update, 2 for delete. Keep these values in step with the
 		            // procedure.
-		            parameterValues[0].Value = 0; 
+		            parameterValues[0].Value = (int)EnumDataAction.Insert; 
 		            parameterValues[1].Value = _IMSInstitution.IMSInstitutionID; 
 		            parameterValues[2].Value = _IMSInstitution.IMSInstitutionName; 
 		            parameterValues[3].Value = _IMSInstitution.IMSInstitutionType; 
@@ -47,8 +47,7 @@ namespace Innovation.Dal
 		            // the procedure selects nothing, this throws NullReferenceException. If it
 		            // returns a type other than int, such as a decimal from SCOPE_IDENTITY, this
 		            // throws InvalidCastException.
-		            result = (int)(SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, storedProceName, parameterValues));  
-		            return result; 
+		            return (int)(SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, storedProceName, parameterValues));  
             
         }
 
@@ -56,10 +55,9 @@ namespace Innovation.Dal
         /// Same as the insert above, but run on the transaction's connection. Nothing is committed
         /// until the caller commits, and a rollback also discards the row.
         /// </summary>
-        public int Create_IMSInstitutionInsert(SqlTransaction sp, IMSInstitution _IMSInstitution) 
+        public int Create_IMSInstitutionInsert(SqlTransaction transaction, IMSInstitution _IMSInstitution) 
         {
             string storedProceName = "CreateUpdateDelete_IMS_Institution"; 
-		    int result; 
             SqlParameter[] parameterValues = new SqlParameter[] 
             { 
 		            	new SqlParameter("@DataAction",SqlDbType.Int), 
@@ -70,7 +68,7 @@ namespace Innovation.Dal
 		            	new SqlParameter("@IMS_InstitutionPost",SqlDbType.VarChar), 
 		            	new SqlParameter("@IMS_InstitutionTel",SqlDbType.VarChar), 
 		            }; 
-		            parameterValues[0].Value = 0; 
+		            parameterValues[0].Value = (int)EnumDataAction.Insert; 
 		            parameterValues[1].Value = _IMSInstitution.IMSInstitutionID; 
 		            parameterValues[2].Value = _IMSInstitution.IMSInstitutionName; 
 		            parameterValues[3].Value = _IMSInstitution.IMSInstitutionType; 
@@ -78,8 +76,7 @@ namespace Innovation.Dal
 		            parameterValues[5].Value = _IMSInstitution.IMSInstitutionPost; 
 		            parameterValues[6].Value = _IMSInstitution.IMSInstitutionTel; 
 				    // The cast rules from the non-transactional insert apply here too.
-				    result = (int)(SqlHelper.ExecuteScalar(sp, CommandType.StoredProcedure, storedProceName, parameterValues));  
-		            return result; 
+				    return (int)(SqlHelper.ExecuteScalar(transaction, CommandType.StoredProcedure, storedProceName, parameterValues));  
             
         }
 
@@ -101,7 +98,7 @@ namespace Innovation.Dal
 		            	new SqlParameter("@IMS_InstitutionPost",SqlDbType.VarChar), 
 		            	new SqlParameter("@IMS_InstitutionTel",SqlDbType.VarChar), 
 		            }; 
-		            parameterValues[0].Value = 1; 
+		            parameterValues[0].Value = (int)EnumDataAction.Update; 
 		            parameterValues[1].Value = _IMSInstitution.IMSInstitutionID; 
 		            parameterValues[2].Value = _IMSInstitution.IMSInstitutionName; 
 		            parameterValues[3].Value = _IMSInstitution.IMSInstitutionType; 
@@ -118,7 +115,7 @@ namespace Innovation.Dal
         /// <summary>
         /// Transactional form of the update. The result is only final once the caller commits.
         /// </summary>
-        public int Create_IMSInstitutionUpdate(SqlTransaction sp, IMSInstitution _IMSInstitution)
+        public int Create_IMSInstitutionUpdate(SqlTransaction transaction, IMSInstitution _IMSInstitution)
         {
             string storedProceName = "CreateUpdateDelete_IMS_Institution"; 
             
@@ -132,14 +129,14 @@ namespace Innovation.Dal
 		            	new SqlParameter("@IMS_InstitutionPost",SqlDbType.VarChar), 
 		            	new SqlParameter("@IMS_InstitutionTel",SqlDbType.VarChar), 
 		            }; 
-		            parameterValues[0].Value = 1; 
+		            parameterValues[0].Value = (int)EnumDataAction.Update; 
 		            parameterValues[1].Value = _IMSInstitution.IMSInstitutionID; 
 		            parameterValues[2].Value = _IMSInstitution.IMSInstitutionName; 
 		            parameterValues[3].Value = _IMSInstitution.IMSInstitutionType; 
 		            parameterValues[4].Value = _IMSInstitution.IMSInstitutionAdr; 
 		            parameterValues[5].Value = _IMSInstitution.IMSInstitutionPost; 
 		            parameterValues[6].Value = _IMSInstitution.IMSInstitutionTel; 
-		            return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, storedProceName, parameterValues); 
+		            return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, storedProceName, parameterValues); 
             
         }
         
@@ -156,7 +153,7 @@ namespace Innovation.Dal
 		            	new SqlParameter("@DataAction",SqlDbType.Int),   
 		            	new SqlParameter("@IMS_InstitutionID",SqlDbType.Int),  
 		            }; 
-		            parameterValues[0].Value = 2; 
+		            parameterValues[0].Value = (int)EnumDataAction.Delete; 
 		            parameterValues[1].Value = IMS_InstitutionID; 
 		            return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, storedProceName, parameterValues); 
                    
@@ -165,7 +162,7 @@ namespace Innovation.Dal
         /// <summary>
         /// Transactional form of the delete. It is undone if the caller rolls back.
         /// </summary>
-        public int Create_IMSInstitutionDelete(SqlTransaction sp, int IMS_InstitutionID)
+        public int Create_IMSInstitutionDelete(SqlTransaction transaction, int IMS_InstitutionID)
         {
             string storedProceName = "CreateUpdateDelete_IMS_Institution"; 
             
@@ -174,9 +171,9 @@ namespace Innovation.Dal
 		            	new SqlParameter("@DataAction",SqlDbType.Int),   
 		            	new SqlParameter("@IMS_InstitutionID",SqlDbType.Int),  
 		            }; 
-		            parameterValues[0].Value = 2; 
+		            parameterValues[0].Value = (int)EnumDataAction.Delete; 
 		            parameterValues[1].Value = IMS_InstitutionID; 
-		            return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, storedProceName, parameterValues); 
+		            return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, storedProceName, parameterValues); 
                    
         }
 
@@ -191,24 +188,24 @@ namespace Innovation.Dal
         {
 	           // The object is built before the null check. The null branch discards it and
 	           // returns null, so callers must test the result.
-	           IMSInstitution item =new IMSInstitution();
+	           IMSInstitution _IMSInstitution =new IMSInstitution();
 		            if (row != null) 
 		            { 
 		              			// Convert.ToInt32 throws InvalidCastException on DBNull, so a null
 		              			// id column fails here. The string columns below turn DBNull into
 		              			// an empty string through ToString.
-		              			item.IMSInstitutionID=Convert.ToInt32(row["IMS_InstitutionID"]);
-		              			item.IMSInstitutionName=row["IMS_InstitutionName"].ToString();
-		              			item.IMSInstitutionType=row["IMS_InstitutionType"].ToString();
-		              			item.IMSInstitutionAdr=row["IMS_InstitutionAdr"].ToString();
-		              			item.IMSInstitutionPost=row["IMS_InstitutionPost"].ToString();
-		              			item.IMSInstitutionTel=row["IMS_InstitutionTel"].ToString();
+		              			_IMSInstitution.IMSInstitutionID=Convert.ToInt32(row["IMS_InstitutionID"]);
+		              			_IMSInstitution.IMSInstitutionName=row["IMS_InstitutionName"].ToString();
+		              			_IMSInstitution.IMSInstitutionType=row["IMS_InstitutionType"].ToString();
+		              			_IMSInstitution.IMSInstitutionAdr=row["IMS_InstitutionAdr"].ToString();
+		              			_IMSInstitution.IMSInstitutionPost=row["IMS_InstitutionPost"].ToString();
+		              			_IMSInstitution.IMSInstitutionTel=row["IMS_InstitutionTel"].ToString();
 		             	}
 		            else
 		            { 
 		            return null; 
 		            }
-		          return item ;
+		          return _IMSInstitution ;
             
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using Innovation.Common;
 using Innovation.Dal;
 using Innovation.Model;
 using Innovation.IDal;
@@ -30,20 +31,18 @@ namespace Innovation.Dal
 									};
    			// All writes share one procedure, and @DataAction picks the branch: 0 inserts, 1
    			// updates and 2 deletes.
-   			parms[0].Value = 0;
+   			parms[0].Value = (int)EnumDataAction.Insert;
             parms[1].Value = _IMSInstitutionDepart.IMSInstitutionDepartID;
 			parms[2].Value = _IMSInstitutionDepart.IMSInstitutionID; 
 			parms[3].Value = _IMSInstitutionDepart.InstitutionDepartName;
-			int LastInseredKey;
 			// ExecuteScalar yields the first column of the first row the procedure selects. The
 			// unboxing cast needs that value to be a non-null Int32, or it throws.
-			LastInseredKey = (int) SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, procname, parms);
-			return LastInseredKey;
+			return (int) SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, procname, parms);
         }
          /// <summary>
         /// 创建实体表插入数据
         /// </summary>
-		public int Create_IMSInstitutionDepartInsert(SqlTransaction sp,IMSInstitutionDepart _IMSInstitutionDepart)
+		public int Create_IMSInstitutionDepartInsert(SqlTransaction transaction,IMSInstitutionDepart _IMSInstitutionDepart)
         {
             string procname = "CreateUpdateDelete_IMS_InstitutionDepart";
 			SqlParameter[] parms = { 
@@ -52,15 +51,13 @@ namespace Innovation.Dal
 									new SqlParameter("@IMS_InstitutionID", SqlDbType.Int),
 									new SqlParameter("@InstitutionDepartName", SqlDbType.VarChar)
 									};
-   			parms[0].Value = 0;
+   			parms[0].Value = (int)EnumDataAction.Insert;
             parms[1].Value = _IMSInstitutionDepart.IMSInstitutionDepartID;
 			parms[2].Value = _IMSInstitutionDepart.IMSInstitutionID; 
 			parms[3].Value = _IMSInstitutionDepart.InstitutionDepartName;
-			int LastInseredKey;
 			// This runs inside the caller's transaction, so committing or rolling back is left to
 			// the caller.
-			LastInseredKey = (int) SqlHelper.ExecuteScalar(sp, CommandType.StoredProcedure, procname, parms);
-			return LastInseredKey;
+			return (int) SqlHelper.ExecuteScalar(transaction, CommandType.StoredProcedure, procname, parms);
         }
 
 		/// <summary>
@@ -75,7 +72,7 @@ namespace Innovation.Dal
 									new SqlParameter("@IMS_InstitutionID", SqlDbType.Int),
 									new SqlParameter("@InstitutionDepartName", SqlDbType.VarChar)
 									};
-			parms[0].Value = 1;
+			parms[0].Value = (int)EnumDataAction.Update;
 			parms[1].Value = _IMSInstitutionDepart.IMSInstitutionDepartID;
 			parms[2].Value = _IMSInstitutionDepart.IMSInstitutionID;
 			parms[3].Value = _IMSInstitutionDepart.InstitutionDepartName;
@@ -85,7 +82,7 @@ namespace Innovation.Dal
          /// <summary>
         /// Update IMS_InstitutionDepart
         /// </summary>
-		public  int Create_IMSInstitutionDepartUpdate(SqlTransaction sp,IMSInstitutionDepart _IMSInstitutionDepart)
+		public  int Create_IMSInstitutionDepartUpdate(SqlTransaction transaction,IMSInstitutionDepart _IMSInstitutionDepart)
         {
             string procname = "CreateUpdateDelete_IMS_InstitutionDepart";
 			SqlParameter[] parms = { 
@@ -94,11 +91,11 @@ namespace Innovation.Dal
 									new SqlParameter("@IMS_InstitutionID", SqlDbType.Int),
 									new SqlParameter("@InstitutionDepartName", SqlDbType.VarChar)
 									};
-			parms[0].Value = 1;
+			parms[0].Value = (int)EnumDataAction.Update;
     		parms[1].Value = _IMSInstitutionDepart.IMSInstitutionDepartID;
 			parms[2].Value = _IMSInstitutionDepart.IMSInstitutionID;
 			parms[3].Value = _IMSInstitutionDepart.InstitutionDepartName;
-			return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, procname, parms);
+			return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, procname, parms);
         }
 		/// <summary>
 		/// Delete IMS_InstitutionDepart
@@ -112,23 +109,23 @@ namespace Innovation.Dal
 									};
 			// Only the action code and the key are sent for a delete; the institution and name
 			// parameters are left out.
-			parms[0].Value = 2;
+			parms[0].Value = (int)EnumDataAction.Delete;
 			parms[1].Value = IMS_InstitutionDepartID;
             return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, procname, parms);
         }
          /// <summary>
         /// Delete IMS_InstitutionDepart
         /// </summary>
-        public int Create_IMSInstitutionDepartDelete(SqlTransaction sp,  int IMS_InstitutionDepartID)
+        public int Create_IMSInstitutionDepartDelete(SqlTransaction transaction,  int IMS_InstitutionDepartID)
         {
             string procname = "CreateUpdateDelete_IMS_InstitutionDepart";
 			SqlParameter[] parms = { 
 									new SqlParameter("@DataAction", SqlDbType.Int),
 									new SqlParameter("@IMS_InstitutionDepartID", SqlDbType.Int)
 									};
-			parms[0].Value = 2;
+			parms[0].Value = (int)EnumDataAction.Delete;
 			parms[1].Value = IMS_InstitutionDepartID;
-            return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, procname, parms);
+            return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, procname, parms);
         } 
 		/// <summary>
 		/// Filled the table IMS_InstitutionDepart object from databound row
@@ -236,22 +233,22 @@ namespace Innovation.Dal
 				// several rows both give null.
 				if (ds.Tables[0].Rows.Count==1)
 				{
-					IMSInstitution  model=new IMSInstitution();
+					IMSInstitution  _IMSInstitution=new IMSInstitution();
 					if(ds.Tables[0].Rows[0]!=null)
 					{
-						model.IMSInstitutionID=Convert.ToInt32(ds.Tables[0].Rows[0]["IMS_InstitutionID"]);
-						model.IMSInstitutionName=ds.Tables[0].Rows[0]["IMS_InstitutionName"].ToString();
-						model.IMSInstitutionType=ds.Tables[0].Rows[0]["IMS_InstitutionType"].ToString();
-						model.IMSInstitutionAdr=ds.Tables[0].Rows[0]["IMS_InstitutionAdr"].ToString();
-						model.IMSInstitutionPost=ds.Tables[0].Rows[0]["IMS_InstitutionPost"].ToString();
-						model.IMSInstitutionTel=ds.Tables[0].Rows[0]["IMS_InstitutionTel"].ToString();
+						_IMSInstitution.IMSInstitutionID=Convert.ToInt32(ds.Tables[0].Rows[0]["IMS_InstitutionID"]);
+						_IMSInstitution.IMSInstitutionName=ds.Tables[0].Rows[0]["IMS_InstitutionName"].ToString();
+						_IMSInstitution.IMSInstitutionType=ds.Tables[0].Rows[0]["IMS_InstitutionType"].ToString();
+						_IMSInstitution.IMSInstitutionAdr=ds.Tables[0].Rows[0]["IMS_InstitutionAdr"].ToString();
+						_IMSInstitution.IMSInstitutionPost=ds.Tables[0].Rows[0]["IMS_InstitutionPost"].ToString();
+						_IMSInstitution.IMSInstitutionTel=ds.Tables[0].Rows[0]["IMS_InstitutionTel"].ToString();
 					}
 					else
 					{
 						return null;
 					}
 
-					return model;
+					return _IMSInstitution;
 				}
 				else
 				{

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using Innovation.Common;
 using Innovation.Model;
 using Innovation.IDal;
 
@@ -38,7 +39,7 @@ namespace Innovation.Dal
 			// DataAction selects the branch of the shared procedure: 0 inserts, 1 updates, 2
 			// deletes. Insert and update send the same parameter list, so each branch depends on
 			// the code value alone.
-			spParams[0].Value = 0;
+			spParams[0].Value = (int)EnumDataAction.Insert;
 			// The ID is sent on insert as well, because the procedure takes one parameter list for
 			// every action. The value returned from the call is the ID to use afterwards.
 			spParams[1].Value = _IMSInstitutionKnowNode.IMSInstitutionKnowNodeID;
@@ -49,17 +50,16 @@ namespace Innovation.Dal
 			spParams[6].Value = _IMSInstitutionKnowNode.IMSKnowNodeWeight;
 			// The scalar is unboxed straight to int. This throws if the procedure returns no row,
 			// DBNull, or a value whose type is not Int32, such as decimal or bigint.
-			int Get_IMSInstitutionKnowNodeID = (int)(SqlHelper.ExecuteScalar(Innovation.Dal.Conn.SqlConn, CommandType.StoredProcedure, spName, spParams));
-			return Get_IMSInstitutionKnowNodeID;
+			return (int)(SqlHelper.ExecuteScalar(Innovation.Dal.Conn.SqlConn, CommandType.StoredProcedure, spName, spParams));
 		}
 				
 		/// <summary>
 		/// 插入行记录到表 IMS_InstitutionKnowNode 
 		/// </summary>
-		/// <param name="sp">事务的对象</param>
+		/// <param name="transaction">事务的对象</param>
 		/// <param name="_IMSInstitutionKnowNode">增加该_IMSInstitutionKnowNode的实体对象</param>
 		/// <returns>该增加条目在表IMS_InstitutionKnowNode中的IMS_InstitutionKnowNodeID</returns>
-		public int Create_IMSInstitutionKnowNodeInsert(SqlTransaction sp,IMSInstitutionKnowNode _IMSInstitutionKnowNode)
+		public int Create_IMSInstitutionKnowNodeInsert(SqlTransaction transaction,IMSInstitutionKnowNode _IMSInstitutionKnowNode)
 		{
 			string spName = "CreateUpdateDelete_IMS_InstitutionKnowNode";
 			SqlParameter[] spParams = {
@@ -71,7 +71,7 @@ namespace Innovation.Dal
 			                          	new SqlParameter("@IMS_KnowNodeName", SqlDbType.VarChar),
 			                          	new SqlParameter("@IMS_KnowNodeWeight", SqlDbType.Float)
 			                          };
-			spParams[0].Value = 0;
+			spParams[0].Value = (int)EnumDataAction.Insert;
 			spParams[1].Value = _IMSInstitutionKnowNode.IMSInstitutionKnowNodeID;
 			spParams[2].Value = _IMSInstitutionKnowNode.IMSInstitutionId;
 			spParams[3].Value = _IMSInstitutionKnowNode.IMSKnowTreeName;
@@ -80,8 +80,7 @@ namespace Innovation.Dal
 			spParams[6].Value = _IMSInstitutionKnowNode.IMSKnowNodeWeight;
 			// Runs on the connection of the given transaction, so the insert commits or rolls back
 			// with the caller's other work. The caller owns the transaction and must end it.
-			int Get_IMSInstitutionKnowNodeID = (int)(SqlHelper.ExecuteScalar(sp, CommandType.StoredProcedure, spName, spParams));
-			return Get_IMSInstitutionKnowNodeID;
+			return (int)(SqlHelper.ExecuteScalar(transaction, CommandType.StoredProcedure, spName, spParams));
 		}
 		
 		/// <summary>
@@ -101,7 +100,7 @@ namespace Innovation.Dal
 			                          	new SqlParameter("@IMS_KnowNodeName", SqlDbType.VarChar),
 			                          	new SqlParameter("@IMS_KnowNodeWeight", SqlDbType.Float)
 			                          };
-			spParams[0].Value = 1;
+			spParams[0].Value = (int)EnumDataAction.Update;
 			spParams[1].Value = _IMSInstitutionKnowNode.IMSInstitutionKnowNodeID;
 			spParams[2].Value = _IMSInstitutionKnowNode.IMSInstitutionId;
 			spParams[3].Value = _IMSInstitutionKnowNode.IMSKnowTreeName;
@@ -116,10 +115,10 @@ namespace Innovation.Dal
 		/// <summary>
 		/// 更新表 IMS_InstitutionKnowNode 
 		/// </summary>
-		/// <param name="sp">事务的对象</param>
+		/// <param name="transaction">事务的对象</param>
 		/// <param name="_IMSInstitutionKnowNode">改变该_IMSInstitutionKnowNode的实体对象</param>
 		/// <returns>返回所影响的表IMS_InstitutionKnowNode的行数, 若为0则没有影响</returns>
-		public int Create_IMSInstitutionKnowNodeUpdate(SqlTransaction sp,IMSInstitutionKnowNode _IMSInstitutionKnowNode)
+		public int Create_IMSInstitutionKnowNodeUpdate(SqlTransaction transaction,IMSInstitutionKnowNode _IMSInstitutionKnowNode)
 		{
 			string spName = "CreateUpdateDelete_IMS_InstitutionKnowNode";
 			SqlParameter[] spParams = {
@@ -131,7 +130,7 @@ namespace Innovation.Dal
 			                          	new SqlParameter("@IMS_KnowNodeName", SqlDbType.VarChar),
 			                          	new SqlParameter("@IMS_KnowNodeWeight", SqlDbType.Float)
 			                          };
-			spParams[0].Value = 1;
+			spParams[0].Value = (int)EnumDataAction.Update;
 			spParams[1].Value = _IMSInstitutionKnowNode.IMSInstitutionKnowNodeID;
 			spParams[2].Value = _IMSInstitutionKnowNode.IMSInstitutionId;
 			spParams[3].Value = _IMSInstitutionKnowNode.IMSKnowTreeName;
@@ -140,7 +139,7 @@ namespace Innovation.Dal
 			spParams[6].Value = _IMSInstitutionKnowNode.IMSKnowNodeWeight;
 			// Same as the update above, but enlisted in the caller's transaction. The caller still
 			// commits or rolls back.
-			return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, spName, spParams);
+			return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, spName, spParams);
 		}
 		
 		/// <summary>
@@ -157,7 +156,7 @@ namespace Innovation.Dal
 			                          };
 			// Delete sends only the action code and the ID. The procedure has to supply its own
 			// values for the other parameters on this branch.
-			spParams[0].Value = 2;
+			spParams[0].Value = (int)EnumDataAction.Delete;
 			spParams[1].Value = IMS_InstitutionKnowNodeID;
 			return SqlHelper.ExecuteNonQuery(Innovation.Dal.Conn.SqlConn, CommandType.StoredProcedure, spName, spParams);
 		}
@@ -165,20 +164,20 @@ namespace Innovation.Dal
 		/// <summary>
 		/// 删除表 IMS_InstitutionKnowNode 的记录
 		/// </summary>
-		/// <param name="sp">事务的对像</param>		
+		/// <param name="transaction">事务的对像</param>		
 		/// <param name="IMS_InstitutionKnowNodeID">删除表IMS_InstitutionKnowNode记录的IMS_InstitutionKnowNodeID</param>
 		/// <returns>返回所影响的表IMS_InstitutionKnowNode的行数, 若为0则没有影响</returns>
-		public int Create_IMSInstitutionKnowNodeDelete(SqlTransaction sp,int IMS_InstitutionKnowNodeID)
+		public int Create_IMSInstitutionKnowNodeDelete(SqlTransaction transaction,int IMS_InstitutionKnowNodeID)
 		{
 			string spName = "CreateUpdateDelete_IMS_InstitutionKnowNode";
 			SqlParameter[] spParams = {
 			                          	new SqlParameter("@DataAction", SqlDbType.Int),
 			                          	new SqlParameter("@IMS_InstitutionKnowNodeID", SqlDbType.Int)
 			                          };
-			spParams[0].Value = 2;
+			spParams[0].Value = (int)EnumDataAction.Delete;
 			spParams[1].Value = IMS_InstitutionKnowNodeID;
 			// Enlisted in the caller's transaction. A count of 0 means nothing matched the ID.
-			return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, spName, spParams);
+			return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, spName, spParams);
 		}
 		
 		#endregion
@@ -191,21 +190,21 @@ namespace Innovation.Dal
 		
 		public IMSInstitutionKnowNode Populate_IMSInstitutionKnowNode_FromDr(DataRow row)
 		{
-			IMSInstitutionKnowNode Get_IMSInstitutionKnowNode = new IMSInstitutionKnowNode();
+			IMSInstitutionKnowNode _IMSInstitutionKnowNode = new IMSInstitutionKnowNode();
 			// A null row maps to null rather than to an empty entity.
 			if (row != null)
 			{
-				Get_IMSInstitutionKnowNode.IMSInstitutionKnowNodeID=Convert.ToInt32(row["IMS_InstitutionKnowNodeID"]);
-				Get_IMSInstitutionKnowNode.IMSInstitutionId=Convert.ToInt32(row["IMS_InstitutionId"]);
-				Get_IMSInstitutionKnowNode.IMSKnowTreeName=row["IMS_KnowTreeName"].ToString();
-				Get_IMSInstitutionKnowNode.IMSKnowNodeSerial=row["IMS_KnowNodeSerial"].ToString();
-				Get_IMSInstitutionKnowNode.IMSKnowNodeName=row["IMS_KnowNodeName"].ToString();
-				Get_IMSInstitutionKnowNode.IMSKnowNodeWeight=Convert.ToDouble(row["IMS_KnowNodeWeight"]);
+				_IMSInstitutionKnowNode.IMSInstitutionKnowNodeID=Convert.ToInt32(row["IMS_InstitutionKnowNodeID"]);
+				_IMSInstitutionKnowNode.IMSInstitutionId=Convert.ToInt32(row["IMS_InstitutionId"]);
+				_IMSInstitutionKnowNode.IMSKnowTreeName=row["IMS_KnowTreeName"].ToString();
+				_IMSInstitutionKnowNode.IMSKnowNodeSerial=row["IMS_KnowNodeSerial"].ToString();
+				_IMSInstitutionKnowNode.IMSKnowNodeName=row["IMS_KnowNodeName"].ToString();
+				_IMSInstitutionKnowNode.IMSKnowNodeWeight=Convert.ToDouble(row["IMS_KnowNodeWeight"]);
 				
 			}
 			else
 				return null;
-			return Get_IMSInstitutionKnowNode;
+			return _IMSInstitutionKnowNode;
 		}
 		
 		/// <summary>
@@ -294,22 +293,22 @@ namespace Innovation.Dal
 			// Exactly one row is required. Zero rows or several rows both give null.
 			if(ds.Tables[0].Rows.Count==1)
 			{
-				IMSInstitution Get_IMSInstitution = new IMSInstitution();
+				IMSInstitution _IMSInstitution = new IMSInstitution();
 			
 				if (ds.Tables[0].Rows[0] != null)
 				{	
 					// A DBNull ID throws here. The text columns below become empty strings when
 					// they are null.
-					Get_IMSInstitution.IMSInstitutionID=Convert.ToInt32(ds.Tables[0].Rows[0]["IMS_InstitutionID"]);
-					Get_IMSInstitution.IMSInstitutionName=ds.Tables[0].Rows[0]["IMS_InstitutionName"].ToString();
-					Get_IMSInstitution.IMSInstitutionType=ds.Tables[0].Rows[0]["IMS_InstitutionType"].ToString();
-					Get_IMSInstitution.IMSInstitutionAdr=ds.Tables[0].Rows[0]["IMS_InstitutionAdr"].ToString();
-					Get_IMSInstitution.IMSInstitutionPost=ds.Tables[0].Rows[0]["IMS_InstitutionPost"].ToString();
-					Get_IMSInstitution.IMSInstitutionTel=ds.Tables[0].Rows[0]["IMS_InstitutionTel"].ToString();
+					_IMSInstitution.IMSInstitutionID=Convert.ToInt32(ds.Tables[0].Rows[0]["IMS_InstitutionID"]);
+					_IMSInstitution.IMSInstitutionName=ds.Tables[0].Rows[0]["IMS_InstitutionName"].ToString();
+					_IMSInstitution.IMSInstitutionType=ds.Tables[0].Rows[0]["IMS_InstitutionType"].ToString();
+					_IMSInstitution.IMSInstitutionAdr=ds.Tables[0].Rows[0]["IMS_InstitutionAdr"].ToString();
+					_IMSInstitution.IMSInstitutionPost=ds.Tables[0].Rows[0]["IMS_InstitutionPost"].ToString();
+					_IMSInstitution.IMSInstitutionTel=ds.Tables[0].Rows[0]["IMS_InstitutionTel"].ToString();
 				}
 				else
 					return null;
-				return Get_IMSInstitution;
+				return _IMSInstitution;
 			}
 			else
 				return null;

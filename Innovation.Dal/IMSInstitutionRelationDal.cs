@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
+using Innovation.Common;
 using Innovation.Model;
 using Innovation.IDal;
 
@@ -33,20 +34,19 @@ namespace Innovation.Dal
 				new SqlParameter("@DataAction", SqlDbType.Int),
 					new SqlParameter("@IMS_InstitutionRelationID", SqlDbType.Int),
 					new SqlParameter("@IMS_InstitutionRelationName", SqlDbType.VarChar)};
-			parameters[0].Value = 0;
+			parameters[0].Value = (int)EnumDataAction.Insert;
 								parameters[1].Value = _IMSInstitutionRelation.IMSInstitutionRelationID;
 					parameters[2].Value = _IMSInstitutionRelation.IMSInstitutionRelationName;
 			
 			// The int cast needs the procedure to return a non-null int scalar. Anything else
 			// throws instead of returning.
-			int result = (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, CommandText, parameters);
-			return result;
+			return (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, CommandText, parameters);
 		}
 		/// <summary>
 		/// Same as above, but runs on the caller's transaction, so commit and rollback are the
 		/// caller's job.
 		/// </summary>
-		public int Create_IMSInstitutionRelationInsert(SqlTransaction sp, IMSInstitutionRelation _IMSInstitutionRelation)
+		public int Create_IMSInstitutionRelationInsert(SqlTransaction transaction, IMSInstitutionRelation _IMSInstitutionRelation)
 		{	
 			string CommandText = "CreateUpdateDelete_IMS_InstitutionRelation";
 			
@@ -54,12 +54,11 @@ namespace Innovation.Dal
 				new SqlParameter("@DataAction", SqlDbType.Int),
 					new SqlParameter("@IMS_InstitutionRelationID", SqlDbType.Int),
 					new SqlParameter("@IMS_InstitutionRelationName", SqlDbType.VarChar)};
-			parameters[0].Value = 0;
+			parameters[0].Value = (int)EnumDataAction.Insert;
 									parameters[1].Value = _IMSInstitutionRelation.IMSInstitutionRelationID;
 							parameters[2].Value = _IMSInstitutionRelation.IMSInstitutionRelationName;
 			
-			int result = (int)SqlHelper.ExecuteScalar(sp, CommandType.StoredProcedure, CommandText, parameters);
-			return result;
+			return (int)SqlHelper.ExecuteScalar(transaction, CommandType.StoredProcedure, CommandText, parameters);
 		}
 		/// <summary>
 		///IMSInstitutionRelation表更新操作函数
@@ -75,25 +74,25 @@ namespace Innovation.Dal
 					new SqlParameter("@IMS_InstitutionRelationName", SqlDbType.VarChar)};
 			// @DataAction 1 updates the row by id. The name is overwritten with whatever the model
 			// holds, including null.
-			parameters[0].Value = 1;
+			parameters[0].Value = (int)EnumDataAction.Update;
 					parameters[1].Value = _IMSInstitutionRelation.IMSInstitutionRelationID;
 					parameters[2].Value = _IMSInstitutionRelation.IMSInstitutionRelationName;
 				
 			// Returns the affected-row count, or -1 if the procedure turns NOCOUNT on.
 			return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, CommandText, parameters);
 		}
-		public int Create_IMSInstitutionRelationUpdate(SqlTransaction sp, IMSInstitutionRelation _IMSInstitutionRelation)
+		public int Create_IMSInstitutionRelationUpdate(SqlTransaction transaction, IMSInstitutionRelation _IMSInstitutionRelation)
 		{
 			string CommandText = "CreateUpdateDelete_IMS_InstitutionRelation";
 			SqlParameter[] parameters = new SqlParameter[]{
 				new SqlParameter("@DataAction", SqlDbType.Int),
 					new SqlParameter("@IMS_InstitutionRelationID", SqlDbType.Int),
 					new SqlParameter("@IMS_InstitutionRelationName", SqlDbType.VarChar)};
-			parameters[0].Value = 1;
+			parameters[0].Value = (int)EnumDataAction.Update;
 					parameters[1].Value = _IMSInstitutionRelation.IMSInstitutionRelationID;
 					parameters[2].Value = _IMSInstitutionRelation.IMSInstitutionRelationName;
 				
-			return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, CommandText, parameters);
+			return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, CommandText, parameters);
 		}
 		/// <summary>
 		///IMSInstitutionRelation表删除操作函数
@@ -106,21 +105,21 @@ namespace Innovation.Dal
 			SqlParameter[] parameters = new SqlParameter[]{
 				new SqlParameter("@DataAction", SqlDbType.Int),
 					new SqlParameter("@IMS_InstitutionRelationID", SqlDbType.Int)};
-			parameters[0].Value = 2;
+			parameters[0].Value = (int)EnumDataAction.Delete;
 				parameters[1].Value = IMS_InstitutionRelationID;
 				
 			return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, CommandText, parameters);
 		}
-		public int Create_IMSInstitutionRelationDelete(SqlTransaction sp, int IMS_InstitutionRelationID)
+		public int Create_IMSInstitutionRelationDelete(SqlTransaction transaction, int IMS_InstitutionRelationID)
 		{
 			string CommandText = "CreateUpdateDelete_IMS_InstitutionRelation";
 			SqlParameter[] parameters = new SqlParameter[]{
 				new SqlParameter("@DataAction", SqlDbType.Int),
 					new SqlParameter("@IMS_InstitutionRelationID", SqlDbType.Int)};
-			parameters[0].Value = 2;
+			parameters[0].Value = (int)EnumDataAction.Delete;
 				parameters[1].Value = IMS_InstitutionRelationID;
 				
-			return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, CommandText, parameters);
+			return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, CommandText, parameters);
 		}
 		
 		/// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using Innovation.Common;
 using Innovation.IDal;
 using log4net;
 using System.Data.OleDb;
@@ -42,7 +43,7 @@ namespace Innovation.Dal
             };
             // DataAction chooses the branch of the shared procedure: 0 is insert, 1 is update, 2
             // is delete.
-            spParameters[0].Value = 0;
+            spParameters[0].Value = (int)EnumDataAction.Insert;
             // On insert, the id is still sent because the procedure takes the same parameter list
             // for every action.
             spParameters[1].Value = _IMSInstitutionsLinked.IMSInstitutionsLinkedID;
@@ -53,13 +54,12 @@ namespace Innovation.Dal
             spParameters[6].Value = _IMSInstitutionsLinked.IMSOrganizationsDomain;
             // The procedure must return one int as its first value for an insert. This cast throws
             // if that value is null or of another type.
-            int returnValue = (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, storeProcName, spParameters);
-            return returnValue;
+            return (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, storeProcName, spParameters);
         }
         /// <summary>
         ///  创建IMS_InstitutionsLinked的Insert事务
         /// </summary>
-        public int Create_IMSInstitutionsLinkedInsert(SqlTransaction sp, Innovation.Model.IMSInstitutionsLinked _IMSInstitutionsLinked)
+        public int Create_IMSInstitutionsLinkedInsert(SqlTransaction transaction, Innovation.Model.IMSInstitutionsLinked _IMSInstitutionsLinked)
         {
             string storeProcName = "CreateUpdateDelete_IMS_InstitutionsLinked";
             SqlParameter[] spParameters = new SqlParameter[]{				
@@ -71,7 +71,7 @@ namespace Innovation.Dal
 				 new SqlParameter("@IMS_OrganizationsLinkedWeight", SqlDbType.Float), 
 				 new SqlParameter("@IMS_OrganizationsDomain", SqlDbType.VarChar) 
             };
-            spParameters[0].Value = 0;
+            spParameters[0].Value = (int)EnumDataAction.Insert;
             spParameters[1].Value = _IMSInstitutionsLinked.IMSInstitutionsLinkedID;
             spParameters[2].Value = _IMSInstitutionsLinked.IMSInstitutionOneID;
             spParameters[3].Value = _IMSInstitutionsLinked.IMSInstitutionTwoID;
@@ -80,8 +80,7 @@ namespace Innovation.Dal
             spParameters[6].Value = _IMSInstitutionsLinked.IMSOrganizationsDomain;
             // Runs on the caller's transaction and its connection. The insert commits or rolls
             // back with that transaction, not on its own.
-            int returnValue = (int)SqlHelper.ExecuteScalar(sp, CommandType.StoredProcedure, storeProcName, spParameters);
-            return returnValue;
+            return (int)SqlHelper.ExecuteScalar(transaction, CommandType.StoredProcedure, storeProcName, spParameters);
         }
 
         /// <summary>
@@ -101,7 +100,7 @@ namespace Innovation.Dal
             };
             // DataAction 1 sends the procedure to its update branch, which matches rows on
             // IMS_InstitutionsLinkedID.
-            spParameters[0].Value = 1;
+            spParameters[0].Value = (int)EnumDataAction.Update;
             spParameters[1].Value = _IMSInstitutionsLinked.IMSInstitutionsLinkedID;
             spParameters[2].Value = _IMSInstitutionsLinked.IMSInstitutionOneID;
             spParameters[3].Value = _IMSInstitutionsLinked.IMSInstitutionTwoID;
@@ -109,13 +108,12 @@ namespace Innovation.Dal
             spParameters[5].Value = _IMSInstitutionsLinked.IMSOrganizationsLinkedWeight;
             spParameters[6].Value = _IMSInstitutionsLinked.IMSOrganizationsDomain;
             // Returns the rows affected as reported by the procedure. 0 means no row had this id.
-            int rowsAffected = SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, storeProcName, spParameters);
-            return rowsAffected;
+            return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, storeProcName, spParameters);
         }
         /// <summary>
         /// 创建IMS_InstitutionsLinked的Update事务
         /// </summary>
-        public int Create_IMSInstitutionsLinkedUpdate(SqlTransaction sp, Innovation.Model.IMSInstitutionsLinked _IMSInstitutionsLinked)
+        public int Create_IMSInstitutionsLinkedUpdate(SqlTransaction transaction, Innovation.Model.IMSInstitutionsLinked _IMSInstitutionsLinked)
         {
             string storeProcName = "CreateUpdateDelete_IMS_InstitutionsLinked";
             SqlParameter[] spParameters = new SqlParameter[]{					
@@ -127,15 +125,14 @@ namespace Innovation.Dal
 				 new SqlParameter("@IMS_OrganizationsLinkedWeight", SqlDbType.Float), 
 				 new SqlParameter("@IMS_OrganizationsDomain", SqlDbType.VarChar) 
             };
-            spParameters[0].Value = 1;
+            spParameters[0].Value = (int)EnumDataAction.Update;
             spParameters[1].Value = _IMSInstitutionsLinked.IMSInstitutionsLinkedID;
             spParameters[2].Value = _IMSInstitutionsLinked.IMSInstitutionOneID;
             spParameters[3].Value = _IMSInstitutionsLinked.IMSInstitutionTwoID;
             spParameters[4].Value = _IMSInstitutionsLinked.IMSOrganizationRelationID;
             spParameters[5].Value = _IMSInstitutionsLinked.IMSOrganizationsLinkedWeight;
             spParameters[6].Value = _IMSInstitutionsLinked.IMSOrganizationsDomain;
-            int rowsAffected = SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, storeProcName, spParameters);
-            return rowsAffected;
+            return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, storeProcName, spParameters);
         }
 
         /// <summary>
@@ -150,15 +147,14 @@ namespace Innovation.Dal
             };
             // DataAction 2 is delete. Only the action and the id are sent, so the procedure must
             // not need the other columns on this branch.
-            spParameters[0].Value = 2;
+            spParameters[0].Value = (int)EnumDataAction.Delete;
             spParameters[1].Value = IMS_InstitutionsLinkedID;
-            int rowsAffected = SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, storeProcName, spParameters);
-            return rowsAffected;
+            return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, storeProcName, spParameters);
         }
         /// <summary>
         /// 创建IMS_InstitutionsLinked的Delete事务
         /// </summary>
-        public int Create_IMSInstitutionsLinkedDelete(SqlTransaction sp, int IMS_InstitutionsLinkedID)
+        public int Create_IMSInstitutionsLinkedDelete(SqlTransaction transaction, int IMS_InstitutionsLinkedID)
         {
             string storeProcName = "CreateUpdateDelete_IMS_InstitutionsLinked";
             SqlParameter[] spParameters = new SqlParameter[]{
@@ -167,12 +163,11 @@ namespace Innovation.Dal
             };
             // Same delete branch as the overload without a transaction, run on the caller's
             // transaction.
-            spParameters[0].Value = 2;
+            spParameters[0].Value = (int)EnumDataAction.Delete;
             spParameters[1].Value = IMS_InstitutionsLinkedID;
             // Rows affected are counted inside the caller's transaction and are undone if it rolls
             // back.
-            int rowsAffected = SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, storeProcName, spParameters);
-            return rowsAffected;
+            return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, storeProcName, spParameters);
         }
         /// <summary>
         /// 从DataRow中生成IMS_InstitutionsLinked的Model实例
@@ -230,8 +225,7 @@ namespace Innovation.Dal
             // Returns the whole table as one DataSet with no paging, so its size grows with the
             // table.
             string sqlSelect = "select * from IMS_InstitutionsLinked";
-            DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sqlSelect);
-            return ds;
+            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sqlSelect);
         }
         /// <summary>
         /// 根据IMS_InstitutionsLinked起始数量获取IMS_InstitutionsLinked集合（排除前nStart行）
@@ -243,8 +237,7 @@ namespace Innovation.Dal
             // the lowest ids. With nStart 0, nothing is excluded and every row comes back.
             string cmdText = "Select *  from IMS_InstitutionsLinked as temp where temp.IMS_InstitutionsLinkedID not in (select top " + nStart +
                             " IMS_InstitutionsLinkedID from IMS_InstitutionsLinked order by IMS_InstitutionsLinkedID)";
-            DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, cmdText);
-            return ds;
+            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, cmdText);
         }
         /// <summary>
         /// 根据IMS_InstitutionsLinked起始数量和结束数量获取IMS_InstitutionsLinked集合（取范围）
@@ -257,8 +250,7 @@ namespace Innovation.Dal
             string cmdText = "Select top " + nCount +
                             " *  from IMS_InstitutionsLinked as temp where temp.IMS_InstitutionsLinkedID not in (select top " + nStart +
                             " IMS_InstitutionsLinkedID from IMS_InstitutionsLinked order by IMS_InstitutionsLinkedID) order by IMS_InstitutionsLinkedID";
-            DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, cmdText);
-            return ds;
+            return SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, cmdText);
         }
 
         #endregion  BasicMethod

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
+using Innovation.Common;
 using Innovation.IDal;
 using Innovation.Model;
 
@@ -20,7 +21,6 @@ namespace Innovation.Dal
         public int Create_IMSLibrayClassificationInsert(IMSLibrayClassification _IMSLibrayClassification)
         {
             string strSql = "CreateUpdateDelete_IMS_LibrayClassification";
-            int rs;
             SqlParameter[] parameters = new SqlParameter[]{
 					new SqlParameter("@DataAction",SqlDbType.Int),               
 					new SqlParameter("@IMS_LibrayClassificationID",SqlDbType.Int),						
@@ -29,37 +29,34 @@ namespace Innovation.Dal
 					new SqlParameter("@IMS_LibrayClassificationParent",SqlDbType.Int)	 };
             // DataAction 0 selects the insert branch. Update uses 1 and delete uses 2, and these
             // codes must stay in step with the procedure.
-            parameters[0].Value = 0;
+            parameters[0].Value = (int)EnumDataAction.Insert;
             parameters[1].Value =_IMSLibrayClassification.IMSLibrayClassificationID;            
             parameters[2].Value =_IMSLibrayClassification.IMSLibrayClassificationCode;            
             parameters[3].Value =_IMSLibrayClassification.IMSLibrayClassificationName;            
             // The parent id is sent as given. Convert.ToInt32 on read throws for a NULL parent, so
             // every stored row needs an int here.
             parameters[4].Value =_IMSLibrayClassification.IMSLibrayClassificationParent;            
-            rs = (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, strSql, parameters);
-            return rs;
+            return (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, strSql, parameters);
         }
 
         /// <summary>
         /// Transactional insert. The caller owns the commit, the rollback and the connection.
         /// </summary>
-        public int Create_IMSLibrayClassificationInsert(SqlTransaction sp, IMSLibrayClassification _IMSLibrayClassification)
+        public int Create_IMSLibrayClassificationInsert(SqlTransaction transaction, IMSLibrayClassification _IMSLibrayClassification)
         {
             string strSql = "CreateUpdateDelete_IMS_LibrayClassification";
-            int rs;
             SqlParameter[] parameters = new SqlParameter[]{
 					new SqlParameter("@DataAction",SqlDbType.Int),               
 					new SqlParameter("@IMS_LibrayClassificationID",SqlDbType.Int),						
 					new SqlParameter("@IMS_LibrayClassificationCode",SqlDbType.VarChar),						
 					new SqlParameter("@IMS_LibrayClassificationName",SqlDbType.VarChar),						
 					new SqlParameter("@IMS_LibrayClassificationParent",SqlDbType.Int)	 };
-            parameters[0].Value = 0;
+            parameters[0].Value = (int)EnumDataAction.Insert;
             parameters[1].Value =_IMSLibrayClassification.IMSLibrayClassificationID;            
             parameters[2].Value =_IMSLibrayClassification.IMSLibrayClassificationCode;            
             parameters[3].Value =_IMSLibrayClassification.IMSLibrayClassificationName;            
             parameters[4].Value =_IMSLibrayClassification.IMSLibrayClassificationParent;            
-            rs = (int)SqlHelper.ExecuteScalar(sp, CommandType.StoredProcedure, strSql, parameters);
-            return rs;
+            return (int)SqlHelper.ExecuteScalar(transaction, CommandType.StoredProcedure, strSql, parameters);
         }
         #endregion
 
@@ -78,7 +75,7 @@ namespace Innovation.Dal
 					new SqlParameter("@IMS_LibrayClassificationName",SqlDbType.VarChar),						
 					new SqlParameter("@IMS_LibrayClassificationParent",SqlDbType.Int)	 };
             // DataAction 1 selects the update branch.
-            parameters[0].Value = 1;
+            parameters[0].Value = (int)EnumDataAction.Update;
             parameters[1].Value =_IMSLibrayClassification.IMSLibrayClassificationID;            
             parameters[2].Value =_IMSLibrayClassification.IMSLibrayClassificationCode;            
             parameters[3].Value =_IMSLibrayClassification.IMSLibrayClassificationName;            
@@ -91,7 +88,7 @@ namespace Innovation.Dal
         /// <summary>
         /// Transactional update. It only takes effect when the caller commits.
         /// </summary>
-        public int Create_IMSLibrayClassificationUpdate(SqlTransaction sp, IMSLibrayClassification _IMSLibrayClassification)
+        public int Create_IMSLibrayClassificationUpdate(SqlTransaction transaction, IMSLibrayClassification _IMSLibrayClassification)
         {
             string strSql = "CreateUpdateDelete_IMS_LibrayClassification";
             SqlParameter[] parameters = new SqlParameter[]{
@@ -100,12 +97,12 @@ namespace Innovation.Dal
 					new SqlParameter("@IMS_LibrayClassificationCode",SqlDbType.VarChar),						
 					new SqlParameter("@IMS_LibrayClassificationName",SqlDbType.VarChar),						
 					new SqlParameter("@IMS_LibrayClassificationParent",SqlDbType.Int)	 };
-            parameters[0].Value = 1;
+            parameters[0].Value = (int)EnumDataAction.Update;
             parameters[1].Value =_IMSLibrayClassification.IMSLibrayClassificationID;            
             parameters[2].Value =_IMSLibrayClassification.IMSLibrayClassificationCode;            
             parameters[3].Value =_IMSLibrayClassification.IMSLibrayClassificationName;            
             parameters[4].Value =_IMSLibrayClassification.IMSLibrayClassificationParent;            
-            return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, strSql, parameters);                            
+            return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, strSql, parameters);                            
         }
         #endregion
 
@@ -122,23 +119,23 @@ namespace Innovation.Dal
 					new SqlParameter("@IMS_LibrayClassificationID",SqlDbType.Int)}; ;
 
             // DataAction 2 selects the delete branch.
-            parameters[0].Value = 2;
+            parameters[0].Value = (int)EnumDataAction.Delete;
             parameters[1].Value =IMS_LibrayClassificationID;            
             return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, strSql, parameters);                            
         }
         /// <summary>
         /// Transactional delete, committed or rolled back by the caller.
         /// </summary>
-        public int Create_IMSLibrayClassificationDelete(SqlTransaction sp, int IMS_LibrayClassificationID)
+        public int Create_IMSLibrayClassificationDelete(SqlTransaction transaction, int IMS_LibrayClassificationID)
         {
             string strSql = "CreateUpdateDelete_IMS_LibrayClassification";
             SqlParameter[] parameters = new SqlParameter[]{
 					new SqlParameter("@DataAction",SqlDbType.Int),               
 					new SqlParameter("@IMS_LibrayClassificationID",SqlDbType.Int)}; ;
 
-            parameters[0].Value = 2;
+            parameters[0].Value = (int)EnumDataAction.Delete;
             parameters[1].Value =IMS_LibrayClassificationID;            
-            return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, strSql, parameters);                            
+            return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, strSql, parameters);                            
         }
         #endregion
 

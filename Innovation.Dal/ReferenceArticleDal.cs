@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using Innovation.Common;
 using Innovation.Model;
 using Innovation.IDal;
 
@@ -41,7 +42,7 @@ namespace Innovation.Dal
 					new SqlParameter("@RAOther", SqlDbType.VarChar)};
 			// @DataAction 0 selects insert. The id is still sent, and the procedure decides
 			// whether to use it.
-			parameters[0].Value = 0;
+			parameters[0].Value = (int)EnumDataAction.Insert;
 								parameters[1].Value = _ReferenceArticle.ReferenceArticleId;
 					parameters[2].Value = _ReferenceArticle.ArticleId;
 					parameters[3].Value = _ReferenceArticle.RATId;
@@ -52,14 +53,13 @@ namespace Innovation.Dal
 			
 			// The int cast assumes the procedure returns a non-null int in its first column. A
 			// null or a different numeric type makes the cast throw instead of returning.
-			int result = (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, CommandText, parameters);
-			return result;
+			return (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, CommandText, parameters);
 		}
 		/// <summary>
 		/// Same as the overload above, but runs on the caller's transaction. The caller owns the
 		/// commit, rollback and connection.
 		/// </summary>
-		public int Create_ReferenceArticleInsert(SqlTransaction sp, ReferenceArticle _ReferenceArticle)
+		public int Create_ReferenceArticleInsert(SqlTransaction transaction, ReferenceArticle _ReferenceArticle)
 		{	
 			string CommandText = "CreateUpdateDelete_ReferenceArticle";
 			
@@ -72,7 +72,7 @@ namespace Innovation.Dal
 					new SqlParameter("@RAUrl", SqlDbType.VarChar),
 					new SqlParameter("@RAAuthor", SqlDbType.VarChar),
 					new SqlParameter("@RAOther", SqlDbType.VarChar)};
-			parameters[0].Value = 0;
+			parameters[0].Value = (int)EnumDataAction.Insert;
 									parameters[1].Value = _ReferenceArticle.ReferenceArticleId;
 							parameters[2].Value = _ReferenceArticle.ArticleId;
 							parameters[3].Value = _ReferenceArticle.RATId;
@@ -83,8 +83,7 @@ namespace Innovation.Dal
 			
 			// The result is read before the transaction commits, so a later rollback undoes the
 			// row this value refers to.
-			int result = (int)SqlHelper.ExecuteScalar(sp, CommandType.StoredProcedure, CommandText, parameters);
-			return result;
+			return (int)SqlHelper.ExecuteScalar(transaction, CommandType.StoredProcedure, CommandText, parameters);
 		}
 		/// <summary>
 		///ReferenceArticle表更新操作函数
@@ -105,7 +104,7 @@ namespace Innovation.Dal
 					new SqlParameter("@RAOther", SqlDbType.VarChar)};
 			// @DataAction 1 selects update. Every column is sent, so the caller must fill in the
 			// whole model, not only the changed fields.
-			parameters[0].Value = 1;
+			parameters[0].Value = (int)EnumDataAction.Update;
 					parameters[1].Value = _ReferenceArticle.ReferenceArticleId;
 					parameters[2].Value = _ReferenceArticle.ArticleId;
 					parameters[3].Value = _ReferenceArticle.RATId;
@@ -118,7 +117,7 @@ namespace Innovation.Dal
 			// NOCOUNT ON, this is -1, not 1 or 0.
 			return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, CommandText, parameters);
 		}
-		public int Create_ReferenceArticleUpdate(SqlTransaction sp, ReferenceArticle _ReferenceArticle)
+		public int Create_ReferenceArticleUpdate(SqlTransaction transaction, ReferenceArticle _ReferenceArticle)
 		{
 			string CommandText = "CreateUpdateDelete_ReferenceArticle";
 			SqlParameter[] parameters = new SqlParameter[]{
@@ -130,7 +129,7 @@ namespace Innovation.Dal
 					new SqlParameter("@RAUrl", SqlDbType.VarChar),
 					new SqlParameter("@RAAuthor", SqlDbType.VarChar),
 					new SqlParameter("@RAOther", SqlDbType.VarChar)};
-			parameters[0].Value = 1;
+			parameters[0].Value = (int)EnumDataAction.Update;
 					parameters[1].Value = _ReferenceArticle.ReferenceArticleId;
 					parameters[2].Value = _ReferenceArticle.ArticleId;
 					parameters[3].Value = _ReferenceArticle.RATId;
@@ -139,7 +138,7 @@ namespace Innovation.Dal
 					parameters[6].Value = _ReferenceArticle.RAAuthor;
 					parameters[7].Value = _ReferenceArticle.RAOther;
 				
-			return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, CommandText, parameters);
+			return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, CommandText, parameters);
 		}
 		/// <summary>
 		///ReferenceArticle表删除操作函数
@@ -154,21 +153,21 @@ namespace Innovation.Dal
 					new SqlParameter("@ReferenceArticleId", SqlDbType.Int)};
 			// @DataAction 2 selects delete. Only the key is sent, so the procedure must give the
 			// other parameters defaults.
-			parameters[0].Value = 2;
+			parameters[0].Value = (int)EnumDataAction.Delete;
 				parameters[1].Value = ReferenceArticleId;
 				
 			return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, CommandText, parameters);
 		}
-		public int Create_ReferenceArticleDelete(SqlTransaction sp, int ReferenceArticleId)
+		public int Create_ReferenceArticleDelete(SqlTransaction transaction, int ReferenceArticleId)
 		{
 			string CommandText = "CreateUpdateDelete_ReferenceArticle";
 			SqlParameter[] parameters = new SqlParameter[]{
 				new SqlParameter("@DataAction", SqlDbType.Int),
 					new SqlParameter("@ReferenceArticleId", SqlDbType.Int)};
-			parameters[0].Value = 2;
+			parameters[0].Value = (int)EnumDataAction.Delete;
 				parameters[1].Value = ReferenceArticleId;
 				
-			return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, CommandText, parameters);
+			return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, CommandText, parameters);
 		}
 		
 		/// <summary>

@@ -7,6 +7,7 @@ using System.Data.SqlClient;
 using System.Collections;
 using System.Collections.Generic;
 
+using Innovation.Common;
 using Innovation.Model;
 using Innovation.IDal;
 using Innovation.Dal;
@@ -23,34 +24,30 @@ public class ReferenceArticleTypeDal:IReferenceArticleTypeDal
 	public  int Create_ReferenceArticleTypeInsert(Innovation.Model.ReferenceArticleType _ReferenceArticleType)
 	{
 	    string sp = "CreateUpdateDelete_ReferenceArticleType";
-	    int result;
 	    SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction",SqlDbType.Int),
             new SqlParameter("@RATId", SqlDbType.Int),
 new SqlParameter("@RATName", SqlDbType.VarChar) };
-spParms[0].Value = 0;
+spParms[0].Value = (int)EnumDataAction.Insert;
 spParms[1].Value = _ReferenceArticleType.RATId;
 spParms[2].Value = _ReferenceArticleType.RATName;
 
-        result = (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, sp, spParms);
-		return result;
+        return (int)SqlHelper.ExecuteScalar(Conn.SqlConn, CommandType.StoredProcedure, sp, spParms);
 
 	}
 	/// <summary>
 	/// Insert run on the caller's transaction; the caller owns commit and rollback.
 	/// </summary>
-	public  int Create_ReferenceArticleTypeInsert(SqlTransaction sp,Innovation.Model.ReferenceArticleType _ReferenceArticleType)
+	public  int Create_ReferenceArticleTypeInsert(SqlTransaction transaction,Innovation.Model.ReferenceArticleType _ReferenceArticleType)
 	{
-	    string sp0 = "CreateUpdateDelete_ReferenceArticleType";
-	    int result;
+	    string sp = "CreateUpdateDelete_ReferenceArticleType";
 	    SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction",SqlDbType.Int),
             new SqlParameter("@RATId", SqlDbType.Int),
 new SqlParameter("@RATName", SqlDbType.VarChar) };
-spParms[0].Value = 0;
+spParms[0].Value = (int)EnumDataAction.Insert;
 spParms[1].Value = _ReferenceArticleType.RATId;
 spParms[2].Value = _ReferenceArticleType.RATName;
 
-        result = (int)SqlHelper.ExecuteScalar(sp, CommandType.StoredProcedure, sp0, spParms);
-		return result;
+        return (int)SqlHelper.ExecuteScalar(transaction, CommandType.StoredProcedure, sp, spParms);
 	}
     public int Create_ReferenceArticleTypeUpdate(Innovation.Model.ReferenceArticleType _ReferenceArticleType)
     {
@@ -59,7 +56,7 @@ spParms[2].Value = _ReferenceArticleType.RATName;
         SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction",SqlDbType.Int),
 new SqlParameter("@RATId", SqlDbType.Int),
 new SqlParameter("@RATName", SqlDbType.VarChar) };
-spParms[0].Value = 1;
+spParms[0].Value = (int)EnumDataAction.Update;
 spParms[1].Value = _ReferenceArticleType.RATId;
 spParms[2].Value = _ReferenceArticleType.RATName;
 
@@ -68,18 +65,18 @@ spParms[2].Value = _ReferenceArticleType.RATName;
     /// <summary>
     /// Transactional form of the update, with the same parameters and return.
     /// </summary>
-    public int Create_ReferenceArticleTypeUpdate(SqlTransaction sp, Innovation.Model.ReferenceArticleType _ReferenceArticleType)
+    public int Create_ReferenceArticleTypeUpdate(SqlTransaction transaction, Innovation.Model.ReferenceArticleType _ReferenceArticleType)
     {
-        string sp0 = "CreateUpdateDelete_ReferenceArticleType";                                               
+        string sp = "CreateUpdateDelete_ReferenceArticleType";                                               
  
         SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction", SqlDbType.Int),
 new SqlParameter("@RATId", SqlDbType.Int),
 new SqlParameter("@RATName", SqlDbType.VarChar) };
-spParms[0].Value = 1;
+spParms[0].Value = (int)EnumDataAction.Update;
 spParms[1].Value = _ReferenceArticleType.RATId;
 spParms[2].Value = _ReferenceArticleType.RATName;
 
-        return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, sp0, spParms);
+        return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, sp, spParms);
     }
 
     public  int Create_ReferenceArticleTypeDelete(int RATId)
@@ -90,21 +87,21 @@ spParms[2].Value = _ReferenceArticleType.RATName;
  
         SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction",SqlDbType.Int),
             new SqlParameter("@RATId", SqlDbType.Int) };
-spParms[0].Value = 2;
+spParms[0].Value = (int)EnumDataAction.Delete;
 spParms[1].Value = RATId;
 
         return SqlHelper.ExecuteNonQuery(Conn.SqlConn, CommandType.StoredProcedure, sp, spParms);
     }
-    public  int Create_ReferenceArticleTypeDelete(SqlTransaction sp, int RATId)
+    public  int Create_ReferenceArticleTypeDelete(SqlTransaction transaction, int RATId)
     {
-        string sp0 = "CreateUpdateDelete_ReferenceArticleType";                                                                              
+        string sp = "CreateUpdateDelete_ReferenceArticleType";                                                                              
  
         SqlParameter[] spParms = new SqlParameter[] {   new SqlParameter("@DataAction", SqlDbType.Int),
             new SqlParameter("@RATId", SqlDbType.Int) };
-spParms[0].Value = 2;
+spParms[0].Value = (int)EnumDataAction.Delete;
 spParms[1].Value = RATId;
 
-        return SqlHelper.ExecuteNonQuery(sp, CommandType.StoredProcedure, sp0, spParms);
+        return SqlHelper.ExecuteNonQuery(transaction, CommandType.StoredProcedure, sp, spParms);
     }
 
 	
@@ -119,17 +116,17 @@ spParms[1].Value = RATId;
     /// </summary>
     public Innovation.Model.ReferenceArticleType Populate_ReferenceArticleType_FromDr(DataRow row)
 	{
-        Innovation.Model.ReferenceArticleType y2 = new Innovation.Model.ReferenceArticleType();
+        Innovation.Model.ReferenceArticleType _ReferenceArticleType = new Innovation.Model.ReferenceArticleType();
 	    if (row != null)
 	    {
-	        y2.RATId = Convert.ToInt32(row["RATId"]);
-	        y2.RATName = row["RATName"].ToString();
+	        _ReferenceArticleType.RATId = Convert.ToInt32(row["RATId"]);
+	        _ReferenceArticleType.RATName = row["RATName"].ToString();
 	    }
 	    else
 	    {
 	        return null;
 	    }
-	    return y2;
+	    return _ReferenceArticleType;
 	}
 
     /// <summary>
@@ -137,11 +134,11 @@ spParms[1].Value = RATId;
     /// </summary>
     public Innovation.Model.ReferenceArticleType Get_ReferenceArticleType(int rATId)
 	{
-	    SqlParameter[] ysa;
-        ysa = new SqlParameter[]{new SqlParameter("@RATId", SqlDbType.Int)};
-        ysa[0].Value = rATId;
+	    SqlParameter[] spParms;
+        spParms = new SqlParameter[]{new SqlParameter("@RATId", SqlDbType.Int)};
+        spParms[0].Value = rATId;
         string sql = "select * from ReferenceArticleType where RATId=@RATId";
-        DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql, ysa);
+        DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.Text, sql, spParms);
 	    if (ds.Tables.Count >= 1)
 	    {
 	        if (ds.Tables[0].Rows.Count < 1)
@@ -201,38 +198,38 @@ spParms[1].Value = RATId;
 		              
 		SqlParameter[] spParms = new SqlParameter[]{new SqlParameter("@RATId", SqlDbType.Int)};
   		spParms[0].Value = rATId;
-		DataSet dr = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.StoredProcedure, sp, spParms);
+		DataSet ds = SqlHelper.ExecuteDataset(Conn.SqlConn, CommandType.StoredProcedure, sp, spParms);
 		
-        if (dr.Tables.Count >= 1)
+        if (ds.Tables.Count >= 1)
         {
-            if (dr.Tables[0].Rows.Count < 1)
+            if (ds.Tables[0].Rows.Count < 1)
             {
                 return null;
             }
             else
             {
-                IList<ReferenceArticle> Iy = new List<ReferenceArticle>();
-                foreach (DataRow row in dr.Tables[0].Rows)
+                IList<ReferenceArticle> _List = new List<ReferenceArticle>();
+                foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    ReferenceArticle Model = new ReferenceArticle();                                                  
+                    ReferenceArticle _ReferenceArticle = new ReferenceArticle();                                                  
                     // A DBNull in any integer column throws during conversion and fails the whole
                     // call. DBNull in the text columns becomes an empty string.
-                    Model.ReferenceArticleId = Convert.ToInt32(row["ReferenceArticleId"]);  
-                    Model.ArticleId = Convert.ToInt32(row["ArticleId"]);  
-                    Model.RATId = Convert.ToInt32(row["RATId"]);  
-                    Model.RAName = row["RAName"].ToString();    
-                    Model.RAUrl = row["RAUrl"].ToString();    
-                    Model.RAAuthor = row["RAAuthor"].ToString();    
-                    Model.RAOther = row["RAOther"].ToString();    
+                    _ReferenceArticle.ReferenceArticleId = Convert.ToInt32(row["ReferenceArticleId"]);  
+                    _ReferenceArticle.ArticleId = Convert.ToInt32(row["ArticleId"]);  
+                    _ReferenceArticle.RATId = Convert.ToInt32(row["RATId"]);  
+                    _ReferenceArticle.RAName = row["RAName"].ToString();    
+                    _ReferenceArticle.RAUrl = row["RAUrl"].ToString();    
+                    _ReferenceArticle.RAAuthor = row["RAAuthor"].ToString();    
+                    _ReferenceArticle.RAOther = row["RAOther"].ToString();    
                                                                                                                                                 
-                    Iy.Add(Model);
+                    _List.Add(_ReferenceArticle);
                 }
-                return Iy;
+                return _List;
             }
         }
         else
         {
-            dr.Dispose();
+            ds.Dispose();
 			return null;
         }
 	}

@@ -18,11 +18,11 @@ namespace Innovation.IDal
 	public interface IArticleCollectSourceDal : IArticleCollectSourceDalBase
 	{
 		int Create_ArticleCollectSourceInsert(ArticleCollectSource _ArticleCollectSource);
-		int Create_ArticleCollectSourceInsert(SqlTransaction sp, ArticleCollectSource _ArticleCollectSource);
+		int Create_ArticleCollectSourceInsert(SqlTransaction transaction, ArticleCollectSource _ArticleCollectSource);
 		int Create_ArticleCollectSourceUpdate(ArticleCollectSource _ArticleCollectSource);
-		int Create_ArticleCollectSourceUpdate(SqlTransaction sp, ArticleCollectSource _ArticleCollectSource);
+		int Create_ArticleCollectSourceUpdate(SqlTransaction transaction, ArticleCollectSource _ArticleCollectSource);
 		int Create_ArticleCollectSourceDelete(int ACSId);
-		int Create_ArticleCollectSourceDelete(SqlTransaction sp, int ACSId);
+		int Create_ArticleCollectSourceDelete(SqlTransaction transaction, int ACSId);
 		ArticleCollectSource Populate_ArticleCollectSource_FromDr(DataRow row);
 		ArticleCollectSource Get_ArticleCollectSource(int aCSId);
 		DataSet Get_ArticleCollectSourceAll();

@@ -18,11 +18,11 @@ namespace Innovation.IDal
 	public interface IArticleDal : IArticleDalBase
 	{
 		int Create_ArticleInsert(Article _Article);
-		int Create_ArticleInsert(SqlTransaction sp, Article _Article);
+		int Create_ArticleInsert(SqlTransaction transaction, Article _Article);
 		int Create_ArticleUpdate(Article _Article);
-		int Create_ArticleUpdate(SqlTransaction sp, Article _Article);
+		int Create_ArticleUpdate(SqlTransaction transaction, Article _Article);
 		int Create_ArticleDelete(int ArticleId);
-		int Create_ArticleDelete(SqlTransaction sp, int ArticleId);
+		int Create_ArticleDelete(SqlTransaction transaction, int ArticleId);
 		Article Populate_Article_FromDr(DataRow row);
 		Article Get_Article(int articleId);
 		DataSet Get_ArticleAll();

@@ -18,11 +18,11 @@ namespace Innovation.IDal
 	public interface IAuthorArticleDal : IAuthorArticleDalBase
 	{
 		int Create_AuthorArticleInsert(AuthorArticle _AuthorArticle);
-		int Create_AuthorArticleInsert(SqlTransaction sp, AuthorArticle _AuthorArticle);
+		int Create_AuthorArticleInsert(SqlTransaction transaction, AuthorArticle _AuthorArticle);
 		int Create_AuthorArticleUpdate(AuthorArticle _AuthorArticle);
-		int Create_AuthorArticleUpdate(SqlTransaction sp, AuthorArticle _AuthorArticle);
+		int Create_AuthorArticleUpdate(SqlTransaction transaction, AuthorArticle _AuthorArticle);
 		int Create_AuthorArticleDelete(int AuthorArticleID);
-		int Create_AuthorArticleDelete(SqlTransaction sp, int AuthorArticleID);
+		int Create_AuthorArticleDelete(SqlTransaction transaction, int AuthorArticleID);
 		AuthorArticle Populate_AuthorArticle_FromDr(DataRow row);
 		AuthorArticle Get_AuthorArticle(int authorArticleID);
 		DataSet Get_AuthorArticleAll();

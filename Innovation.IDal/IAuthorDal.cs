@@ -18,11 +18,11 @@ namespace Innovation.IDal
 	public interface IAuthorDal : IAuthorDalBase
 	{
 		int Create_AuthorInsert(Author _Author);
-		int Create_AuthorInsert(SqlTransaction sp, Author _Author);
+		int Create_AuthorInsert(SqlTransaction transaction, Author _Author);
 		int Create_AuthorUpdate(Author _Author);
-		int Create_AuthorUpdate(SqlTransaction sp, Author _Author);
+		int Create_AuthorUpdate(SqlTransaction transaction, Author _Author);
 		int Create_AuthorDelete(int AuthorId);
-		int Create_AuthorDelete(SqlTransaction sp, int AuthorId);
+		int Create_AuthorDelete(SqlTransaction transaction, int AuthorId);
 		Author Populate_Author_FromDr(DataRow row);
 		Author Get_Author(int authorId);
 		DataSet Get_AuthorAll();

@@ -18,11 +18,11 @@ namespace Innovation.IDal
 	public interface IIMSArticleClassificationDal : IIMSArticleClassificationDalBase
 	{
 		int Create_IMSArticleClassificationInsert(IMSArticleClassification _IMSArticleClassification);
-		int Create_IMSArticleClassificationInsert(SqlTransaction sp, IMSArticleClassification _IMSArticleClassification);
+		int Create_IMSArticleClassificationInsert(SqlTransaction transaction, IMSArticleClassification _IMSArticleClassification);
 		int Create_IMSArticleClassificationUpdate(IMSArticleClassification _IMSArticleClassification);
-		int Create_IMSArticleClassificationUpdate(SqlTransaction sp, IMSArticleClassification _IMSArticleClassification);
+		int Create_IMSArticleClassificationUpdate(SqlTransaction transaction, IMSArticleClassification _IMSArticleClassification);
 		int Create_IMSArticleClassificationDelete(int IMS_ArticleClassificationID);
-		int Create_IMSArticleClassificationDelete(SqlTransaction sp, int IMS_ArticleClassificationID);
+		int Create_IMSArticleClassificationDelete(SqlTransaction transaction, int IMS_ArticleClassificationID);
 		IMSArticleClassification Populate_IMSArticleClassification_FromDr(DataRow row);
 		IMSArticleClassification Get_IMSArticleClassification(int iMS_ArticleClassificationID);
 		DataSet Get_IMSArticleClassificationAll();

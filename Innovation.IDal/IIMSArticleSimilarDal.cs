@@ -11,11 +11,11 @@ namespace Innovation.IDal
 	public interface IIMSArticleSimilarDal
 	{
 		int Create_IMSArticleSimilarInsert(IMSArticleSimilar _IMSArticleSimilar);
-		int Create_IMSArticleSimilarInsert(SqlTransaction sp, IMSArticleSimilar _IMSArticleSimilar);
+		int Create_IMSArticleSimilarInsert(SqlTransaction transaction, IMSArticleSimilar _IMSArticleSimilar);
 		int Create_IMSArticleSimilarUpdate(IMSArticleSimilar _IMSArticleSimilar);
-		int Create_IMSArticleSimilarUpdate(SqlTransaction sp, IMSArticleSimilar _IMSArticleSimilar);
+		int Create_IMSArticleSimilarUpdate(SqlTransaction transaction, IMSArticleSimilar _IMSArticleSimilar);
 		int Create_IMSArticleSimilarDelete(int IMS_ArticleSimilarID);
-		int Create_IMSArticleSimilarDelete(SqlTransaction sp, int IMS_ArticleSimilarID);
+		int Create_IMSArticleSimilarDelete(SqlTransaction transaction, int IMS_ArticleSimilarID);
 		IMSArticleSimilar Populate_IMSArticleSimilar_FromDr(DataRow row);
 		IMSArticleSimilar Get_IMSArticleSimilar(int iMS_ArticleSimilarID);
 		DataSet Get_IMSArticleSimilarAll();

@@ -18,11 +18,11 @@ namespace Innovation.IDal
 	public interface IIMSAuthorInstitutionDal : IIMSAuthorInstitutionDalBase
 	{
 		int Create_IMSAuthorInstitutionInsert(IMSAuthorInstitution _IMSAuthorInstitution);
-		int Create_IMSAuthorInstitutionInsert(SqlTransaction sp, IMSAuthorInstitution _IMSAuthorInstitution);
+		int Create_IMSAuthorInstitutionInsert(SqlTransaction transaction, IMSAuthorInstitution _IMSAuthorInstitution);
 		int Create_IMSAuthorInstitutionUpdate(IMSAuthorInstitution _IMSAuthorInstitution);
-		int Create_IMSAuthorInstitutionUpdate(SqlTransaction sp, IMSAuthorInstitution _IMSAuthorInstitution);
+		int Create_IMSAuthorInstitutionUpdate(SqlTransaction transaction, IMSAuthorInstitution _IMSAuthorInstitution);
 		int Create_IMSAuthorInstitutionDelete(int IMS_AuthorInstitutionID);
-		int Create_IMSAuthorInstitutionDelete(SqlTransaction sp, int IMS_AuthorInstitutionID);
+		int Create_IMSAuthorInstitutionDelete(SqlTransaction transaction, int IMS_AuthorInstitutionID);
 		IMSAuthorInstitution Populate_IMSAuthorInstitution_FromDr(DataRow row);
 		IMSAuthorInstitution Get_IMSAuthorInstitution(int iMS_AuthorInstitutionID);
 		DataSet Get_IMSAuthorInstitutionAll();

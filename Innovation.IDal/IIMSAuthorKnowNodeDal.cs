@@ -11,11 +11,11 @@ namespace Innovation.IDal
 	public interface IIMSAuthorKnowNodeDal
 	{
 		int Create_IMSAuthorKnowNodeInsert(IMSAuthorKnowNode _IMSAuthorKnowNode);
-		int Create_IMSAuthorKnowNodeInsert(SqlTransaction sqlsp, IMSAuthorKnowNode _IMSAuthorKnowNode);
+		int Create_IMSAuthorKnowNodeInsert(SqlTransaction transaction, IMSAuthorKnowNode _IMSAuthorKnowNode);
 		int Create_IMSAuthorKnowNodeUpdate(IMSAuthorKnowNode _IMSAuthorKnowNode);
-		int Create_IMSAuthorKnowNodeUpdate(SqlTransaction sqlsp, IMSAuthorKnowNode _IMSAuthorKnowNode);
+		int Create_IMSAuthorKnowNodeUpdate(SqlTransaction transaction, IMSAuthorKnowNode _IMSAuthorKnowNode);
 		int Create_IMSAuthorKnowNodeDelete(int IMS_AuthorKnowNodeID);
-		int Create_IMSAuthorKnowNodeDelete(SqlTransaction sqlsp, int IMS_AuthorKnowNodeID);
+		int Create_IMSAuthorKnowNodeDelete(SqlTransaction transaction, int IMS_AuthorKnowNodeID);
 		IMSAuthorKnowNode Populate_IMSAuthorKnowNode_FromDr(DataRow row);
 		IMSAuthorKnowNode Get_IMSAuthorKnowNode(int iMS_AuthorKnowNodeID);
 		DataSet Get_IMSAuthorKnowNodeAll();

@@ -11,11 +11,11 @@ namespace Innovation.IDal
 	public interface IIMSAuthorRelationDal
 	{
 		int Create_IMSAuthorRelationInsert(IMSAuthorRelation _IMSAuthorRelation);
-		int Create_IMSAuthorRelationInsert(SqlTransaction sp, IMSAuthorRelation _IMSAuthorRelation);
+		int Create_IMSAuthorRelationInsert(SqlTransaction transaction, IMSAuthorRelation _IMSAuthorRelation);
 		int Create_IMSAuthorRelationUpdate(IMSAuthorRelation _IMSAuthorRelation);
-		int Create_IMSAuthorRelationUpdate(SqlTransaction sp, IMSAuthorRelation _IMSAuthorRelation);
+		int Create_IMSAuthorRelationUpdate(SqlTransaction transaction, IMSAuthorRelation _IMSAuthorRelation);
 		int Create_IMSAuthorRelationDelete(int IMS_AuthorRelationID);
-		int Create_IMSAuthorRelationDelete(SqlTransaction sp, int IMS_AuthorRelationID);
+		int Create_IMSAuthorRelationDelete(SqlTransaction transaction, int IMS_AuthorRelationID);
 		IMSAuthorRelation Populate_IMSAuthorRelation_FromDr(DataRow row);
 		IMSAuthorRelation Get_IMSAuthorRelation(int iMS_AuthorRelationID);
 		DataSet Get_IMSAuthorRelationAll();

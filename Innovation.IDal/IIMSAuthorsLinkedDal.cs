@@ -18,11 +18,11 @@ namespace Innovation.IDal
 	public interface IIMSAuthorsLinkedDal : IIMSAuthorsLinkedDalBase
 	{
 		int Create_IMSAuthorsLinkedInsert(IMSAuthorsLinked _IMSAuthorsLinked);
-		int Create_IMSAuthorsLinkedInsert(SqlTransaction sp, IMSAuthorsLinked _IMSAuthorsLinked);
+		int Create_IMSAuthorsLinkedInsert(SqlTransaction transaction, IMSAuthorsLinked _IMSAuthorsLinked);
 		int Create_IMSAuthorsLinkedUpdate(IMSAuthorsLinked _IMSAuthorsLinked);
-		int Create_IMSAuthorsLinkedUpdate(SqlTransaction sp, IMSAuthorsLinked _IMSAuthorsLinked);
+		int Create_IMSAuthorsLinkedUpdate(SqlTransaction transaction, IMSAuthorsLinked _IMSAuthorsLinked);
 		int Create_IMSAuthorsLinkedDelete(int IMS_AuthorsLinkedID);
-		int Create_IMSAuthorsLinkedDelete(SqlTransaction sp, int IMS_AuthorsLinkedID);
+		int Create_IMSAuthorsLinkedDelete(SqlTransaction transaction, int IMS_AuthorsLinkedID);
 		IMSAuthorsLinked Populate_IMSAuthorsLinked_FromDr(DataRow row);
 		IMSAuthorsLinked Get_IMSAuthorsLinked(int iMS_AuthorsLinkedID);
 		DataSet Get_IMSAuthorsLinkedAll();

@@ -11,11 +11,11 @@ namespace Innovation.IDal
 	public interface IIMSInstitutionDal
 	{
 		int Create_IMSInstitutionInsert(IMSInstitution _IMSInstitution);
-		int Create_IMSInstitutionInsert(SqlTransaction sp, IMSInstitution _IMSInstitution);
+		int Create_IMSInstitutionInsert(SqlTransaction transaction, IMSInstitution _IMSInstitution);
 		int Create_IMSInstitutionUpdate(IMSInstitution _IMSInstitution);
-		int Create_IMSInstitutionUpdate(SqlTransaction sp, IMSInstitution _IMSInstitution);
+		int Create_IMSInstitutionUpdate(SqlTransaction transaction, IMSInstitution _IMSInstitution);
 		int Create_IMSInstitutionDelete(int IMS_InstitutionID);
-		int Create_IMSInstitutionDelete(SqlTransaction sp, int IMS_InstitutionID);
+		int Create_IMSInstitutionDelete(SqlTransaction transaction, int IMS_InstitutionID);
 		IMSInstitution Populate_IMSInstitution_FromDr(DataRow row);
 		IMSInstitution Get_IMSInstitution(int iMS_InstitutionID);
 		DataSet Get_IMSInstitutionAll();

@@ -18,11 +18,11 @@ namespace Innovation.IDal
 	public interface IIMSInstitutionDepartDal : IIMSInstitutionDepartDalBase
 	{
 		int Create_IMSInstitutionDepartInsert(IMSInstitutionDepart _IMSInstitutionDepart);
-		int Create_IMSInstitutionDepartInsert(SqlTransaction sp, IMSInstitutionDepart _IMSInstitutionDepart);
+		int Create_IMSInstitutionDepartInsert(SqlTransaction transaction, IMSInstitutionDepart _IMSInstitutionDepart);
 		int Create_IMSInstitutionDepartUpdate(IMSInstitutionDepart _IMSInstitutionDepart);
-		int Create_IMSInstitutionDepartUpdate(SqlTransaction sp, IMSInstitutionDepart _IMSInstitutionDepart);
+		int Create_IMSInstitutionDepartUpdate(SqlTransaction transaction, IMSInstitutionDepart _IMSInstitutionDepart);
 		int Create_IMSInstitutionDepartDelete(int IMS_InstitutionDepartID);
-		int Create_IMSInstitutionDepartDelete(SqlTransaction sp, int IMS_InstitutionDepartID);
+		int Create_IMSInstitutionDepartDelete(SqlTransaction transaction, int IMS_InstitutionDepartID);
 		IMSInstitutionDepart Populate_IMSInstitutionDepart_FromDr(DataRow row);
 		IMSInstitutionDepart Get_IMSInstitutionDepart(int iMS_InstitutionDepartID);
 		DataSet Get_IMSInstitutionDepartAll();

@@ -18,11 +18,11 @@ namespace Innovation.IDal
 	public interface IIMSInstitutionKnowNodeDal : IIMSInstitutionKnowNodeDalBase
 	{
 		int Create_IMSInstitutionKnowNodeInsert(IMSInstitutionKnowNode _IMSInstitutionKnowNode);
-		int Create_IMSInstitutionKnowNodeInsert(SqlTransaction sp, IMSInstitutionKnowNode _IMSInstitutionKnowNode);
+		int Create_IMSInstitutionKnowNodeInsert(SqlTransaction transaction, IMSInstitutionKnowNode _IMSInstitutionKnowNode);
 		int Create_IMSInstitutionKnowNodeUpdate(IMSInstitutionKnowNode _IMSInstitutionKnowNode);
-		int Create_IMSInstitutionKnowNodeUpdate(SqlTransaction sp, IMSInstitutionKnowNode _IMSInstitutionKnowNode);
+		int Create_IMSInstitutionKnowNodeUpdate(SqlTransaction transaction, IMSInstitutionKnowNode _IMSInstitutionKnowNode);
 		int Create_IMSInstitutionKnowNodeDelete(int IMS_InstitutionKnowNodeID);
-		int Create_IMSInstitutionKnowNodeDelete(SqlTransaction sp, int IMS_InstitutionKnowNodeID);
+		int Create_IMSInstitutionKnowNodeDelete(SqlTransaction transaction, int IMS_InstitutionKnowNodeID);
 		IMSInstitutionKnowNode Populate_IMSInstitutionKnowNode_FromDr(DataRow row);
 		IMSInstitutionKnowNode Get_IMSInstitutionKnowNode(int iMS_InstitutionKnowNodeID);
 		DataSet Get_IMSInstitutionKnowNodeAll();

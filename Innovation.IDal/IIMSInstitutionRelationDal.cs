@@ -18,11 +18,11 @@ namespace Innovation.IDal
 	public interface IIMSInstitutionRelationDal : IIMSInstitutionRelationDalBase
 	{
 		int Create_IMSInstitutionRelationInsert(IMSInstitutionRelation _IMSInstitutionRelation);
-		int Create_IMSInstitutionRelationInsert(SqlTransaction sp, IMSInstitutionRelation _IMSInstitutionRelation);
+		int Create_IMSInstitutionRelationInsert(SqlTransaction transaction, IMSInstitutionRelation _IMSInstitutionRelation);
 		int Create_IMSInstitutionRelationUpdate(IMSInstitutionRelation _IMSInstitutionRelation);
-		int Create_IMSInstitutionRelationUpdate(SqlTransaction sp, IMSInstitutionRelation _IMSInstitutionRelation);
+		int Create_IMSInstitutionRelationUpdate(SqlTransaction transaction, IMSInstitutionRelation _IMSInstitutionRelation);
 		int Create_IMSInstitutionRelationDelete(int IMS_InstitutionRelationID);
-		int Create_IMSInstitutionRelationDelete(SqlTransaction sp, int IMS_InstitutionRelationID);
+		int Create_IMSInstitutionRelationDelete(SqlTransaction transaction, int IMS_InstitutionRelationID);
 		IMSInstitutionRelation Populate_IMSInstitutionRelation_FromDr(DataRow row);
 		IMSInstitutionRelation Get_IMSInstitutionRelation(int iMS_InstitutionRelationID);
 		DataSet Get_IMSInstitutionRelationAll();

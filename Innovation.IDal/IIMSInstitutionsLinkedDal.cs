@@ -18,11 +18,11 @@ namespace Innovation.IDal
 	public interface IIMSInstitutionsLinkedDal : IIMSInstitutionsLinkedDalBase
 	{
 		int Create_IMSInstitutionsLinkedInsert(IMSInstitutionsLinked _IMSInstitutionsLinked);
-		int Create_IMSInstitutionsLinkedInsert(SqlTransaction sp, IMSInstitutionsLinked _IMSInstitutionsLinked);
+		int Create_IMSInstitutionsLinkedInsert(SqlTransaction transaction, IMSInstitutionsLinked _IMSInstitutionsLinked);
 		int Create_IMSInstitutionsLinkedUpdate(IMSInstitutionsLinked _IMSInstitutionsLinked);
-		int Create_IMSInstitutionsLinkedUpdate(SqlTransaction sp, IMSInstitutionsLinked _IMSInstitutionsLinked);
+		int Create_IMSInstitutionsLinkedUpdate(SqlTransaction transaction, IMSInstitutionsLinked _IMSInstitutionsLinked);
 		int Create_IMSInstitutionsLinkedDelete(int IMS_InstitutionsLinkedID);
-		int Create_IMSInstitutionsLinkedDelete(SqlTransaction sp, int IMS_InstitutionsLinkedID);
+		int Create_IMSInstitutionsLinkedDelete(SqlTransaction transaction, int IMS_InstitutionsLinkedID);
 		IMSInstitutionsLinked Populate_IMSInstitutionsLinked_FromDr(DataRow row);
 		IMSInstitutionsLinked Get_IMSInstitutionsLinked(int iMS_InstitutionsLinkedID);
 		DataSet Get_IMSInstitutionsLinkedAll();

@@ -11,11 +11,11 @@ namespace Innovation.IDal
 	public interface IIMSLibrayClassificationDal
 	{
 		int Create_IMSLibrayClassificationInsert(IMSLibrayClassification _IMSLibrayClassification);
-		int Create_IMSLibrayClassificationInsert(SqlTransaction sp, IMSLibrayClassification _IMSLibrayClassification);
+		int Create_IMSLibrayClassificationInsert(SqlTransaction transaction, IMSLibrayClassification _IMSLibrayClassification);
 		int Create_IMSLibrayClassificationUpdate(IMSLibrayClassification _IMSLibrayClassification);
-		int Create_IMSLibrayClassificationUpdate(SqlTransaction sp, IMSLibrayClassification _IMSLibrayClassification);
+		int Create_IMSLibrayClassificationUpdate(SqlTransaction transaction, IMSLibrayClassification _IMSLibrayClassification);
 		int Create_IMSLibrayClassificationDelete(int IMS_LibrayClassificationID);
-		int Create_IMSLibrayClassificationDelete(SqlTransaction sp, int IMS_LibrayClassificationID);
+		int Create_IMSLibrayClassificationDelete(SqlTransaction transaction, int IMS_LibrayClassificationID);
 		IMSLibrayClassification Populate_IMSLibrayClassification_FromDr(DataRow row);
 		IMSLibrayClassification Get_IMSLibrayClassification(int iMS_LibrayClassificationID);
 		DataSet Get_IMSLibrayClassificationAll();

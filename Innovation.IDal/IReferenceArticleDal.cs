@@ -18,11 +18,11 @@ namespace Innovation.IDal
 	public interface IReferenceArticleDal : IReferenceArticleDalBase
 	{
 		int Create_ReferenceArticleInsert(ReferenceArticle _ReferenceArticle);
-		int Create_ReferenceArticleInsert(SqlTransaction sp, ReferenceArticle _ReferenceArticle);
+		int Create_ReferenceArticleInsert(SqlTransaction transaction, ReferenceArticle _ReferenceArticle);
 		int Create_ReferenceArticleUpdate(ReferenceArticle _ReferenceArticle);
-		int Create_ReferenceArticleUpdate(SqlTransaction sp, ReferenceArticle _ReferenceArticle);
+		int Create_ReferenceArticleUpdate(SqlTransaction transaction, ReferenceArticle _ReferenceArticle);
 		int Create_ReferenceArticleDelete(int ReferenceArticleId);
-		int Create_ReferenceArticleDelete(SqlTransaction sp, int ReferenceArticleId);
+		int Create_ReferenceArticleDelete(SqlTransaction transaction, int ReferenceArticleId);
 		ReferenceArticle Populate_ReferenceArticle_FromDr(DataRow row);
 		ReferenceArticle Get_ReferenceArticle(int referenceArticleId);
 		DataSet Get_ReferenceArticleAll();

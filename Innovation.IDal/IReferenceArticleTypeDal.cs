@@ -11,11 +11,11 @@ namespace Innovation.IDal
 	public interface IReferenceArticleTypeDal
 	{
 		int Create_ReferenceArticleTypeInsert(ReferenceArticleType _ReferenceArticleType);
-		int Create_ReferenceArticleTypeInsert(SqlTransaction sp, ReferenceArticleType _ReferenceArticleType);
+		int Create_ReferenceArticleTypeInsert(SqlTransaction transaction, ReferenceArticleType _ReferenceArticleType);
 		int Create_ReferenceArticleTypeUpdate(ReferenceArticleType _ReferenceArticleType);
-		int Create_ReferenceArticleTypeUpdate(SqlTransaction sp, ReferenceArticleType _ReferenceArticleType);
+		int Create_ReferenceArticleTypeUpdate(SqlTransaction transaction, ReferenceArticleType _ReferenceArticleType);
 		int Create_ReferenceArticleTypeDelete(int RATId);
-		int Create_ReferenceArticleTypeDelete(SqlTransaction sp, int RATId);
+		int Create_ReferenceArticleTypeDelete(SqlTransaction transaction, int RATId);
 		ReferenceArticleType Populate_ReferenceArticleType_FromDr(DataRow row);
 		ReferenceArticleType Get_ReferenceArticleType(int rATId);
 		DataSet Get_ReferenceArticleTypeAll();
