@@ -389,7 +389,7 @@ namespace Innovation.Utility
                             // An attribute name that expands to several keywords registers each
                             // keyword against every value keyword of that attribute.
                             ArrayList attriNameList = GetObjString(tmpAttri.AttrName);
-                            foreach (string s1 in attriNameList)
+                            foreach (string attriName in attriNameList)
                             {
                                 //创建key为属性值的属性名称数组表
                                 ArrayList valueList = GetAttributesValueList(tmpAttri);
@@ -400,9 +400,9 @@ namespace Innovation.Utility
                                         ArrayList AttriNameList = (ArrayList)tmpTable[value];
                                         // Each value keeps a distinct set of attribute names. The
                                         // same list object is stored back after it is changed.
-                                        if (!AttriNameList.Contains(s1) ) 
+                                        if (!AttriNameList.Contains(attriName) ) 
                                         {
-                                            AttriNameList.Add(s1);
+                                            AttriNameList.Add(attriName);
                                             tmpTable.Remove(value);
                                             tmpTable.Add(value, AttriNameList);
                                         }
@@ -410,7 +410,7 @@ namespace Innovation.Utility
                                     else
                                     {
                                         ArrayList AttriNameList = new ArrayList();
-                                        AttriNameList.Add(s1);
+                                        AttriNameList.Add(attriName);
                                         tmpTable.Add(value, AttriNameList);
                                     }
                                 }
